@@ -912,4 +912,10 @@ namespace SCANCTRLLib {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void ReadConfiguration();
     }
+    
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("3FA71A06-4D49-4BD7-8F93-C74B769C2FB5")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(ScanCtrlClass))]
+    public interface ScanCtrl : _DScanCtrl, _DScanCtrlEvents_Event {
+    }
 }

@@ -1,6 +1,41 @@
 #pragma warning disable 1591
 
 namespace SCANCTRLLib {
+
+    
+    
+    /// <summary>
+    ///Dispatch interface for ScanCtrl Control
+    ///</summary>
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.Guid("27F742CB-5180-4C78-B04D-D617E057347D")]
+    [System.Runtime.InteropServices.TypeLibType(((short)(4096)))]
+    [System.Runtime.InteropServices.InterfaceType(((short)(2)))]
+    public interface _DScanCtrlEvents
+    {
+        
+        /// <summary>
+        /// PreserveSig keeps the signature as declared with no HRESULT mapping; the control calls
+        /// this through IDispatch by DispId 1, so that id must not change.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispId(1)]
+        void DeviceChange(bool bArrival);
+    }
+
+    /// <summary>
+    ///Event delegate for _DScanCtrlEvents
+    ///</summary>
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    public delegate void _DScanCtrlEvents_DeviceChangeEventHandler(bool bArrival);
+
+    [System.Runtime.InteropServices.ComEventInterface(typeof(_DScanCtrlEvents), typeof(_DScanCtrlEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public interface _DScanCtrlEvents_Event
+    {
+        event _DScanCtrlEvents_DeviceChangeEventHandler DeviceChange;
+    }
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public sealed class _DScanCtrlEvents_SinkHelper : _DScanCtrlEvents {
@@ -118,6 +153,30 @@ namespace SCANCTRLLib {
         public void Dispose() {
             this.Finalize();
             System.GC.SuppressFinalize(this);
+        }
+    }
+    internal sealed partial class _DScanCtrlEvents_EventProvider {
+        
+        event _DScanCtrlEvents_DeviceChangeEventHandler _DScanCtrlEvents_Event.DeviceChange {
+            add { this.add_DeviceChange(value); }
+            remove { this.remove_DeviceChange(value); }
+        }
+        
+        public void Finalize() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((this.m_ConnectionPoint != null)) {
+                    foreach (_DScanCtrlEvents_SinkHelper tempHelper in this.m_aEventSinkHelpers) {
+                        this.m_ConnectionPoint.Unadvise(tempHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
 }

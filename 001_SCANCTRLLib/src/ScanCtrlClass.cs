@@ -705,5 +705,7 @@ namespace SCANCTRLLib
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(140)]
 		public virtual extern void ReadConfiguration();
+
+		public virtual extern event _DScanCtrlEvents_DeviceChangeEventHandler DeviceChange;
 	}
 }

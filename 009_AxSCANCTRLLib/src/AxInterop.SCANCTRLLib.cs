@@ -1,6 +1,63 @@
 #pragma warning disable 1591
 
 namespace AxSCANCTRLLib {
+    [System.ComponentModel.DesignTimeVisibleAttribute(true)]
+    [System.ComponentModel.DefaultEventAttribute("DeviceChange")]
+    [System.Windows.Forms.AxHost.ClsidAttribute("{090457cb-df21-41eb-84bb-39aafc9e271a}")]
+    public class AxScanCtrl : System.Windows.Forms.AxHost {
+        
+        private SCANCTRLLib._DScanCtrl ocx;
+        
+        private AxScanCtrlEventMulticaster eventMulticaster;
+        
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        
+        public AxScanCtrl() : 
+                base("090457cb-df21-41eb-84bb-39aafc9e271a") {
+            this.SetAboutBoxDelegate(new System.Windows.Forms.AxHost.AboutBoxDelegate(this.AboutBox));
+        }
+        
+        public event _DScanCtrlEvents_DeviceChangeEventHandler DeviceChange;
+        
+        public virtual void AboutBox() {
+            if ((this.ocx == null)) {
+                throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AboutBox", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            this.ocx.AboutBox();
+        }
+        
+        protected override void CreateSink() {
+            try {
+                this.eventMulticaster = new AxScanCtrlEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(SCANCTRLLib._DScanCtrlEvents));
+            }
+            catch (System.Exception) {
+            }
+        }
+        
+        protected override void DetachSink() {
+            try {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception) {
+            }
+        }
+        
+        protected override void AttachInterfaces() {
+            try {
+                this.ocx = ((SCANCTRLLib._DScanCtrl)(this.GetOcx()));
+            }
+            catch (System.Exception) {
+            }
+        }
+        
+        internal void RaiseOnDeviceChange(object sender, _DScanCtrlEvents_DeviceChangeEvent e) {
+            if ((this.DeviceChange != null)) {
+                this.DeviceChange(sender, e);
+            }
+        }
+    }
+    
     /// <summary>
     ///_DScanCtrlEvents_DeviceChangeEvent
     ///</summary>
