@@ -336,5 +336,9 @@ namespace LiteArrayCtrlLib
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(66)]
 		public virtual extern int ClipCapture(short nDevIndex, int x, int y, int w, int h, [MarshalAs(UnmanagedType.BStr)] string szFilePath);
+
+		public virtual extern event _DLiteArrayCtrlEvents_AutoCapTriggerEventHandler AutoCapTrigger;
+
+		public virtual extern event _DLiteArrayCtrlEvents_TimerCapTriggerEventHandler TimerCapTrigger;
 	}
 }
