@@ -40,6 +40,11 @@ namespace NewImageControl
             m_Worker.RunWorkerAsync(m_DeviceName);
         }
 
+        public void CloseDevice()
+        {
+            m_VideoIntf.CloseDevice();
+        }
+
         public bool Scan(string sOutFileName)
         {
             bool bScan = m_VideoIntf.GrabImage(sOutFileName);

@@ -26,6 +26,30 @@ namespace AxSCANCTRLLib {
             this.ocx.AboutBox();
         }
         
+        public virtual bool Scan(string strFileName) {
+            if ((this.ocx == null)) {
+                throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("Scan", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            bool retval = this.ocx.Scan(strFileName);
+            return retval;
+        }
+        
+        public virtual bool StartPreviewEx() {
+            if ((this.ocx == null)) {
+                throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("StartPreviewEx", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            bool retval = this.ocx.StartPreviewEx();
+            return retval;
+        }
+        
+        public virtual bool StopPreviewEx() {
+            if ((this.ocx == null)) {
+                throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("StopPreviewEx", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            bool retval = this.ocx.StopPreviewEx();
+            return retval;
+        }
+        
         protected override void CreateSink() {
             try {
                 this.eventMulticaster = new AxScanCtrlEventMulticaster(this);
