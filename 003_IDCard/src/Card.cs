@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using GxFrameActiveX;
-using MaiaLib;
 using System.Collections;
 using System.Drawing;
 namespace IDCard
@@ -12,7 +11,7 @@ namespace IDCard
     /// Reads one card per ReadCard call into the fields below. Dispose removes the Photo folder
     /// under the application base directory.
     /// </summary>
-    class Card : IDisposable
+    public class Card : IDisposable
     {
         #region 构造函数
 
