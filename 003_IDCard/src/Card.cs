@@ -369,7 +369,7 @@ namespace IDCard
                     //解析头像文件
                     try
                     {
-                        string directory = AppDomain.CurrentDomain.BaseDirectory + "\\Photo\\";
+                        string directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo") + Path.DirectorySeparatorChar;
                         //如果存储目录不存在，则创建
                         if (!Directory.Exists(directory))
                         {
