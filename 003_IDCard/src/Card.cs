@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using GxFrameActiveX;
-using MaiaLib;
 using System.Collections;
 using System.Drawing;
 namespace IDCard
@@ -12,7 +11,7 @@ namespace IDCard
     /// Reads one card per ReadCard call into the fields below. Dispose removes the Photo folder
     /// under the application base directory.
     /// </summary>
-    class Card : IDisposable
+    public class Card : IDisposable
     {
         #region 构造函数
 
@@ -370,7 +369,7 @@ namespace IDCard
                     //解析头像文件
                     try
                     {
-                        string directory = AppDomain.CurrentDomain.BaseDirectory + "\\Photo\\";
+                        string directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo") + Path.DirectorySeparatorChar;
                         //如果存储目录不存在，则创建
                         if (!Directory.Exists(directory))
                         {
