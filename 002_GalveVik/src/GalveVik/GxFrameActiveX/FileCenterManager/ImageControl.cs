@@ -91,7 +91,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // FileShare.ReadWrite lets the file open while another process holds it for
                 // writing.
                 FileStream fs = File.Open(m_File, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                pictureBox1.Image = Image.FromStream(fs, false, true);
+                pictureBox1.Image = new Bitmap(Image.FromStream(fs, false, true)); //复制为32位图片（Mono的PictureBox不显示24位图片）
                 fs.Close();
                 pictureBox1.Tag = m_File; //Tag属性记录文件路径
                 // Clearing m_bReSize makes ImgLocation refit the new image to the panel.
