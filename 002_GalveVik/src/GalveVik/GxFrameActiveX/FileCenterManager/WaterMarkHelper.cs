@@ -63,7 +63,12 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             {
                 try
                 {
-                    return new FontFamily(name);
+                    //Mono未找到字体时不报错而是替换为其它字体
+                    FontFamily family = new FontFamily(name);
+                    if (family.Name == name)
+                    {
+                        return family;
+                    }
                 }
                 catch
                 { }
