@@ -79,6 +79,10 @@ namespace FileCenterManager
                 {
                     return;
                 }
+                if (m_Mode == 0 && TarNode.Tag is string)
+                {//本地未上传的文件不能下载
+                    return;
+                }
                 TreeNode pTreeNode = new TreeNode(TarNode.Text);
                 pTreeNode.Tag = TarNode.Tag;
                 pTreeNode.ForeColor = TarNode.ForeColor;

@@ -185,7 +185,13 @@ namespace FileCenterManager
                     }
                 }
                 GetOrCreateNode("图片大小阈值").InnerText = nudSize.Value.ToString(CultureInfo.InvariantCulture);
-                GetOrCreateNode("图片临时目录路径").InnerText = tbTempDir.Text.Trim();
+                string sTempDir = tbTempDir.Text.Trim();
+                if (sTempDir.Length > 0 || m_XmlDoc.DocumentElement.SelectSingleNode("//图片临时目录路径") != null)
+                {//为空时使用默认目录，不另建节点
+                    XmlElement element = GetOrCreateNode("图片临时目录路径");
+                    element.InnerText = sTempDir;
+                    element.IsEmpty = sTempDir.Length == 0;
+                }
                 m_XmlDoc.Save(m_ConfigPath);
                 this.DialogResult = DialogResult.OK;
             }
