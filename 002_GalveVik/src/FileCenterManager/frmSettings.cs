@@ -156,10 +156,6 @@ namespace FileCenterManager
         /// </summary>
         private void btSure_Click(object sender, EventArgs e)
         {
-            if (m_XmlDoc == null)
-            {
-                InitForm();
-            }
             if (m_LstExtNode.Count > 0 && clbExt.CheckedIndices.Count == 0)
             {
                 lblTip.Text = "请至少选择一种上传文件格式。";
