@@ -17,6 +17,8 @@ public class TwainCoreTests
         {
             foreach (Form frm in Application.OpenForms)
             {
+                if (!frm.Modal)
+                    continue;
                 timer.Stop();
                 ((Button)frm.Controls.Find("btnScan", true)[0]).PerformClick();
                 return;
