@@ -147,6 +147,32 @@ public static class UI
         return ctl;
     }
 
+    // Sets a value in FileCenterManage.xml beside the assembly (an attribute, or the node's text when attr is
+    // null) until disposed, when the file is put back as it was.
+    public static IDisposable Config(string node, string attr, string value)
+    {
+        string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileCenterManage.xml");
+        string before = File.ReadAllText(path);
+        System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+        doc.Load(path);
+        System.Xml.XmlElement el = (System.Xml.XmlElement)doc.DocumentElement.SelectSingleNode("//" + node);
+        if (el == null)
+            el = (System.Xml.XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement(node));
+        if (attr == null)
+            el.InnerText = value;
+        else
+            el.SetAttribute(attr, value);
+        doc.Save(path);
+        return new Restore(() => File.WriteAllText(path, before));
+    }
+
+    class Restore : IDisposable
+    {
+        readonly Action m_Action;
+        public Restore(Action action) { m_Action = action; }
+        public void Dispose() { m_Action(); }
+    }
+
     public static TreeNode Find(TreeNodeCollection nodes, string text)
     {
         foreach (TreeNode n in nodes)
