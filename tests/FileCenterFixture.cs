@@ -173,6 +173,14 @@ public static class UI
         public void Dispose() { m_Action(); }
     }
 
+    // A left click on a tree node, as the tree reports it to the control.
+    public static void Click(CtlFileCenterManager ctl, TreeNode node)
+    {
+        Call(ctl, "treeFileCenter_NodeMouseClick", ctl.treeFileCenter, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+        ctl.treeFileCenter.SelectedNode = node;
+        Call(ctl, "treeFileCenter_Click", ctl.treeFileCenter, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+    }
+
     public static TreeNode Find(TreeNodeCollection nodes, string text)
     {
         foreach (TreeNode n in nodes)

@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using FileCenterManager;
+using GalveVik.GxFrameActiveX.FileCenterManager;
 using Xunit;
 
 public class FileCenterTests
@@ -11,6 +13,12 @@ public class FileCenterTests
         using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(80, 60))
             bmp.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
         return path;
+    }
+
+    static string OpenTab(CtlFileCenterManager ctl)
+    {
+        TabControl tabs = UI.Field<TabControl>(ctl, "tcMain");
+        return tabs.SelectedTab == null ? null : tabs.SelectedTab.Text;
     }
 
     [Fact]
@@ -29,9 +37,169 @@ public class FileCenterTests
             Assert.Equal("图纸", root.Nodes[0].Text);
             Assert.Equal("a.jpg", root.Nodes[0].Nodes[0].Text);
             Assert.Equal("b.jpg", root.Nodes[1].Text);
-            TabControl tabs = UI.Field<TabControl>(ctl, "tcMain");
-            Assert.Equal("a.jpg", tabs.SelectedTab.Text);
+            Assert.Equal("a.jpg", OpenTab(ctl));
             ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
+    public void SetURL7TakesTheRightsAndOpensTheFocusedFile()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            server.Upload(FileCenterServer.RootId, Image("a.jpg"));
+            string focused = server.Upload(FileCenterServer.RootId, Image("b.jpg"));
+            string options = "{\"CanRefresh\":1,\"CreateNewFolder\":0,\"CanDelete\":0,\"CanRename\":1,\"CanDownload\":1,\"CanPrint\":0,"
+                + "\"CanScan\":1,\"CanTakePhoto\":1,\"CanLocalFile\":1,\"CanEdit\":-1,\"FocusedNodeID\":" + focused + "}";
+
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL7(server.Url, FileCenterServer.RootId, "", options));
+
+            Assert.False(UI.Field<ToolStripItem>(ctl, "toolBtnNewFolder").Available);
+            Assert.False(UI.Field<ToolStripItem>(ctl, "toolBtnDelete").Available);
+            Assert.False(UI.Field<ToolStripItem>(ctl, "toolBtnPrint").Available);
+            Assert.True(UI.Field<ToolStripItem>(ctl, "toolBtnRename").Available);
+            Assert.Equal("b.jpg", OpenTab(ctl));
+            ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
+    public void SetURL5AndSetURL8LoadThroughTheArchiveRequests()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            string folder = server.NewFolder(FileCenterServer.RootId, "卷宗");
+            server.Upload(folder, Image("a.jpg"));
+            string options = "{\"CanRefresh\":1,\"CreateNewFolder\":1,\"CanDelete\":1,\"CanRename\":1,\"CanDownload\":1,\"CanPrint\":1,"
+                + "\"CanScan\":1,\"CanTakePhoto\":1,\"CanLocalFile\":1,\"CanEdit\":0}";
+
+            CtlFileCenterManager ctl5 = UI.Host(c => c.SetURL5(server.Url, FileCenterServer.RootId, "Archive", true, true, true));
+            CtlFileCenterManager ctl8 = UI.Host(c => c.SetURL8(server.Url, FileCenterServer.RootId, "Archive", options));
+
+            foreach (CtlFileCenterManager ctl in new[] { ctl5, ctl8 })
+            {
+                TreeNode folderNode = ctl.treeFileCenter.Nodes[0].Nodes[0];
+                Assert.Equal("卷宗", folderNode.Text);
+                Assert.Equal("Archive", ((FileNode)folderNode.Nodes[0].Tag).modelName);
+                Assert.Equal("a.jpg", OpenTab(ctl));
+                ctl.FindForm().Close();
+            }
+            Assert.False(UI.Field<ToolStrip>(ctl8, "toolStrip1").Visible);
+        }
+    }
+
+    [Fact]
+    public void RefreshShowsWhatTheServerHoldsNow()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
+            Assert.Equal(0, ctl.treeFileCenter.Nodes[0].Nodes.Count);
+            server.Upload(FileCenterServer.RootId, Image("new.jpg"));
+
+            UI.Field<ToolStripItem>(ctl, "toolBtnRefresh").PerformClick();
+
+            Assert.Equal("new.jpg", ctl.treeFileCenter.Nodes[0].Nodes[0].Text);
+            ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
+    public void NewFolderIsMadeOnTheServerUnderTheSelectedFolder()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            string folder = server.NewFolder(FileCenterServer.RootId, "图纸");
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
+            ctl.treeFileCenter.SelectedNode = ctl.treeFileCenter.Nodes[0].Nodes[0];
+
+            using (UI.Dialogs dialogs = new UI.Dialogs(f => Name(f, "子目录")))
+            {
+                UI.Field<ToolStripItem>(ctl, "toolBtnNewFolder").PerformClick();
+                // the same name again is refused by the server, and the user told so
+                ctl.treeFileCenter.SelectedNode = UI.Find(ctl.treeFileCenter.Nodes, "图纸");
+                UI.Field<ToolStripItem>(ctl, "toolBtnNewFolder").PerformClick();
+                Assert.Contains("文件夹创建失败，请检查是否有同名文件夹！", dialogs.Messages);
+            }
+
+            Assert.Equal(new[] { "子目录" }, server.Names(folder).ToArray());
+            Assert.Equal("子目录", UI.Find(ctl.treeFileCenter.Nodes, "图纸").Nodes[0].Text);
+            ctl.FindForm().Close();
+        }
+    }
+
+    static bool Name(Form form, string name)
+    {
+        if (!(form is FrmNewFolder))
+            return form.GetType().Name == "MessageBoxForm";
+        UI.Field<TextBox>(form, "tbName").Text = name;
+        UI.Field<Button>(form, "btSure").PerformClick();
+        return false;
+    }
+
+    [Fact]
+    public void DeleteRemovesAFileAndAFolderFromTheServer()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            string folder = server.NewFolder(FileCenterServer.RootId, "图纸");
+            server.Upload(folder, Image("a.jpg"));
+            server.Upload(FileCenterServer.RootId, Image("b.jpg"));
+            server.Upload(FileCenterServer.RootId, Image("c.jpg"));
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
+
+            using (new UI.Dialogs(f => true))
+            {
+                foreach (string name in new[] { "b.jpg", "图纸" })
+                {
+                    UI.Click(ctl, UI.Find(ctl.treeFileCenter.Nodes, name));
+                    UI.Field<ToolStripItem>(ctl, "toolBtnDelete").PerformClick();
+                }
+            }
+
+            Assert.Equal(new[] { "c.jpg" }, server.Names(FileCenterServer.RootId).ToArray());
+            Assert.Equal(1, ctl.treeFileCenter.Nodes[0].Nodes.Count);
+            ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
+    public void AClickOpensTheFileInAViewerTab()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            server.Upload(FileCenterServer.RootId, Image("a.jpg"));
+            server.Upload(FileCenterServer.RootId, Image("b.jpg"));
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
+
+            UI.Click(ctl, UI.Find(ctl.treeFileCenter.Nodes, "b.jpg"));
+
+            TabControl tabs = UI.Field<TabControl>(ctl, "tcMain");
+            Assert.Equal("b.jpg", tabs.SelectedTab.Text);
+            ImageControl viewer = (ImageControl)tabs.SelectedTab.Controls[0];
+            Assert.NotNull(UI.Field<PictureBox>(viewer, "pictureBox1").Image);
+            ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
+    public void BrowseFileShowsTheFileReadOnly()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            string id = server.Upload(FileCenterServer.RootId, Image("a.jpg"));
+            Form form = new Form();
+            ucBrowseFile browse = new ucBrowseFile();
+            browse.Dock = DockStyle.Fill;
+            form.Controls.Add(browse);
+            form.Show();
+
+            browse.BrowseFile(server.Url, id, "browse.jpg", 0);
+
+            ImageControl viewer = (ImageControl)browse.Controls[0];
+            Assert.NotNull(UI.Field<PictureBox>(viewer, "pictureBox1").Image);
+            Assert.False(UI.Field<ToolStripItem>(viewer, "toolbtnCut").Available);
+            form.Close();
         }
     }
 }
