@@ -113,8 +113,9 @@ namespace FileCenterManager
                 EncoderParameters encoderParams = new EncoderParameters(1);
                 encoderParams.Param[0] = new EncoderParameter(Encoder.Quality, 80L);
                 using (Image img = Image.FromFile(srcFile))
+                using (FileStream fs = File.Create(tarFile))
                 {
-                    img.Save(tarFile, jpegCodec, encoderParams);
+                    img.Save(fs, jpegCodec, encoderParams);
                 }
                 if (isDelSrc)
                 {
