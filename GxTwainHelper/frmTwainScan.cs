@@ -72,7 +72,10 @@ namespace GxTwainHelper
             {
                 nPage++;
                 string sPath = Path.Combine(m_DirectoryPath, string.Format("{0}_{1}.jpg", sName, nPage));
-                bmp.Save(sPath, ImageFormat.Jpeg);
+                using (FileStream fs = File.Create(sPath))
+                {
+                    bmp.Save(fs, ImageFormat.Jpeg);
+                }
                 bmp.Dispose();
                 m_FilePathList.Add(sPath);
             }
