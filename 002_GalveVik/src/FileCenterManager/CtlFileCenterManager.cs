@@ -2789,7 +2789,7 @@ namespace FileCenterManager
         /// <returns></returns>
         private static bool IsPathUnderFolder(string folder, string path)
         {
-            string baseFull = Path.GetFullPath(folder).TrimEnd('\\', '/') + "\\";
+            string baseFull = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(path);
             return full.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase);
         }
@@ -2984,7 +2984,11 @@ namespace FileCenterManager
                 {
                     if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start("explorer.exe", frm.SavePath);
+                        try
+                        {
+                            System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", frm.SavePath);
+                        }
+                        catch { }
                     }
                 }
                 return;
@@ -3005,7 +3009,11 @@ namespace FileCenterManager
                 {
                     if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start("explorer.exe", fbd.SelectedPath);
+                        try
+                        {
+                            System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", fbd.SelectedPath);
+                        }
+                        catch { }
                     }
                 }
                 this.Cursor = Cursors.Default;
