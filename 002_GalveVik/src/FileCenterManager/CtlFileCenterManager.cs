@@ -2385,7 +2385,12 @@ namespace FileCenterManager
                 {
                     return;
                 }
-                FileCenterUtil.RenameFile(m_GlobalVals.FileCenterUrl, (curNode.Tag as FileNode).id, frm.FileName);
+                if (!FileCenterUtil.RenameFile(m_GlobalVals.FileCenterUrl, (curNode.Tag as FileNode).id, frm.FileName))
+                {
+                    MessageBox.Show("重命名失败。");
+                    return;
+                }
+                (curNode.Tag as FileNode).name = frm.FileName;
                 curNode.Text = frm.FileName;
 
                 //list打开的文件需要更新名称
