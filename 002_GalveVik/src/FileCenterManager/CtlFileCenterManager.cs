@@ -2385,7 +2385,12 @@ namespace FileCenterManager
                 {
                     return;
                 }
-                FileCenterUtil.RenameFile(m_GlobalVals.FileCenterUrl, (curNode.Tag as FileNode).id, frm.FileName);
+                if (!FileCenterUtil.RenameFile(m_GlobalVals.FileCenterUrl, (curNode.Tag as FileNode).id, frm.FileName))
+                {
+                    MessageBox.Show("重命名失败。");
+                    return;
+                }
+                (curNode.Tag as FileNode).name = frm.FileName;
                 curNode.Text = frm.FileName;
 
                 //list打开的文件需要更新名称
@@ -2789,7 +2794,7 @@ namespace FileCenterManager
         /// <returns></returns>
         private static bool IsPathUnderFolder(string folder, string path)
         {
-            string baseFull = Path.GetFullPath(folder).TrimEnd('\\', '/') + "\\";
+            string baseFull = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(path);
             return full.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase);
         }
@@ -2984,7 +2989,11 @@ namespace FileCenterManager
                 {
                     if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start("explorer.exe", frm.SavePath);
+                        try
+                        {
+                            System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", frm.SavePath);
+                        }
+                        catch { }
                     }
                 }
                 return;
@@ -3005,7 +3014,11 @@ namespace FileCenterManager
                 {
                     if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start("explorer.exe", fbd.SelectedPath);
+                        try
+                        {
+                            System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", fbd.SelectedPath);
+                        }
+                        catch { }
                     }
                 }
                 this.Cursor = Cursors.Default;
