@@ -90,7 +90,7 @@ namespace FileCenterManager
                 }
             }
             catch { }
-            return true;
+            return base.ProcessDialogKey(keyData);
         }
 
         public CtlFileCenterManager()
@@ -3573,6 +3573,7 @@ namespace FileCenterManager
         private void treeFileCenter_MouseDown(object sender, MouseEventArgs e)
         {
             m_MouseClicks = e.Clicks;
+            currentNode = treeFileCenter.GetNodeAt(e.Location);
         }
 
         private void treeFileCenter_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
