@@ -600,9 +600,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 }
 
                 //缓存剪裁文件
-                string filePath = Assembly.GetExecutingAssembly().Location + "\\..\\temp\\" +
+                string filePath = Path.GetFullPath(Assembly.GetExecutingAssembly().Location + "\\..\\temp\\" +
                                   Path.GetFileNameWithoutExtension(m_File) + "_Cut" +
-                                  Path.GetExtension(m_File);
+                                  Path.GetExtension(m_File));
                 // An earlier crop with the same file name is overwritten.
                 if (File.Exists(filePath))
                 {
@@ -738,8 +738,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 if (m_DrawStart)
                 {
                     pointContinue = e.Location;
-                    // Refresh also repaints the picture box, which draws the live rectangle.
-                    this.Refresh();
+                    // Repainting the picture box draws the live rectangle.
+                    pictureBox1.Refresh();
                 }
             }
             else
