@@ -303,7 +303,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 filePath = folderDlg.SelectedPath;
                 // Pages go into a subfolder named after the file without its extension, so out
                 // plus scan.tif gives out\scan.
-                filePath = filePath + "\\" + Path.GetFileNameWithoutExtension(m_File);
+                filePath = Path.Combine(filePath, Path.GetFileNameWithoutExtension(m_File));
                 if (!Directory.Exists(filePath))
                 {
                     Directory.CreateDirectory(filePath);
