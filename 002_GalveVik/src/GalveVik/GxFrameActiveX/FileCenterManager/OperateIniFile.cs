@@ -38,16 +38,23 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         #region 读Ini文件
         /// <summary>
         /// Returns the value of Key in Section, or NoText when the key is missing. When the file
-        /// does not exist it returns an empty string rather than NoText. The 1024-character buffer
-        /// cuts longer values to 1023 characters.
+        /// does not exist it returns an empty string rather than NoText.
         /// </summary>
         public static string ReadIniData(string Section, string Key, string NoText, string iniFilePath)
         {
             if (File.Exists(iniFilePath))
             {
-                StringBuilder temp = new StringBuilder(1024);
-                GetPrivateProfileString(Section, Key, NoText, temp, 1024, iniFilePath);
-                return temp.ToString();
+                string section = string.Empty;
+                foreach (string line in File.ReadAllLines(iniFilePath))
+                {
+                    string s = line.Trim();
+                    int i = s.IndexOf('=');
+                    if (s.StartsWith("[") && s.EndsWith("]"))
+                        section = s.Substring(1, s.Length - 2).Trim();
+                    else if (i > 0 && section.Equals(Section, StringComparison.OrdinalIgnoreCase) && s.Substring(0, i).Trim().Equals(Key, StringComparison.OrdinalIgnoreCase))
+                        return s.Substring(i + 1).Trim();
+                }
+                return NoText;
             }
             else
             {
