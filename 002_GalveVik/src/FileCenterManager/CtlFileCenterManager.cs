@@ -366,7 +366,7 @@ namespace FileCenterManager
                                     _SucceededFileCount++;
                                 }
                             }
-                            if (FileCenterUtil.IsExistFile(m_GlobalVals.FileCenterUrl, parentNode.id))
+                            if (FileCenterUtil.IsExistFile(m_GlobalVals.FileCenterUrl, node.id))
                             {
                                 _ExistFileCount++;
                             }
@@ -3508,6 +3508,7 @@ namespace FileCenterManager
                                     treeFileCenter.Nodes.Remove(curNode);
                                 }
                                 dictNode.Nodes.Add(curNode);
+                                curNode.ForeColor = Color.Red;
                                 treeFileCenter.SelectedNode = curNode;
                                 dictNode.Expand();
                             }
