@@ -1630,6 +1630,7 @@ namespace FileCenterManager
                                 AddNode(node, fileNode);//加入目录树
                                 _uploadFileCount++;
                                 iCreateCount++;
+                                lstDelFile.Add(item);
                                 if (m_IsDeleteSrcFile && File.Exists(item))
                                 {
                                     File.Delete(item);
