@@ -185,4 +185,21 @@ public static class UI
         }
         return null;
     }
+
+    // Answers Mono's file dialogs: an OpenFileDialog gets the paths typed into its file-name box, a
+    // FolderBrowserDialog the path as its selection, then its OK button is pressed. False for other forms.
+    public static bool FileDialog(Form form, params string[] paths)
+    {
+        FieldInfo owner = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+        object dialog = owner.DeclaringType.IsInstanceOfType(form) ? owner.GetValue(form) : null;
+        Type type = dialog is FileDialog ? typeof(FileDialog) : typeof(FolderBrowserDialog);
+        if (dialog is FileDialog)
+            ((ComboBox)type.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = "\"" + string.Join("\" \"", paths) + "\"";
+        else if (dialog is FolderBrowserDialog)
+            ((FolderBrowserDialog)dialog).SelectedPath = paths[0];
+        else
+            return false;
+        ((Button)type.GetField(dialog is FileDialog ? "openSaveButton" : "okButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+        return false;
+    }
 }
