@@ -366,7 +366,7 @@ namespace FileCenterManager
                                     _SucceededFileCount++;
                                 }
                             }
-                            if (FileCenterUtil.IsExistFile(m_GlobalVals.FileCenterUrl, parentNode.id))
+                            if (FileCenterUtil.IsExistFile(m_GlobalVals.FileCenterUrl, node.id))
                             {
                                 _ExistFileCount++;
                             }
@@ -1630,6 +1630,7 @@ namespace FileCenterManager
                                 AddNode(node, fileNode);//加入目录树
                                 _uploadFileCount++;
                                 iCreateCount++;
+                                lstDelFile.Add(item);
                                 if (m_IsDeleteSrcFile && File.Exists(item))
                                 {
                                     File.Delete(item);
@@ -3521,6 +3522,7 @@ namespace FileCenterManager
                                     treeFileCenter.Nodes.Remove(curNode);
                                 }
                                 dictNode.Nodes.Add(curNode);
+                                curNode.ForeColor = Color.Red;
                                 treeFileCenter.SelectedNode = curNode;
                                 dictNode.Expand();
                             }
