@@ -198,6 +198,8 @@ public static class UI
     // FolderBrowserDialog the path as its selection, then its OK button is pressed. False for other forms.
     public static bool FileDialog(Form form, params string[] paths)
     {
+        // Mono's file dialog falls back to the desktop folder, which a bare machine lacks.
+        Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
         FieldInfo owner = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
         object dialog = owner.DeclaringType.IsInstanceOfType(form) ? owner.GetValue(form) : null;
         Type type = dialog is FileDialog ? typeof(FileDialog) : typeof(FolderBrowserDialog);

@@ -202,4 +202,28 @@ public class FileCenterTests
             form.Close();
         }
     }
+
+    [Fact]
+    public void ChosenFilesAreUploadedIntoTheSelectedFolder()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            string folder = server.NewFolder(FileCenterServer.RootId, "图纸");
+            string a = Image("up1.jpg"), b = Image("up2.jpg");
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
+            ctl.treeFileCenter.SelectedNode = UI.Find(ctl.treeFileCenter.Nodes, "图纸");
+
+            using (UI.Dialogs dialogs = new UI.Dialogs(f => UI.FileDialog(f, a, b) || f.DialogResult == DialogResult.None))
+            {
+                UI.Call(ctl, "btnSelectSingleFile_Click", null, EventArgs.Empty);
+                Assert.Equal(System.Drawing.Color.Red, UI.Find(ctl.treeFileCenter.Nodes, "up1.jpg").ForeColor);
+                UI.Field<Button>(ctl, "btnSave").PerformClick();
+                Assert.Equal(new[] { "共上传文件2个，成功上传2个，服务器实际接收2个文件！" }, dialogs.Messages);
+            }
+
+            Assert.Equal(new[] { "up1.jpg", "up2.jpg" }, server.Names(folder).ToArray());
+            Assert.IsType<FileNode>(UI.Find(ctl.treeFileCenter.Nodes, "up2.jpg").Tag);
+            ctl.FindForm().Close();
+        }
+    }
 }

@@ -79,16 +79,7 @@ public class ViewerTests
             form.DialogResult = DialogResult.Cancel;
             return false;
         }
-        object owner = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        FileDialog file = owner as FileDialog;
-        if (file != null)
-        {
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(file)).Text = path;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(file)).PerformClick();
-            return false;
-        }
-        ((FolderBrowserDialog)owner).SelectedPath = path;
-        return true;
+        return UI.FileDialog(form, path);
     }
 
     static T Viewer<T>(CtlFileCenterManager ctl, string name) where T : FileControl
