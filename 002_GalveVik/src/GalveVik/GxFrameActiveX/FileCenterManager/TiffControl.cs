@@ -332,7 +332,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             {
                 // Image.FromFile keeps the file locked until the image is disposed.
                 // printDocument1_EndPrint or CloseFile releases it.
-                m_Image = Image.FromFile(FilePath);
+                m_Image = Image.FromFile(Path.GetFullPath(FilePath));
                 m_PageCount = m_Image.GetFrameCount(FrameDimension.Page);
                 printDocument1.DocumentName = "文件中心-" + Path.GetFileName(FilePath);
                 PrintDialog prntDlg = new PrintDialog();
@@ -422,7 +422,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         {
             try
             {
-                m_Image = Image.FromFile(this.m_File);
+                m_Image = Image.FromFile(Path.GetFullPath(this.m_File));
                 m_PageCount = m_Image.GetFrameCount(FrameDimension.Page);
                 // Preview always starts from page one and uses the frame count of the image just
                 // loaded.
