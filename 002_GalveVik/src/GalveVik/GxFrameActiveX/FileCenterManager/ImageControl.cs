@@ -895,8 +895,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 }
 
                 WaterMarkParams param = GetWaterMarkParam();
-                string waterMarkFile = Path.GetDirectoryName(m_File) + "\\" +
-                                       Path.GetFileNameWithoutExtension(m_File) + "_WaterMark" + Path.GetExtension(m_File);
+                string waterMarkFile = Path.GetFullPath(Path.GetDirectoryName(m_File) + "\\" +
+                                       Path.GetFileNameWithoutExtension(m_File) + "_WaterMark" + Path.GetExtension(m_File));
                 if (File.Exists(waterMarkFile))
                 {
                     // Image.FromFile keeps its file locked until the image is disposed, so the
