@@ -901,7 +901,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 {
                     // Image.FromFile keeps its file locked until the image is disposed, so the
                     // previous watermark image is released before the file is deleted.
-                    m_PrintImage.Dispose(); //释放上次加载的水印图片
+                    if (m_PrintImage != pictureBox1.Image) m_PrintImage.Dispose(); //释放上次加载的水印图片（显示中的图片不释放）
                     File.Delete(waterMarkFile);
                 }
 
