@@ -925,7 +925,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             PrintDialog dlg = new PrintDialog();
             dlg.Document = printDocument1;
 
-            bool bLandscape = CommFun.GetPicLandscape(FilePath);
+            bool bLandscape = m_PrintImage != null && m_PrintImage.Width > m_PrintImage.Height; //按实际打印的图片（宽图已转为竖向）定方向
             // Orientation is set before the dialog so the dialog and the print job share it.
             printDocument1.DefaultPageSettings.Landscape = bLandscape;
 
