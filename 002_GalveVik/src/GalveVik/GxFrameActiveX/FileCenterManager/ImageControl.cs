@@ -571,7 +571,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             GetWaterMarkImage();
             PrintPreviewDialog print = new PrintPreviewDialog();
             print.Document = printDocument1;
+            PrintController controller = printDocument1.PrintController; //Mono的预览不还原打印控制器，预览后无法打印
             print.ShowDialog();
+            printDocument1.PrintController = controller;
         }
 
         //剪裁图片

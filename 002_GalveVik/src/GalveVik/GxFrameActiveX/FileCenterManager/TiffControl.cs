@@ -429,7 +429,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 m_CurrentPage = 1;
                 PrintPreviewDialog previewDlg = new PrintPreviewDialog();
                 previewDlg.Document = printDocument1;
+                PrintController controller = printDocument1.PrintController; //Mono的预览不还原打印控制器，预览后无法打印
                 previewDlg.ShowDialog();
+                printDocument1.PrintController = controller;
             }
             catch
             {

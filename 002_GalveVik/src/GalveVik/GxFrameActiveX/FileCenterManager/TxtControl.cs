@@ -268,7 +268,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             PrintPreviewDialog dialog = new PrintPreviewDialog {
                 Document = this.printDocument1
             };
+            PrintController controller = this.printDocument1.PrintController; //Mono的预览不还原打印控制器，预览后无法打印
             dialog.ShowDialog();
+            this.printDocument1.PrintController = controller;
         }
     }
 }
