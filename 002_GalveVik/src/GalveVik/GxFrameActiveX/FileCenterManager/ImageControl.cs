@@ -571,7 +571,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             GetWaterMarkImage();
             PrintPreviewDialog print = new PrintPreviewDialog();
             print.Document = printDocument1;
+            PrintController controller = printDocument1.PrintController; //Mono的预览不还原打印控制器，预览后无法打印
             print.ShowDialog();
+            printDocument1.PrintController = controller;
         }
 
         //剪裁图片
@@ -895,13 +897,13 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 }
 
                 WaterMarkParams param = GetWaterMarkParam();
-                string waterMarkFile = Path.GetDirectoryName(m_File) + "\\" +
-                                       Path.GetFileNameWithoutExtension(m_File) + "_WaterMark" + Path.GetExtension(m_File);
+                string waterMarkFile = Path.GetFullPath(Path.GetDirectoryName(m_File) + "\\" +
+                                       Path.GetFileNameWithoutExtension(m_File) + "_WaterMark" + Path.GetExtension(m_File));
                 if (File.Exists(waterMarkFile))
                 {
                     // Image.FromFile keeps its file locked until the image is disposed, so the
                     // previous watermark image is released before the file is deleted.
-                    m_PrintImage.Dispose(); //释放上次加载的水印图片
+                    if (m_PrintImage != pictureBox1.Image) m_PrintImage.Dispose(); //释放上次加载的水印图片（显示中的图片不释放）
                     File.Delete(waterMarkFile);
                 }
 
@@ -925,7 +927,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             PrintDialog dlg = new PrintDialog();
             dlg.Document = printDocument1;
 
-            bool bLandscape = CommFun.GetPicLandscape(FilePath);
+            bool bLandscape = m_PrintImage != null && m_PrintImage.Width > m_PrintImage.Height; //按实际打印的图片（宽图已转为竖向）定方向
             // Orientation is set before the dialog so the dialog and the print job share it.
             printDocument1.DefaultPageSettings.Landscape = bLandscape;
 
