@@ -148,6 +148,7 @@ public class DeviceTabTests
     public void ScannerPagesBecomePendingNodesUploadAndLeaveTheDiskAfterwards()
     {
         using (FileCenterServer server = new FileCenterServer())
+        using (UI.Config("是否删除本地源文件", null, "否"))
         {
             CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
             ShowTab(ctl, "tpScan");

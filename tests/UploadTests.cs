@@ -102,6 +102,7 @@ public class UploadTests
     {
         using (FileCenterServer server = new FileCenterServer())
         using (UI.Config("上传重命名", null, "是"))
+        using (UI.Config("是否删除本地源文件", null, "否"))
         {
             string folder = server.NewFolder(FileCenterServer.RootId, "图纸");
             string src = Local(server, 1, "图纸1.jpg");
