@@ -2793,7 +2793,7 @@ namespace FileCenterManager
         /// <param name="folder"></param>
         /// <param name="path"></param>
         /// <returns></returns>
-        private static bool IsPathUnderFolder(string folder, string path)
+        internal static bool IsPathUnderFolder(string folder, string path)
         {
             string baseFull = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(path);

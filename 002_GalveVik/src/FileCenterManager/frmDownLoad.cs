@@ -251,7 +251,7 @@ namespace FileCenterManager
                     return;
                 }
                 string path = Path.Combine(sRootPath, fileNode.name);
-                if (!IsPathUnderFolder(sRootPath, path))
+                if (!CtlFileCenterManager.IsPathUnderFolder(sRootPath, path))
                 {
                     LogWriter.WriteLog(LogWriter.LogName, string.Format("文件名称无效：{0}", fileNode.name));
                     return;
@@ -271,7 +271,7 @@ namespace FileCenterManager
                 return;
             }
             string sFileName = Path.Combine(sRootPath, fileNode.name);
-            if (!IsPathUnderFolder(sRootPath, sFileName))
+            if (!CtlFileCenterManager.IsPathUnderFolder(sRootPath, sFileName))
             {
                 LogWriter.WriteLog(LogWriter.LogName, string.Format("文件名称无效：{0}", fileNode.name));
                 return;
@@ -283,16 +283,6 @@ namespace FileCenterManager
             {
                 File.Copy(sTempFile, sFileName, true);
             }
-        }
-
-        /// <summary>
-        /// 判断路径是否位于指定目录之内
-        /// </summary>
-        private static bool IsPathUnderFolder(string folder, string path)
-        {
-            string baseFull = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            string full = Path.GetFullPath(path);
-            return full.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase);
         }
     }
 }
