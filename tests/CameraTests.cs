@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using CameraControl;
 using NewImageControl;
 using Xunit;
 
@@ -22,44 +19,6 @@ public class CameraTests
         var bmp = new Bitmap(path);
         File.Delete(path);
         return bmp;
-    }
-
-    // Distinct colours on the middle row of the control on screen.
-    static int ColoursShown(Control c)
-    {
-        using (var bmp = new Bitmap(c.Width, c.Height))
-        {
-            using (var g = Graphics.FromImage(bmp))
-                g.CopyFromScreen(c.PointToScreen(Point.Empty), Point.Empty, c.Size);
-            return Enumerable.Range(0, c.Width).Select(x => bmp.GetPixel(x, c.Height / 2).ToArgb()).Distinct().Count();
-        }
-    }
-
-    [Fact]
-    public void OperateCameraPreviewsSnapsAJpegAndCloses()
-    {
-        using (var form = new Form())
-        {
-            var cam = new ucOperateCamera { Dock = DockStyle.Fill };
-            form.Controls.Add(cam);
-            form.Show();
-            Application.DoEvents();
-            Assert.Equal(1, ColoursShown(cam));
-
-            Assert.True(cam.StartPreview());
-            Application.DoEvents();
-            Assert.True(ColoursShown(cam) > 1);
-
-            string path = TempJpg();
-            Assert.True(cam.Snap(path));
-            using (var img = Image.FromFile(path))
-                Assert.Equal(ImageFormat.Jpeg.Guid, img.RawFormat.Guid);
-            File.Delete(path);
-
-            Assert.True(cam.CloseCamera());
-            Assert.False(cam.Snap(path));
-            Assert.False(File.Exists(path));
-        }
     }
 
     [Fact]

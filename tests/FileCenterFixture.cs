@@ -28,7 +28,6 @@ public class FileCenterServer : IDisposable
         ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("FileCenterServer.exe {0} \"{1}\" {2} 根目录", port, Data, RootId));
         psi.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
         psi.UseShellExecute = false;
-        psi.RedirectStandardInput = true;
         psi.RedirectStandardOutput = true;
         m_Process = Process.Start(psi);
         while (!m_Process.StandardOutput.ReadLine().StartsWith("listening")) { }
@@ -136,6 +135,7 @@ public static class UI
     // A shown form with the control docked in it, opened with SetURL as the web page does.
     public static CtlFileCenterManager Host(Action<CtlFileCenterManager> setUrl)
     {
+        m_Opened = m_Opened ?? Opener();
         Form form = new Form();
         form.Size = new System.Drawing.Size(1000, 700);
         CtlFileCenterManager ctl = new CtlFileCenterManager();
@@ -179,6 +179,34 @@ public static class UI
         Call(ctl, "treeFileCenter_NodeMouseClick", ctl.treeFileCenter, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
         ctl.treeFileCenter.SelectedNode = node;
         Call(ctl, "treeFileCenter_Click", ctl.treeFileCenter, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+    }
+
+    // A right click on a tree node, which the tree menu's items then act on.
+    public static void RightClick(CtlFileCenterManager ctl, TreeNode node)
+    {
+        Call(ctl, "treeFileCenter_NodeMouseClick", ctl.treeFileCenter, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
+    }
+
+    // An xdg-open first on PATH that records each path the control hands it instead of opening it.
+    static string m_Opened;
+
+    static string Opener()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "opener" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + Path.Combine(dir, "opened") + "\"\n");
+        Process.Start("chmod", "+x \"" + Path.Combine(dir, "xdg-open") + "\"").WaitForExit();
+        Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
+        return Path.Combine(dir, "opened");
+    }
+
+    // The paths handed to xdg-open since the last call, once count of them have come (at most 20 s).
+    public static string[] Opened(int count)
+    {
+        Pump(() => File.Exists(m_Opened) && File.ReadAllLines(m_Opened).Length >= count);
+        string[] paths = File.Exists(m_Opened) ? File.ReadAllLines(m_Opened) : new string[0];
+        File.Delete(m_Opened);
+        return paths;
     }
 
     public static TreeNode Find(TreeNodeCollection nodes, string text)

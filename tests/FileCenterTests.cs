@@ -70,8 +70,9 @@ public class FileCenterTests
         {
             string folder = server.NewFolder(FileCenterServer.RootId, "卷宗");
             server.Upload(folder, Image("a.jpg"));
+            string focused = server.Upload(folder, Image("b.jpg"));
             string options = "{\"CanRefresh\":1,\"CreateNewFolder\":1,\"CanDelete\":1,\"CanRename\":1,\"CanDownload\":1,\"CanPrint\":1,"
-                + "\"CanScan\":1,\"CanTakePhoto\":1,\"CanLocalFile\":1,\"CanEdit\":0}";
+                + "\"CanScan\":1,\"CanTakePhoto\":1,\"CanLocalFile\":1,\"CanEdit\":0,\"FocusedNodeID\":" + focused + "}";
 
             CtlFileCenterManager ctl5 = UI.Host(c => c.SetURL5(server.Url, FileCenterServer.RootId, "Archive", true, true, true));
             CtlFileCenterManager ctl8 = UI.Host(c => c.SetURL8(server.Url, FileCenterServer.RootId, "Archive", options));
@@ -81,7 +82,7 @@ public class FileCenterTests
                 TreeNode folderNode = ctl.treeFileCenter.Nodes[0].Nodes[0];
                 Assert.Equal("卷宗", folderNode.Text);
                 Assert.Equal("Archive", ((FileNode)folderNode.Nodes[0].Tag).modelName);
-                Assert.Equal("a.jpg", OpenTab(ctl));
+                Assert.Equal(ctl == ctl8 ? "b.jpg" : "a.jpg", OpenTab(ctl));
                 ctl.FindForm().Close();
             }
             Assert.False(UI.Field<ToolStrip>(ctl8, "toolStrip1").Visible);
@@ -177,7 +178,15 @@ public class FileCenterTests
             TabControl tabs = UI.Field<TabControl>(ctl, "tcMain");
             Assert.Equal("b.jpg", tabs.SelectedTab.Text);
             ImageControl viewer = (ImageControl)tabs.SelectedTab.Controls[0];
-            Assert.NotNull(UI.Field<PictureBox>(viewer, "pictureBox1").Image);
+            PictureBox box = UI.Field<PictureBox>(viewer, "pictureBox1");
+            Application.DoEvents();
+            // the black picture, smaller than the viewer and so drawn at its own size, is on the screen
+            using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(1, 1))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(shot))
+                    g.CopyFromScreen(box.PointToScreen(new System.Drawing.Point(box.Width / 2, box.Height / 2)), System.Drawing.Point.Empty, shot.Size);
+                Assert.True(shot.GetPixel(0, 0).GetBrightness() < 0.1f);
+            }
             ctl.FindForm().Close();
         }
     }

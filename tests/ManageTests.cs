@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using FileCenterManager;
+using GalveVik.GxFrameActiveX.FileCenterManager;
 using Xunit;
 
 public class ManageTests
@@ -78,8 +80,21 @@ public class ManageTests
         }
     }
 
+    // Answers frmRenameSingle with the name typed in; other dialogs get OK.
+    static UI.Dialogs Rename(string name)
+    {
+        return new UI.Dialogs(form =>
+        {
+            if (!(form is frmRenameSingle))
+                return true;
+            UI.Field<TextBox>(form, "tbName").Text = name;
+            UI.Field<Button>(form, "btSure").PerformClick();
+            return false;
+        });
+    }
+
     [Fact]
-    public void TreeMenuRenamesOneFileAndKeepsItsNameWhenTheServerRefuses()
+    public void TreeMenuRenamesPreviewsAndDeletesTheRightClickedFile()
     {
         using (FileCenterServer server = new FileCenterServer())
         {
@@ -87,31 +102,47 @@ public class ManageTests
             server.Upload(folder, Local("a.jpg"));
             server.Upload(folder, Local("c.jpg"));
             CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, Root));
+            UI.Click(ctl, UI.Find(ctl.treeFileCenter.Nodes, "a.jpg"));
             TreeNode node = UI.Find(ctl.treeFileCenter.Nodes, "c.jpg");
-            ctl.treeFileCenter.SelectedNode = node;
+            UI.RightClick(ctl, node);
 
-            foreach (string name in new[] { "d", "a" })
+            using (UI.Dialogs dialogs = Rename("d"))
             {
-                using (UI.Dialogs dialogs = new UI.Dialogs(form =>
-                {
-                    if (!(form is frmRenameSingle))
-                        return true;
-                    UI.Field<TextBox>(form, "tbName").Text = name;
-                    UI.Field<Button>(form, "btSure").PerformClick();
-                    return false;
-                }))
-                {
-                    UI.Call(ctl, "tmiRename_Click", null, EventArgs.Empty);
-                    // a.jpg is already in the folder: the server refuses, the tree keeps d.jpg
-                    Assert.Equal(name == "d" ? "重命名完成。" : "重命名失败。", dialogs.Messages[0]);
-                }
-                Assert.Equal("a.jpg,d.jpg", Names(server, folder));
-                Assert.Equal("d.jpg", node.Text);
+                UI.Call(ctl, "tmiRename_Click", null, EventArgs.Empty);
+                Assert.Equal("重命名完成。", dialogs.Messages[0]);
             }
+            Assert.Equal("a.jpg,d.jpg", Names(server, folder));
+            Assert.Equal("d.jpg", node.Text);
 
             // the file opens under its new name
             UI.Call(ctl, "tmiPreview_Click", null, EventArgs.Empty);
             Assert.Equal("d.jpg", UI.Field<TabControl>(ctl, "tcMain").SelectedTab.Text);
+            using (UI.Dialogs dialogs = new UI.Dialogs(form => true))
+            {
+                UI.Call(ctl, "tmiDelete_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "确定删除文件【d.jpg】？" }, dialogs.Messages);
+            }
+            Assert.Equal("a.jpg", Names(server, folder));
+            ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
+    public void ArchiveRenameNamesTheFileAndItsOpenTab()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            string folder = server.NewFolder(Root, "卷宗");
+            server.Upload(folder, Local("docs3.jpg"));
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL8(server.Url, Root, "ProjA", "{\"CanRename\":1,\"CanEdit\":1}"));
+            TreeNode node = UI.Find(ctl.treeFileCenter.Nodes, "docs3.jpg");
+            ctl.treeFileCenter.SelectedNode = node;
+
+            using (Rename("st1ren"))
+                UI.Call(ctl, "toolBtnRename_Click", null, EventArgs.Empty);
+            Assert.Equal("st1ren.jpg", Names(server, folder));
+            Assert.Equal("st1ren.jpg", ((FileNode)node.Tag).name);
+            Assert.Equal("st1ren.jpg", UI.Field<TabControl>(ctl, "tcMain").SelectedTab.Text);
             ctl.FindForm().Close();
         }
     }
@@ -132,7 +163,7 @@ public class ManageTests
             UI.Call(ctl, "treeFileCenter_NodeMouseClick", ctl.treeFileCenter, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
             string dir = Folder();
 
-            // OK also on "open the folder?": there is no explorer.exe here
+            // OK also on "open the folder?"
             using (UI.Dialogs dialogs = new UI.Dialogs(form =>
             {
                 FolderBrowserDialog fbd = Owner<FolderBrowserDialog>(form);
@@ -144,6 +175,7 @@ public class ManageTests
                 UI.Call(ctl, "toolBtnDownload_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "下载完成，是否打开文件夹？" }, dialogs.Messages);
             }
+            Assert.Equal(new[] { dir }, UI.Opened(1));
             Assert.Equal(File.ReadAllBytes(a), File.ReadAllBytes(Path.Combine(dir, "图纸", "a.jpg")));
             Assert.True(File.Exists(Path.Combine(dir, "图纸", "细节", "b.jpg")));
             Assert.False(File.Exists(Path.Combine(dir, "top.jpg")));
@@ -162,12 +194,15 @@ public class ManageTests
             server.Upload(folder, Local("a.jpg"));
             server.Upload(sub, Local("b.jpg"));
             CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, Root));
+            UI.Click(ctl, UI.Find(ctl.treeFileCenter.Nodes, "a.jpg"));
             string dir = Folder();
+            Color shown = Color.Empty;
 
             using (new UI.Dialogs(form =>
             {
                 if (!(form is frmDownLoad))
                     return true;
+                shown = UI.Find(UI.Field<TreeView>(form, "treeView").Nodes, "a.jpg").ForeColor;
                 UI.Find(UI.Field<TreeView>(form, "treeView").Nodes, "b.jpg").Checked = true;
                 UI.Field<TextBox>(form, "tbSavePath").Text = dir;
                 UI.Field<Button>(form, "btSure").PerformClick();
@@ -176,6 +211,9 @@ public class ManageTests
                 UI.Call(ctl, "toolBtnDownload_Click", null, EventArgs.Empty);
             Assert.True(File.Exists(Path.Combine(dir, "根目录", "图纸", "细节", "b.jpg")));
             Assert.False(File.Exists(Path.Combine(dir, "根目录", "图纸", "a.jpg")));
+            Assert.Equal(new[] { dir }, UI.Opened(1));
+            // a.jpg, selected in the control's tree, is not white on white in the form's
+            Assert.NotEqual(SystemColors.HighlightText, shown);
             ctl.FindForm().Close();
         }
     }

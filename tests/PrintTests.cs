@@ -135,7 +135,7 @@ public class PrintTests
     // Opens the file as the tree's 预览 menu does and returns its viewer.
     static FileControl Open(CtlFileCenterManager ctl, string name)
     {
-        ctl.treeFileCenter.SelectedNode = UI.Find(ctl.treeFileCenter.Nodes, name);
+        UI.RightClick(ctl, UI.Find(ctl.treeFileCenter.Nodes, name));
         using (new UI.Dialogs(form => true))
             UI.Call(ctl, "tmiPreview_Click", null, EventArgs.Empty);
         return (FileControl)UI.Field<TabControl>(ctl, "tcMain").SelectedTab.Controls[0];
@@ -313,6 +313,11 @@ public class PrintTests
             foreach (var file in new[] { Tuple.Create("photo.jpg", "toolStripButton1_Click_1", 1), Tuple.Create("scan.tif", "toolStripButton1_Click", 3), Tuple.Create("memo.txt", "toolStripButton1_Click", 1) })
             {
                 FileControl viewer = Open(ctl, file.Item1);
+                // a print first: the preview after it prints nothing
+                string[] before = Pdfs();
+                using (new UI.Dialogs(form => PrintDialogOk(form, 0, 0)))
+                    UI.Call(viewer, "tsBtnPrint_Click", null, EventArgs.Empty);
+                before = Printed(before).Concat(before).ToArray();
                 int pages = 0, shown = -1, ticks = 0;
                 System.Drawing.Printing.PrintDocument doc = UI.Field<System.Drawing.Printing.PrintDocument>(viewer, "printDocument1");
                 doc.PrintPage += (s, e) => pages++;
@@ -321,6 +326,7 @@ public class PrintTests
                 using (new UI.Dialogs(form => !(form is PrintPreviewDialog) || shown >= 0 || ++ticks > 100))
                     UI.Call(viewer, file.Item2, null, EventArgs.Empty);
                 Assert.Equal(file.Item3, shown);
+                Assert.Empty(Printed(before));
             }
             ctl.FindForm().Close();
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FileCenterManager;
@@ -52,6 +53,7 @@ public class UploadTests
     {
         using (FileCenterServer server = new FileCenterServer())
         using (UI.Config("图片大小阈值", null, "0.1"))
+        using (UI.Config("上传重命名", null, "是"))
         {
             string src = Local(server, 200, "big.jpg");
             Local(server, 1, "small.jpg");
@@ -65,10 +67,12 @@ public class UploadTests
                     f.DialogResult = DialogResult.Cancel;
                 }
                 return false;
-            }, Path.Combine(src, "big.jpg"), Path.Combine(src, "small.jpg"));
+            }, Path.Combine(src, "small.jpg"), Path.Combine(src, "big.jpg"));
+            // big.jpg's renamed copy is asked about, and goes when declined
             Assert.Single(asked);
-            Assert.Contains("big.jpg", asked[0]);
-            Assert.Equal(new[] { "small.jpg" }, server.Names(FileCenterServer.RootId));
+            Assert.Contains("根目录2.jpg", asked[0]);
+            Assert.Equal(new[] { "big.jpg", "small.jpg" }, Directory.GetFiles(src).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "根目录1.jpg" }, server.Names(FileCenterServer.RootId));
             Assert.Equal(new[] { "共上传文件1个，成功上传1个，服务器实际接收1个文件！" }, messages);
             ctl.FindForm().Close();
         }
@@ -119,6 +123,29 @@ public class UploadTests
             }
             Assert.Equal(new[] { "图纸1.jpg", "图纸2.jpg", "图纸3.jpg" }, server.Names(folder));
             Assert.Equal(2, Directory.GetFiles(src).Length);
+            ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
+    public void ACreatedFolderKeepsTheChosenFoldersNameThoughAnUpperFolderHoldsIt()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        using (UI.Config("创建文件夹", null, "是"))
+        {
+            string folder = server.NewFolder(FileCenterServer.RootId, "图纸");
+            // the temp folder's path holds "m" before the chosen folder m
+            string src = Path.Combine(server.Data, "m");
+            Directory.CreateDirectory(src);
+            File.Move(Path.Combine(Local(server, 1, "mtop.jpg"), "mtop.jpg"), Path.Combine(src, "mtop.jpg"));
+            CtlFileCenterManager ctl = Host(server);
+            ctl.treeFileCenter.SelectedNode = UI.Find(ctl.treeFileCenter.Nodes, "图纸");
+            using (new UI.Dialogs(f => UI.FileDialog(f, src) || f.DialogResult == DialogResult.None))
+            {
+                UI.Call(ctl, "btnSelectFile_Click", null, EventArgs.Empty);
+                UI.Field<Button>(ctl, "btnSave").PerformClick();
+            }
+            Assert.Equal(new[] { "m" }, server.Names(folder));
             ctl.FindForm().Close();
         }
     }

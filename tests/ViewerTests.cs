@@ -162,9 +162,13 @@ public class ViewerTests
                 UI.Call(next, "pictureBox1_MouseUp", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width * 3 / 4, box.Height * 3 / 4, 0));
                 UI.Call(next, "toolbtnCut_Click", null, EventArgs.Empty);
                 Assert.Equal("剪裁完成", dialogs.Messages[2]);
+                // The cropped file steps back to a.jpg's tab like the file it replaced.
+                UI.Call(next, "toolbtnPre_Click", null, EventArgs.Empty);
+                Assert.Equal("a.jpg", tabs.SelectedTab.Text);
+                Assert.Equal(3, dialogs.Messages.Count);
             }
             Assert.Equal(new List<string> { "a.jpg", "b_Cut.jpg" }, server.Names(folder));
-            TreeNode node = UI.Find(ctl.treeFileCenter.Nodes, "b.jpg");
+            TreeNode node = UI.Find(ctl.treeFileCenter.Nodes, "b_Cut.jpg");
             using (WebClient wc = new WebClient())
             using (Image cut = Image.FromStream(new MemoryStream(wc.DownloadData(server.Url + "/file/get.do?fid=" + ((FileNode)node.Tag).id))))
             {
@@ -210,11 +214,12 @@ public class ViewerTests
                 UI.Call(viewer, "tsBtnSaveAs_Click", null, EventArgs.Empty);
                 Assert.Equal(File.ReadAllBytes(tif), File.ReadAllBytes(Path.Combine(dir, "copy.tif")));
             }
-            using (UI.Dialogs dialogs = new UI.Dialogs(f => Answer(f, dir)))
+            using (UI.Dialogs dialogs = new UI.Dialogs(f => f.GetType().Name == "MessageBoxForm" || UI.FileDialog(f, dir)))
             {
                 UI.Call(viewer, "toolStripButton2_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "是否打开Tif文件分割目录？" }, dialogs.Messages);
             }
+            Assert.Equal(new[] { Path.Combine(dir, "pages") }, UI.Opened(1));
             Color[] colors = { Color.Red, Color.Lime, Color.Blue };
             for (int i = 0; i < 3; i++)
                 using (Bitmap single = new Bitmap(Path.Combine(dir, "pages", "pages" + (i + 1) + ".TIF")))
@@ -263,6 +268,12 @@ public class ViewerTests
                 Click(ctl.treeFileCenter, UI.Find(ctl.treeFileCenter.Nodes, "contract.docx"));
                 WordControl viewer = Viewer<WordControl>(ctl, "contract.docx");
                 Assert.Equal(readOnly, !(viewer is WordEditControl));
+                if (!readOnly)
+                {
+                    using (new UI.Dialogs(form => true))
+                        UI.Call(viewer, "tsBtnEdit_Click", null, EventArgs.Empty);
+                    Assert.EndsWith("contract.docx", Assert.Single(UI.Opened(1)));
+                }
                 PictureBox shown = Find<PictureBox>(Find<AxAcroPDFLib.AxAcroPDF>(viewer));
                 Assert.True(shown.Image.Width > 0);
                 ctl.FindForm().Close();
@@ -281,10 +292,16 @@ public class ViewerTests
             string bin = Write(dir, "data.bin", new byte[] { 1, 0, 2, 3 });
             server.Upload(FileCenterServer.RootId, bin);
             CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
+            using (UI.Config("CAD文件调用默认程序打开", null, "是"))
+            {
+                UI.RightClick(ctl, UI.Find(ctl.treeFileCenter.Nodes, "plan.dwg"));
+                UI.Call(ctl, "tmiPreview_Click", null, EventArgs.Empty);
+                Assert.EndsWith("plan.dwg", Assert.Single(UI.Opened(1)));
+            }
 
             foreach (string name in new[] { "page.pdf", "plan.dwg", "data.bin" })
             {
-                ctl.treeFileCenter.SelectedNode = UI.Find(ctl.treeFileCenter.Nodes, name);
+                UI.RightClick(ctl, UI.Find(ctl.treeFileCenter.Nodes, name));
                 UI.Call(ctl, "tmiPreview_Click", null, EventArgs.Empty);
             }
             TabControl tabs = UI.Field<TabControl>(ctl, "tcMain");
@@ -293,12 +310,20 @@ public class ViewerTests
             Assert.IsType<DwgControl>(tabs.TabPages[1].Controls[0]);
             UnKnownControl other = Viewer<UnKnownControl>(ctl, "data.bin");
 
-            using (UI.Dialogs dialogs = new UI.Dialogs(f => Answer(f, Path.Combine(dir, "copy.bin"))))
+            using (UI.Dialogs dialogs = new UI.Dialogs(f =>
+            {
+                if (f.GetType().Name == "MessageBoxForm")
+                    f.DialogResult = DialogResult.Yes;
+                return UI.FileDialog(f, Path.Combine(dir, "copy.bin"));
+            }))
             {
                 UI.Call(other, "btnDown_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "已经下载到本地，是否打开路径？" }, dialogs.Messages);
             }
             Assert.Equal(File.ReadAllBytes(bin), File.ReadAllBytes(Path.Combine(dir, "copy.bin")));
+            Assert.Equal(new[] { dir }, UI.Opened(1));
+            UI.Call(other, "btnView_Click", null, EventArgs.Empty);
+            Assert.EndsWith("data.bin", Assert.Single(UI.Opened(1)));
             ctl.FindForm().Close();
             Directory.Delete(dir, true);
         }

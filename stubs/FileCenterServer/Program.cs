@@ -7,15 +7,13 @@
 // Start: FileCenterServer.exe <port> <dataFolder> <rootId> <rootName>
 // The root folder node is added when the index lacks it. New ids are 10-digit numbers, one more than the
 // largest id so far, so their string order is creation order. It prints "listening on http://127.0.0.1:PORT/"
-// when ready, and stops on Ctrl-C or kill, or when its stdin (a pipe) closes.
+// when ready, and stops on Ctrl-C or kill.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Text;
-using System.Threading;
 
 namespace FileCenterServer
 {
@@ -51,35 +49,11 @@ namespace FileCenterServer
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
-            if (StdinIsPipe())
-            {
-                Thread watch = new Thread(() => { while (Console.In.ReadLine() != null) { } Environment.Exit(0); });
-                watch.IsBackground = true;
-                watch.Start();
-            }
             Console.WriteLine("listening on " + prefix);
             Console.Out.Flush();
             while (true)
             {
                 Serve(listener.GetContext());
-            }
-        }
-
-        [DllImport("libc")]
-        static extern int readlink(string path, byte[] buf, int size);
-
-        /// <summary>A test process hands its stdin as a pipe; a shell's "&amp;" gives /dev/null, which must not stop it.</summary>
-        static bool StdinIsPipe()
-        {
-            try
-            {
-                byte[] buf = new byte[64];
-                int n = readlink("/proc/self/fd/0", buf, buf.Length);
-                return n > 0 && Encoding.ASCII.GetString(buf, 0, n).StartsWith("pipe:");
-            }
-            catch
-            {
-                return Console.IsInputRedirected;
             }
         }
 
@@ -239,7 +213,7 @@ namespace FileCenterServer
             {
                 return null;
             }
-            if (name == "" || Children(node.ParentId).Any(n => n != node && n.Name == name))
+            if (name == "")
             {
                 return Reply("{\"success\":false}");
             }

@@ -4,7 +4,7 @@
  *              nation code (01..58), birth date, address, ID number, issuing authority,
  *              valid from, valid to (dates yyyyMMdd);
  *   photo.bmp  the card's photo.
- * SDT_ReadBaseMsg returns the text as the 256-byte UTF-16LE record, each field space-padded to
+ * SDT_ReadBaseMsg returns the text as the 220-byte UTF-16LE record, each field space-padded to
  * its fixed width (15,1,2,8,35,18,15,8,8 characters), and as photo data the photo's path, which
  * the WltRS stand-in's GetBmp reads back from the .wlt file.
  * No card on the reader (SDTAPI_CARD unset or the folder missing): SDT_StartFindIDCard answers 0x80.
@@ -78,7 +78,7 @@ int SDT_ReadBaseMsg(int iPort, unsigned char *pucCHMsg, unsigned int *puiCHMsgLe
     snprintf(path, sizeof path, "%s/card.txt", dir);
     if (!(f = fopen(path, "r")))
         return 0x41;
-    for (i = 0; i < 256; i += 2) {
+    for (i = 0; i < 220; i += 2) {
         pucCHMsg[i] = ' ';
         pucCHMsg[i + 1] = 0;
     }
@@ -94,7 +94,7 @@ int SDT_ReadBaseMsg(int iPort, unsigned char *pucCHMsg, unsigned int *puiCHMsgLe
 
     memset(pucPHMsg, 0, 1024);
     snprintf((char *)pucPHMsg, 1024, "%s/photo.bmp", dir);
-    *puiCHMsgLen = 256;
+    *puiCHMsgLen = 220;
     *puiPHMsgLen = 1024;
     return 0x90;
 }

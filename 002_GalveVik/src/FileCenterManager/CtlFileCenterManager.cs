@@ -405,17 +405,14 @@ namespace FileCenterManager
                                         frmReConfirm frm = new frmReConfirm(Path.GetFileName(tarFile), threholdSize);
                                         m_GoonUpload = frm.ShowDialog() == DialogResult.OK;
                                         m_ReNeedComfirm = frm.ReNeedConfirm;//更新是否需要再次确认
-                                        if (!m_GoonUpload)
-                                        {
-                                            return;
-                                        }
                                     }
-                                    else
+                                    if (!m_GoonUpload)
                                     {
-                                        if (!m_GoonUpload)
+                                        if (!tarFile.Equals(sourceFile) && File.Exists(tarFile))
                                         {
-                                            return;
+                                            File.Delete(tarFile);
                                         }
+                                        return;
                                     }
                                 }
                             }
@@ -545,7 +542,7 @@ namespace FileCenterManager
                 {
                     return false;
                 }
-                Process.Start(filePath);
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", filePath);
                 return true;
             }
             catch { return false; }
@@ -1396,7 +1393,10 @@ namespace FileCenterManager
             m_GlobalVals.CanLocalFile = fileCenterFrmOption.CanLocalFile == 1;
             m_GlobalVals.CanEdit = fileCenterFrmOption.CanEdit;
 
-            m_GlobalVals.FocusedNodeID = fileCenterFrmOption.FocusedNodeID;
+            if (!string.IsNullOrEmpty(fileCenterFrmOption.FocusedNodeID))
+            {
+                m_GlobalVals.FocusedNodeID = fileCenterFrmOption.FocusedNodeID.Substring(1);
+            }
             LoadData();
         }
 
@@ -2316,7 +2316,7 @@ namespace FileCenterManager
         {
             try
             {
-                TreeNode curNode = treeFileCenter.SelectedNode;
+                TreeNode curNode = currentNode;
                 if (curNode == null)
                 {
                     MessageBox.Show("请选择文件或文件夹!");
@@ -2368,7 +2368,7 @@ namespace FileCenterManager
         {
             try
             {
-                TreeNode curNode = treeFileCenter.SelectedNode;
+                TreeNode curNode = currentNode;
                 if (curNode == null)
                 {
                     MessageBox.Show("请选择文件或文件夹!");
@@ -2386,11 +2386,7 @@ namespace FileCenterManager
                 {
                     return;
                 }
-                if (!FileCenterUtil.RenameFile(m_GlobalVals.FileCenterUrl, (curNode.Tag as FileNode).id, frm.FileName))
-                {
-                    MessageBox.Show("重命名失败。");
-                    return;
-                }
+                FileCenterUtil.RenameFile(m_GlobalVals.FileCenterUrl, (curNode.Tag as FileNode).id, frm.FileName);
                 (curNode.Tag as FileNode).name = frm.FileName;
                 curNode.Text = frm.FileName;
 
@@ -2413,12 +2409,12 @@ namespace FileCenterManager
         {
             try
             {
-                if (treeFileCenter.SelectedNode == null)
+                if (currentNode == null)
                 {
                     MessageBox.Show("请选择文件。");
                     return;
                 }
-                FileNode fileNode = treeFileCenter.SelectedNode.Tag as FileNode;
+                FileNode fileNode = currentNode.Tag as FileNode;
                 if (fileNode == null)
                 {
                     MessageBox.Show("文件尚未上传，不予查看。");
@@ -2431,7 +2427,7 @@ namespace FileCenterManager
                 }
 
                 btnScanStop_Click(null, null);
-                OpenFileByNode(treeFileCenter.SelectedNode);
+                OpenFileByNode(currentNode);
             }
             catch (Exception ex)
             {
@@ -2779,6 +2775,15 @@ namespace FileCenterManager
                     }
                     FileCenterUtil.RenameFile(m_GlobalVals.FileCenterUrl, sCurName, frm2.FileName, ((FileNode)parentNode.Tag).id, ((FileNode)parentNode.Tag).modelName, ((FileNode)curNode.Tag).id);
                     curNode.Text = frm2.FileName;
+                    ((FileNode)curNode.Tag).name = frm2.FileName;
+                    foreach (TabPage tp in tcMain.TabPages)
+                    {
+                        if (tp.Text.Equals(sCurName))
+                        {
+                            tp.Text = frm2.FileName;
+                            break;
+                        }
+                    }
                 }
             }
             finally
@@ -2990,11 +2995,7 @@ namespace FileCenterManager
                 {
                     if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        try
-                        {
-                            System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", frm.SavePath);
-                        }
-                        catch { }
+                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", frm.SavePath);
                     }
                 }
                 return;
@@ -3015,11 +3016,7 @@ namespace FileCenterManager
                 {
                     if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        try
-                        {
-                            System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", fbd.SelectedPath);
-                        }
-                        catch { }
+                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", fbd.SelectedPath);
                     }
                 }
                 this.Cursor = Cursors.Default;

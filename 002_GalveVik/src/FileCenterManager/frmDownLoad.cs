@@ -85,7 +85,6 @@ namespace FileCenterManager
                 }
                 TreeNode pTreeNode = new TreeNode(TarNode.Text);
                 pTreeNode.Tag = TarNode.Tag;
-                pTreeNode.ForeColor = TarNode.ForeColor;
                 if (tNodeParent == null)
                 {
                     treeView.Nodes.Add(pTreeNode);

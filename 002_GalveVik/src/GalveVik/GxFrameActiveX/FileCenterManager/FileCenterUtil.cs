@@ -122,7 +122,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 FileInfo fileInfo = new FileInfo(fileName);
                 string path = fileInfo.Directory.FullName;
                 //上传文件的相对目录，当选择创建文件夹时相对路径需要包含创建的父文件夹
-                path = isCreateParentFolder ? path.Substring(path.IndexOf(selFolderName)) : path.Substring(path.IndexOf(selFolderName) + selFolderName.Length);
+                int iFolderIndex = (path + Path.DirectorySeparatorChar).IndexOf(Path.DirectorySeparatorChar + selFolderName + Path.DirectorySeparatorChar) + 1;//选择的文件夹在路径中的位置
+                path = isCreateParentFolder ? path.Substring(iFolderIndex) : path.Substring(iFolderIndex + selFolderName.Length);
                 string id = nodeId;
                 string url = string.Empty;
                 if (SysType == 0)

@@ -91,7 +91,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // FileShare.ReadWrite lets the file open while another process holds it for
                 // writing.
                 FileStream fs = File.Open(m_File, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                pictureBox1.Image = new Bitmap(Image.FromStream(fs, false, true)); //复制为32位图片（Mono的PictureBox不显示24位图片）
+                Image image = Image.FromStream(fs, false, true);
+                pictureBox1.Image = new Bitmap(image); //复制为32位图片（libgdiplus按原尺寸绘制24位图片时什么也不画）
+                image.Dispose();
                 fs.Close();
                 pictureBox1.Tag = m_File; //Tag属性记录文件路径
                 // Clearing m_bReSize makes ImgLocation refit the new image to the panel.
@@ -672,6 +674,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     // The tree node is repointed at the uploaded record so later operations target
                     // the new file.
                     m_WriteTreeNode.Tag = newNode;
+                    m_WriteTreeNode.Text = newNode.name;
+                    oldNode.id = newNode.id;//文件夹的文件列表与打开的副本节点引用旧记录，上一张/下一张按新名称查找
+                    oldNode.name = newNode.name;
                     MessageBox.Show("剪裁完成");
                 }
             }
@@ -740,7 +745,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 if (m_DrawStart)
                 {
                     pointContinue = e.Location;
-                    // Repainting the picture box draws the live rectangle.
+                    // The picture box is refreshed itself: Mono's Refresh repaints only direct children, and
+                    // the picture box lies inside pnlMain. Its paint draws the live rectangle.
                     pictureBox1.Refresh();
                 }
             }
@@ -926,6 +932,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             printDocument1.DocumentName = "文件中心-" + Path.GetFileName(FilePath);
             PrintDialog dlg = new PrintDialog();
             dlg.Document = printDocument1;
+            PrintController controller = printDocument1.PrintController; //Mono的打印对话框确定后留下自己的打印控制器，打印后还原
 
             bool bLandscape = m_PrintImage != null && m_PrintImage.Width > m_PrintImage.Height; //按实际打印的图片（宽图已转为竖向）定方向
             // Orientation is set before the dialog so the dialog and the print job share it.
@@ -947,6 +954,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // not shown.
                 printDocument1.PrintController.OnEndPrint(printDocument1, new PrintEventArgs());
             }
+            printDocument1.PrintController = controller;
         }
 
         private void tsBtnPrint_Click(object sender, EventArgs e)

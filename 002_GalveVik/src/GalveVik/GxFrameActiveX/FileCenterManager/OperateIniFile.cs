@@ -50,9 +50,13 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     string s = line.Trim();
                     int i = s.IndexOf('=');
                     if (s.StartsWith("[") && s.EndsWith("]"))
+                    {
                         section = s.Substring(1, s.Length - 2).Trim();
+                    }
                     else if (i > 0 && section.Equals(Section, StringComparison.OrdinalIgnoreCase) && s.Substring(0, i).Trim().Equals(Key, StringComparison.OrdinalIgnoreCase))
+                    {
                         return s.Substring(i + 1).Trim();
+                    }
                 }
                 return NoText;
             }

@@ -315,7 +315,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     DialogResult dlgResult = MessageBox.Show("是否打开Tif文件分割目录？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (dlgResult == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start("explorer.exe", filePath);
+                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", filePath);
                     }
                 }
             }
@@ -338,6 +338,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 PrintDialog prntDlg = new PrintDialog();
                 prntDlg.AllowSomePages = true;
                 prntDlg.Document = printDocument1;
+                PrintController controller = printDocument1.PrintController; //Mono的打印对话框确定后留下自己的打印控制器，打印后还原
                 // Orientation is set before the dialog opens, so the dialog shows it.
                 bool isLandscape = global::FileCenterManager.CommFun.GetPicLandscape(FilePath);
                 printDocument1.DefaultPageSettings.Landscape = isLandscape;
@@ -368,6 +369,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     m_PageCount = m_Tif.PageNumber;
                     printDocument1.Print();
                 }
+                printDocument1.PrintController = controller;
             }
             catch
             {

@@ -196,6 +196,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             PrintDialog dialog2 = new PrintDialog {
                 Document = this.printDocument1
             };
+            PrintController controller = this.printDocument1.PrintController; //Mono的打印对话框确定后留下自己的打印控制器，打印后还原
             // Orientation is set before the dialog opens, so the dialog shows it. When ShowDlg is
             // false, printing starts without asking.
             bool picLandscape;
@@ -213,6 +214,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             {
                 this.printDocument1.PrintController.OnEndPrint(this.printDocument1, new PrintEventArgs());
             }
+            this.printDocument1.PrintController = controller;
         }
 
         private void SetBtnVisible()

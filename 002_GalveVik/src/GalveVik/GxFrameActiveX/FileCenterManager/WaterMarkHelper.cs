@@ -35,10 +35,22 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                         float x = bmp.Width / 2f, y = bmp.Height / 2f;
                         switch (param.Position)
                         {
-                            case "左上角": x = size.Width / 2; y = size.Height / 2; break;
-                            case "右上角": x = bmp.Width - size.Width / 2; y = size.Height / 2; break;
-                            case "左下角": x = size.Width / 2; y = bmp.Height - size.Height / 2; break;
-                            case "右下角": x = bmp.Width - size.Width / 2; y = bmp.Height - size.Height / 2; break;
+                            case "左上角":
+                                x = size.Width / 2;
+                                y = size.Height / 2;
+                                break;
+                            case "右上角":
+                                x = bmp.Width - size.Width / 2;
+                                y = size.Height / 2;
+                                break;
+                            case "左下角":
+                                x = size.Width / 2;
+                                y = bmp.Height - size.Height / 2;
+                                break;
+                            case "右下角":
+                                x = bmp.Width - size.Width / 2;
+                                y = bmp.Height - size.Height / 2;
+                                break;
                         }
                         g.TranslateTransform(x, y);
                         g.RotateTransform(param.RotateAngle);

@@ -18,7 +18,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         {
             try
             {
-                Process.Start(m_File);
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", m_File);
             }
             catch (Exception ex)
             {
