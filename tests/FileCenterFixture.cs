@@ -200,12 +200,13 @@ public static class UI
         return Path.Combine(dir, "opened");
     }
 
-    // The paths handed to xdg-open since the last call, once count of them have come (at most 20 s).
+    // The paths handed to xdg-open since the last call, once count of them have come (at most 20 s); each must exist.
     public static string[] Opened(int count)
     {
         Pump(() => File.Exists(m_Opened) && File.ReadAllLines(m_Opened).Length >= count);
         string[] paths = File.Exists(m_Opened) ? File.ReadAllLines(m_Opened) : new string[0];
         File.Delete(m_Opened);
+        Xunit.Assert.All(paths, p => Xunit.Assert.True(File.Exists(p) || Directory.Exists(p), p));
         return paths;
     }
 

@@ -14,7 +14,7 @@ public class ManageTests
 
     static string Folder()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "mt" + Guid.NewGuid().ToString("N"));
+        string dir = Path.Combine(Path.GetTempPath(), "mt " + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
     }

@@ -17,7 +17,7 @@ public class ViewerTests
 
     static string Folder()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "vt" + Guid.NewGuid().ToString("N"));
+        string dir = Path.Combine(Path.GetTempPath(), "vt " + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
     }
@@ -166,6 +166,10 @@ public class ViewerTests
                 UI.Call(next, "toolbtnPre_Click", null, EventArgs.Empty);
                 Assert.Equal("a.jpg", tabs.SelectedTab.Text);
                 Assert.Equal(3, dialogs.Messages.Count);
+                // Its tab took the new name, so stepping forward finds it again.
+                UI.Call(viewer, "toolbtnNext_Click", null, EventArgs.Empty);
+                Assert.Equal("b_Cut.jpg", tabs.SelectedTab.Text);
+                Assert.Equal(2, tabs.TabPages.Count);
             }
             Assert.Equal(new List<string> { "a.jpg", "b_Cut.jpg" }, server.Names(folder));
             TreeNode node = UI.Find(ctl.treeFileCenter.Nodes, "b_Cut.jpg");

@@ -542,7 +542,7 @@ namespace FileCenterManager
                 {
                     return false;
                 }
-                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", filePath);
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Path.GetFullPath(filePath) + "\"");
                 return true;
             }
             catch { return false; }
@@ -2995,7 +2995,7 @@ namespace FileCenterManager
                 {
                     if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", frm.SavePath);
+                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + frm.SavePath + "\"");
                     }
                 }
                 return;
@@ -3016,7 +3016,7 @@ namespace FileCenterManager
                 {
                     if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", fbd.SelectedPath);
+                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + fbd.SelectedPath + "\"");
                     }
                 }
                 this.Cursor = Cursors.Default;

@@ -675,6 +675,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     // the new file.
                     m_WriteTreeNode.Tag = newNode;
                     m_WriteTreeNode.Text = newNode.name;
+                    this.Parent.Text = newNode.name;//打开的标签随新名称，上一张/下一张按标签名称查找
                     oldNode.id = newNode.id;//文件夹的文件列表与打开的副本节点引用旧记录，上一张/下一张按新名称查找
                     oldNode.name = newNode.name;
                     MessageBox.Show("剪裁完成");

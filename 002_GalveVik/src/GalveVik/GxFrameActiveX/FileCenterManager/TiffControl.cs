@@ -315,7 +315,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     DialogResult dlgResult = MessageBox.Show("是否打开Tif文件分割目录？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (dlgResult == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", filePath);
+                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + filePath + "\"");
                     }
                 }
             }

@@ -45,7 +45,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     // After the copy, the folder holding the new file can be opened in the shell.
                     if (MessageBox.Show("已经下载到本地，是否打开路径？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", Path.GetDirectoryName(dialog.FileName));
+                        Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Path.GetDirectoryName(dialog.FileName) + "\"");
                     }
                 }
                 catch (Exception exception)
@@ -58,7 +58,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         private void btnView_Click(object sender, EventArgs e)
         {
             // Hands the path to the shell, so the program registered for the file type opens it.
-            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", base.m_File);
+            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Path.GetFullPath(base.m_File) + "\"");
         }
 
         protected override void Dispose(bool disposing)

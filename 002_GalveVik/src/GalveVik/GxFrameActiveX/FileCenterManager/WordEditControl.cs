@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 
 namespace GalveVik.GxFrameActiveX.FileCenterManager
@@ -18,7 +19,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         {
             try
             {
-                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", m_File);
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Path.GetFullPath(m_File) + "\"");
             }
             catch (Exception ex)
             {
