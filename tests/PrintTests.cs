@@ -313,20 +313,32 @@ public class PrintTests
             foreach (var file in new[] { Tuple.Create("photo.jpg", "toolStripButton1_Click_1", 1), Tuple.Create("scan.tif", "toolStripButton1_Click", 3), Tuple.Create("memo.txt", "toolStripButton1_Click", 1) })
             {
                 FileControl viewer = Open(ctl, file.Item1);
-                // a print first: the preview after it prints nothing
+                // a print first: the preview after it prints nothing but what its print button sends
                 string[] before = Pdfs();
                 using (new UI.Dialogs(form => PrintDialogOk(form, 0, 0)))
                     UI.Call(viewer, "tsBtnPrint_Click", null, EventArgs.Empty);
                 before = Printed(before).Concat(before).ToArray();
                 int pages = 0, shown = -1, ticks = 0;
                 System.Drawing.Printing.PrintDocument doc = UI.Field<System.Drawing.Printing.PrintDocument>(viewer, "printDocument1");
+                System.Drawing.Printing.PrintController printer = doc.PrintController;
                 doc.PrintPage += (s, e) => pages++;
                 // the pages of the first rendering (Mono's dialog renders again while closing)
                 doc.EndPrint += (s, e) => shown = shown < 0 ? pages : shown;
-                using (new UI.Dialogs(form => !(form is PrintPreviewDialog) || shown >= 0 || ++ticks > 100))
+                using (new UI.Dialogs(form =>
+                {
+                    if (!(form is PrintPreviewDialog) || (shown < 0 && ++ticks <= 100))
+                        return !(form is PrintPreviewDialog);
+                    // the preview's print button (a no-op in Mono's dialog): the document printed to the
+                    // printer, as the dialog does on Windows
+                    System.Drawing.Printing.PrintController preview = doc.PrintController;
+                    doc.PrintController = printer;
+                    doc.Print();
+                    doc.PrintController = preview;
+                    return true;
+                }))
                     UI.Call(viewer, file.Item2, null, EventArgs.Empty);
                 Assert.Equal(file.Item3, shown);
-                Assert.Empty(Printed(before));
+                Assert.Equal(file.Item3, Pages(Assert.Single(Printed(before))));
             }
             ctl.FindForm().Close();
         }

@@ -121,8 +121,10 @@ public class ViewerTests
             PictureBox box = UI.Field<PictureBox>(viewer, "pictureBox1");
             Panel panel = UI.Field<Panel>(viewer, "pnlMain");
 
-            // Fitted to the panel, zoom in ×1.2, zoom out back.
-            Assert.Equal(panel.Height, box.Height);
+            // Fitted to the panel (the photo is relatively wider than the panel, so its width fits),
+            // zoom in ×1.2, zoom out back.
+            Assert.Equal(panel.Width, box.Width);
+            Assert.True(box.Height < panel.Height);
             int fitted = box.Width;
             UI.Call(viewer, "tsbtnBig_Click", null, EventArgs.Empty);
             Assert.Equal(Convert.ToInt32(fitted * 1.2), box.Width);
@@ -150,16 +152,16 @@ public class ViewerTests
                 Assert.Equal("a.jpg", tabs.SelectedTab.Text);
                 Assert.Equal(2, tabs.TabPages.Count);
 
-                // Crop b.jpg: without a rectangle it refuses; with the middle of the picture chosen the server
-                // holds the cropped file in place of b.jpg.
+                // Crop b.jpg: without a rectangle it refuses; with the middle of the picture chosen (dragged
+                // up and to the left) the server holds the cropped file in place of b.jpg.
                 tabs.SelectedIndex = 1;
                 box = UI.Field<PictureBox>(next, "pictureBox1");
                 UI.Call(next, "toolbtnCut_Click", null, EventArgs.Empty);
                 Assert.Equal("请选择矩形区域再剪裁图片。", dialogs.Messages[1]);
                 UI.Call(next, "tsmiChooseRectangle_Click", null, EventArgs.Empty);
-                UI.Call(next, "pictureBox1_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width / 4, box.Height / 4, 0));
-                UI.Call(next, "pictureBox1_MouseMove", box, new MouseEventArgs(MouseButtons.Left, 0, box.Width * 3 / 4, box.Height * 3 / 4, 0));
-                UI.Call(next, "pictureBox1_MouseUp", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width * 3 / 4, box.Height * 3 / 4, 0));
+                UI.Call(next, "pictureBox1_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width * 3 / 4, box.Height * 3 / 4, 0));
+                UI.Call(next, "pictureBox1_MouseMove", box, new MouseEventArgs(MouseButtons.Left, 0, box.Width / 4, box.Height / 4, 0));
+                UI.Call(next, "pictureBox1_MouseUp", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width / 4, box.Height / 4, 0));
                 UI.Call(next, "toolbtnCut_Click", null, EventArgs.Empty);
                 Assert.Equal("剪裁完成", dialogs.Messages[2]);
                 // The cropped file steps back to a.jpg's tab like the file it replaced.
@@ -328,6 +330,13 @@ public class ViewerTests
             Assert.Equal(new[] { dir }, UI.Opened(1));
             UI.Call(other, "btnView_Click", null, EventArgs.Empty);
             Assert.EndsWith("data.bin", Assert.Single(UI.Opened(1)));
+            // Once the local copy is gone, 预览 says so as 保存 does.
+            File.Delete(UI.Field<string>(other, "m_File"));
+            using (UI.Dialogs dialogs = new UI.Dialogs(f => true))
+            {
+                UI.Call(other, "btnView_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "文件【data.bin】不存在，请检查。" }, dialogs.Messages);
+            }
             ctl.FindForm().Close();
             Directory.Delete(dir, true);
         }

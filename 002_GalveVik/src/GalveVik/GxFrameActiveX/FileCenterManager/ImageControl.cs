@@ -90,11 +90,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             {
                 // FileShare.ReadWrite lets the file open while another process holds it for
                 // writing.
-                FileStream fs = File.Open(m_File, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                Image image = Image.FromStream(fs, false, true);
-                pictureBox1.Image = new Bitmap(image); //复制为32位图片（libgdiplus按原尺寸绘制24位图片时什么也不画）
-                image.Dispose();
-                fs.Close();
+                using (FileStream fs = File.Open(m_File, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (Image image = Image.FromStream(fs, false, true))
+                    pictureBox1.Image = new Bitmap(image); //复制为32位图片（libgdiplus按原尺寸绘制24位图片时什么也不画），不再依赖文件流
                 pictureBox1.Tag = m_File; //Tag属性记录文件路径
                 // Clearing m_bReSize makes ImgLocation refit the new image to the panel.
                 m_bReSize = false;
@@ -206,11 +204,12 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         private void BestSize(int ipnlW, int ipnlH, int iImgW, int iImgH, ref int iBsetW, ref int iBestH)
         {
             // Only an image larger than the panel in either direction is shrunk; smaller images
-            // keep their natural size. The fit follows the panel's shorter side with integer
-            // division. Example: a 659×393 panel and a 2480×3508 image give 277×393.
+            // keep their natural size. The fit follows the side that limits the image (the image
+            // relatively taller than the panel fits the height) with integer division. Example: a
+            // 659×393 panel and a 2480×3508 image give 277×393.
             if (iImgH > ipnlH || iImgW > ipnlW)
             {
-                if (ipnlW > ipnlH)
+                if (iImgW * ipnlH <= iImgH * ipnlW)
                 {
                     iBestH = ipnlH;
                     iBsetW = ipnlH * iImgW / iImgH;
@@ -342,7 +341,10 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // The rotation works on a copy of the displayed image; the file on disk is
                 // unchanged.
                 Bitmap bt = new Bitmap(pictureBox1.Image);
+                Image old = pictureBox1.Image;
                 pictureBox1.Image = KiRotate(bt, 90, Color.Transparent);
+                bt.Dispose();
+                if (old != m_PrintImage) old.Dispose(); //打印仍用旋转前的图片
             }
             else
             {
@@ -356,7 +358,10 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             if (pictureBox1.Image != null)
             {
                 Bitmap bt = new Bitmap(pictureBox1.Image);
+                Image old = pictureBox1.Image;
                 pictureBox1.Image = KiRotate(bt, -90, Color.Transparent);
+                bt.Dispose();
+                if (old != m_PrintImage) old.Dispose(); //打印仍用旋转前的图片
             }
             else
             {
@@ -372,8 +377,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         {
             if (pictureBox1.Image != null)
             {
-                Bitmap bt = new Bitmap(pictureBox1.Image);
-                return KiRotate(bt, -90, Color.Transparent);
+                using (Bitmap bt = new Bitmap(pictureBox1.Image))
+                    return KiRotate(bt, -90, Color.Transparent);
             }
             else
             {
@@ -506,18 +511,20 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <returns></returns>
         public static double MillimetersToPixelsWidth(double length)
         {
-            Panel pan1 = new Panel();
-            Graphics graph1 = Graphics.FromHwnd(pan1.Handle);
-            IntPtr graphNew = graph1.GetHdc();
-            const int HORZSIZE = 4;
-            const int HORZRES = 8;
-            // This ratio uses the physical screen width in millimetres, unlike MillimeterToPixel,
-            // which uses logical DPI, so the two can give different pixel sizes for the same
-            // length.
-            int Width = GetDeviceCaps(graphNew, HORZSIZE);  //屏幕宽度（毫米）
-            int PWidth = GetDeviceCaps(graphNew, HORZRES);  //水平像素数
-            graph1.ReleaseHdc(graphNew);
-            return ((double)PWidth / (double)Width) * (double)length;       //像素=像素数/毫米宽度*毫米
+            using (Panel pan1 = new Panel())
+            using (Graphics graph1 = Graphics.FromHwnd(pan1.Handle))
+            {
+                IntPtr graphNew = graph1.GetHdc();
+                const int HORZSIZE = 4;
+                const int HORZRES = 8;
+                // This ratio uses the physical screen width in millimetres, unlike MillimeterToPixel,
+                // which uses logical DPI, so the two can give different pixel sizes for the same
+                // length.
+                int Width = GetDeviceCaps(graphNew, HORZSIZE);  //屏幕宽度（毫米）
+                int PWidth = GetDeviceCaps(graphNew, HORZRES);  //水平像素数
+                graph1.ReleaseHdc(graphNew);
+                return ((double)PWidth / (double)Width) * (double)length;       //像素=像素数/毫米宽度*毫米
+            }
         }
 
         /// <summary>
@@ -527,9 +534,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <returns></returns>
         public static double MillimeterToPixel(double length)
         {
-            Panel pan1 = new Panel();
-            Graphics graph1 = Graphics.FromHwnd(pan1.Handle);
-            return (graph1.DpiX / millimererTopixel) * (double)length;
+            using (Panel pan1 = new Panel())
+            using (Graphics graph1 = Graphics.FromHwnd(pan1.Handle))
+                return (graph1.DpiX / millimererTopixel) * (double)length;
         }
 
         //换算单位
@@ -550,7 +557,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
                 pictureBox1.Width = (int)Math.Floor(picWidth);
                 pictureBox1.Height = (int)Math.Floor(picHeight);
+                m_bReSize = true; //保持A4尺寸，只重新定位
                 ImgLocation();
+                m_bReSize = false;
             }
         }
 
@@ -576,6 +585,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             PrintController controller = printDocument1.PrintController; //Mono的预览不还原打印控制器，预览后无法打印
             print.ShowDialog();
             printDocument1.PrintController = controller;
+            print.Dispose();
         }
 
         //剪裁图片
@@ -835,14 +845,21 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             // A file without an extension gets a ".*" filter.
             stype = string.IsNullOrEmpty(stype) ? ".*" : stype;
             saveFileDialog1.Title = "导出文件保存路径";
-            saveFileDialog1.Filter = "图片文件 | " + stype;
+            saveFileDialog1.Filter = "图片文件|*" + stype;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 string savePath = saveFileDialog1.FileName;
                 // The file on disk is copied, so rotations made in the display are not included.
                 // An existing target is overwritten.
-                File.Copy(m_File, savePath, true);
-                MessageBox.Show("下载完成。");
+                try
+                {
+                    File.Copy(m_File, savePath, true);
+                    MessageBox.Show("下载完成。");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(string.Format("下载异常：{0}", ex.Message));
+                }
             }
         }
 
@@ -906,17 +923,20 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 WaterMarkParams param = GetWaterMarkParam();
                 string waterMarkFile = Path.GetFullPath(Path.GetDirectoryName(m_File) + "\\" +
                                        Path.GetFileNameWithoutExtension(m_File) + "_WaterMark" + Path.GetExtension(m_File));
+                // The watermark image is copied and its file released at once, so a file left by an
+                // earlier print or session can always be deleted.
                 if (File.Exists(waterMarkFile))
                 {
-                    // Image.FromFile keeps its file locked until the image is disposed, so the
-                    // previous watermark image is released before the file is deleted.
-                    if (m_PrintImage != pictureBox1.Image) m_PrintImage.Dispose(); //释放上次加载的水印图片（显示中的图片不释放）
                     File.Delete(waterMarkFile);
                 }
 
                 if (WaterMarkHelper.AddWaterMark(m_File, waterMarkFile, param))
                 {
-                    m_PrintImage = Image.FromFile(waterMarkFile) as Bitmap;
+                    using (Image waterMark = Image.FromFile(waterMarkFile))
+                    {
+                        if (m_PrintImage != pictureBox1.Image) m_PrintImage.Dispose(); //释放上次的打印图片（显示中的图片不释放）
+                        m_PrintImage = new Bitmap(waterMark);
+                    }
                 }
             }
             catch (Exception ex)
@@ -949,10 +969,11 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             {
                 printDocument1.Print();
             }
-            catch
+            catch (Exception ex)
             {
-                // On a print failure the controller is told the job has ended, and the error is
-                // not shown.
+                // On a print failure the error is shown and the controller is told the job has
+                // ended.
+                MessageBox.Show(string.Format("打印异常：{0}", ex.Message));
                 printDocument1.PrintController.OnEndPrint(printDocument1, new PrintEventArgs());
             }
             printDocument1.PrintController = controller;
@@ -973,9 +994,10 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             {
                 Graphics graphics = e.Graphics;
                 graphics.DrawRectangle(pen, pointStart.X, pointStart.Y, pointContinue.X - pointStart.X, pointContinue.Y - pointStart.Y);
-                // The rectangle being dragged becomes the crop area. It keeps the last drawn
-                // selection after release.
-                rectangle = new Rectangle(pointStart.X, pointStart.Y, pointContinue.X - pointStart.X, pointContinue.Y - pointStart.Y);
+                // The rectangle being dragged becomes the crop area, in whichever direction it is
+                // dragged. It keeps the last drawn selection after release.
+                rectangle = Rectangle.FromLTRB(Math.Min(pointStart.X, pointContinue.X), Math.Min(pointStart.Y, pointContinue.Y),
+                    Math.Max(pointStart.X, pointContinue.X), Math.Max(pointStart.Y, pointContinue.Y));
             }
 
             foreach (var point in dicPoints)

@@ -63,11 +63,17 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 graphic.DrawImage(srcImage, new System.Drawing.Rectangle(0, 0, (int)Math.Floor((double)(initImage.Width * WidthPercent)), (int)Math.Floor((double)(initImage.Height * HeightPercent))), new System.Drawing.Rectangle(0, 0, srcImage.Width, srcImage.Height), System.Drawing.GraphicsUnit.Pixel);
                 // Always saved as JPEG, whatever the TargetFile extension; an existing file is
                 // overwritten.
-                disImage.Save(TargetFile, System.Drawing.Imaging.ImageFormat.Jpeg);
-                graphic.Dispose();
-                disImage.Dispose();
-                g.Dispose();
-                srcImage.Dispose();
+                try
+                {
+                    disImage.Save(TargetFile, System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
+                finally
+                {
+                    graphic.Dispose();
+                    disImage.Dispose();
+                    g.Dispose();
+                    srcImage.Dispose();
+                }
 
                 return System.IO.File.Exists(TargetFile);
               }

@@ -20,6 +20,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         private Image m_Image;
         private int m_CurrentPage;
         private int m_PageCount;
+        private int m_FromPage = 1;//打印的起始页，每次渲染完回到此页
 
         private TiffManager m_Tif = null;
 
@@ -80,6 +81,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// </summary>
         public override void OpenFile()
         {
+            if (m_Tif != null) m_Tif.Dispose(); //重新载入时释放上次的文件
             m_Tif = new TiffManager(m_File);
             pictureBox1.Image = m_Tif.NextPage();
             pictureBox1.Tag = m_File;
@@ -119,10 +121,10 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             // An image that fits the panel keeps its own size and is never enlarged.
             if (iImgH > ipnlH || iImgW > ipnlW)
             {
-                // The branch depends on the panel's shape, not the image's. A panel 800 wide and
-                // 400 high fits the height, so a 1000x2000 image becomes 200x400. Integer division
-                // truncates.
-                if (ipnlW > ipnlH)
+                // The side that limits the image is fitted: an image relatively taller than the
+                // panel fits the height. A panel 800 wide and 400 high fits the height of a
+                // 1000x2000 image, which becomes 200x400. Integer division truncates.
+                if (iImgW * ipnlH <= iImgH * ipnlW)
                 {
                     iBestH = ipnlH;//图片的高等于容器的高
                     iBsetW = ipnlH * iImgW / iImgH;//图片的宽等于：容器高乘（图片宽除图片高）
@@ -285,8 +287,16 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             if (saveFileDlg.ShowDialog() == DialogResult.OK)
             {
                 // Any existing file is overwritten. The dialog asks first.
-                System.IO.File.Copy(m_File, saveFileDlg.FileName, true);
+                try
+                {
+                    System.IO.File.Copy(m_File, saveFileDlg.FileName, true);
+                }
+                catch (Exception err)
+                {
+                    MessageBox.Show(string.Format("另存为异常：{0}", err.Message));
+                }
             }
+            saveFileDlg.Dispose();
         }
 
         private void toolStripButton2_Click(object sender, EventArgs e)
@@ -348,31 +358,37 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     {
                         if (prntDlg.PrinterSettings.PrintRange == PrintRange.SomePages)
                         {
-                            m_CurrentPage = printDocument1.PrinterSettings.FromPage;
+                            m_CurrentPage = m_FromPage = printDocument1.PrinterSettings.FromPage;
                             // FromPage and ToPage are one-based, so from here on m_PageCount holds
                             // the last page to print, not a count.
                             m_PageCount = printDocument1.PrinterSettings.ToPage;
                         }
                         else
                         {
-                            m_CurrentPage = 1;
+                            m_CurrentPage = m_FromPage = 1;
                             m_PageCount = m_Tif.PageNumber;
                         }
                         printDocument1.Print();
+                    }
+                    else
+                    {
+                        m_Image.Dispose(); //取消打印时释放载入的图片
+                        m_Image = null;
                     }
                 }
                 else
                 {
                     // Without a dialog, every page goes to the default printer.
                     prntDlg.PrinterSettings.PrintRange = PrintRange.AllPages;
-                    m_CurrentPage = 1;
+                    m_CurrentPage = m_FromPage = 1;
                     m_PageCount = m_Tif.PageNumber;
                     printDocument1.Print();
                 }
                 printDocument1.PrintController = controller;
             }
-            catch
+            catch (Exception err)
             {
+                MessageBox.Show(string.Format("打印异常：{0}", err.Message));
                 printDocument1.PrintController.OnEndPrint(printDocument1, new System.Drawing.Printing.PrintEventArgs());
             }
         }
@@ -397,17 +413,17 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 e.Graphics.DrawImage(img, 0, 0);
                 m_CurrentPage++;
                 // m_CurrentPage is one-based and is advanced after each page. For a range of 2 to
-                // 3 it prints index 1, then index 2, then reaches 4 and stops. It is then pulled
-                // back to 3 so it stays inside the range.
+                // 3 it prints index 1, then index 2, then reaches 4 and stops. It is then set
+                // back to 2, so a preview's print button renders the whole range again.
                 e.HasMorePages = m_CurrentPage <= m_PageCount;
                 if (m_CurrentPage > m_PageCount)
                 {
-                    m_CurrentPage = m_PageCount;
+                    m_CurrentPage = m_FromPage;
                 }
             }
-            catch
+            catch (Exception err)
             {
-
+                MessageBox.Show(string.Format("打印异常：{0}", err.Message));
             }
         }
 
@@ -428,15 +444,17 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 m_PageCount = m_Image.GetFrameCount(FrameDimension.Page);
                 // Preview always starts from page one and uses the frame count of the image just
                 // loaded.
-                m_CurrentPage = 1;
+                m_CurrentPage = m_FromPage = 1;
                 PrintPreviewDialog previewDlg = new PrintPreviewDialog();
                 previewDlg.Document = printDocument1;
                 PrintController controller = printDocument1.PrintController; //Mono的预览不还原打印控制器，预览后无法打印
                 previewDlg.ShowDialog();
                 printDocument1.PrintController = controller;
+                previewDlg.Dispose();
             }
-            catch
+            catch (Exception err)
             {
+                MessageBox.Show(string.Format("打印预览异常：{0}", err.Message));
             }
         }
 

@@ -36,7 +36,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             clsid = Guid.Empty;
 
             string ext = Path.GetExtension(filename);
-            if (ext == null)
+            if (string.IsNullOrEmpty(ext))
                 return false;
 
             // Encoder lists hold upper-case patterns such as *.BMP;*.DIB, so photo.jpg is searched
@@ -82,11 +82,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
 
             int info = cols * 4;
 
-            // The pointer must fit in 32 bits; a larger value makes the (int) cast throw
-            // OverflowException.
-            info += bmi.biSize + (int)bmpptr;
+            info += bmi.biSize;
 
-            return (IntPtr)info;
+            return IntPtr.Add(bmpptr, info); //64位进程的指针可超出32位范围
         }
     }
 

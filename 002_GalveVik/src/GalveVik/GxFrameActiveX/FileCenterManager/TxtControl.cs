@@ -210,8 +210,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             {
                 this.printDocument1.Print();
             }
-            catch
+            catch (Exception exception)
             {
+                MessageBox.Show(string.Format("打印文件【{0}】异常：{1}", base.m_FileName, exception.Message));
                 this.printDocument1.PrintController.OnEndPrint(this.printDocument1, new PrintEventArgs());
             }
             this.printDocument1.PrintController = controller;
@@ -261,8 +262,16 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // Overwrites an existing file at the chosen path.
-                File.Copy(base.m_File, dialog.FileName, true);
+                try
+                {
+                    File.Copy(base.m_File, dialog.FileName, true);
+                }
+                catch (Exception exception)
+                {
+                    MessageBox.Show(string.Format("另存文件【{0}】异常：{1}", base.m_FileName, exception.Message));
+                }
             }
+            dialog.Dispose();
         }
 
         private void toolStripButton1_Click(object sender, EventArgs e)
@@ -273,6 +282,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             PrintController controller = this.printDocument1.PrintController; //Mono的预览不还原打印控制器，预览后无法打印
             dialog.ShowDialog();
             this.printDocument1.PrintController = controller;
+            dialog.Dispose();
         }
     }
 }

@@ -33,19 +33,21 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 {
                     string extension = Path.GetExtension(base.m_File);
                     // With no extension the pattern becomes "*", so every file is listed.
-                    SaveFileDialog dialog = new SaveFileDialog {
+                    using (SaveFileDialog dialog = new SaveFileDialog {
                         Filter = string.Format("所有文件|*{0}", extension),
                         RestoreDirectory = true
-                    };
-                    if (dialog.ShowDialog() != DialogResult.OK)
+                    })
                     {
-                        return;
-                    }
-                    File.Copy(base.m_File, dialog.FileName, true);
-                    // After the copy, the folder holding the new file can be opened in the shell.
-                    if (MessageBox.Show("已经下载到本地，是否打开路径？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
-                    {
-                        Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Path.GetDirectoryName(dialog.FileName) + "\"");
+                        if (dialog.ShowDialog() != DialogResult.OK)
+                        {
+                            return;
+                        }
+                        File.Copy(base.m_File, dialog.FileName, true);
+                        // After the copy, the folder holding the new file can be opened in the shell.
+                        if (MessageBox.Show("已经下载到本地，是否打开路径？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                        {
+                            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Path.GetDirectoryName(dialog.FileName) + "\"");
+                        }
                     }
                 }
                 catch (Exception exception)
@@ -58,7 +60,20 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         private void btnView_Click(object sender, EventArgs e)
         {
             // Hands the path to the shell, so the program registered for the file type opens it.
-            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Path.GetFullPath(base.m_File) + "\"");
+            // A missing file, or a shell that cannot open it, is reported as for the save button.
+            if (!File.Exists(base.m_File))
+            {
+                MessageBox.Show(string.Format("文件【{0}】不存在，请检查。", base.m_FileName));
+                return;
+            }
+            try
+            {
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Path.GetFullPath(base.m_File) + "\"");
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(string.Format("打开文件【{0}】异常：{1}", base.m_FileName, exception.Message));
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -31,8 +31,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             }
         }
 
-        public WordControl(string sFile) : base(sFile)
+        public WordControl(string sFile) : this()
         {
+            base.FilePath = sFile;
         }
 
         protected override void Dispose(bool disposing)
@@ -105,8 +106,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 if (this.m_Ready)
                 {
                     string path = this.SaveToPdf();
-                    // The path is returned even when conversion fails, so this check decides
-                    // whether anything is shown.
+                    // An empty path is returned when conversion fails, so a PDF left by an earlier
+                    // conversion is not shown.
                     if (File.Exists(path))
                     {
                         this.axAcroPDF1.LoadFile(path);
@@ -133,6 +134,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             catch (Exception exception)
             {
                 MessageBox.Show("程序出错！错误信息：\r\n" + exception.Message, "提示信息");
+                str = string.Empty;
             }
             finally
             {
