@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using FileCenterManager;
 using GalveVik.GxFrameActiveX.FileCenterManager;
@@ -129,13 +131,52 @@ public class FileCenterTests
         }
     }
 
+    // Types name into the new-folder or rename dialog; message boxes get OK.
     static bool Name(Form form, string name)
     {
-        if (!(form is FrmNewFolder))
+        if (!(form is FrmNewFolder) && !(form is frmRenameSingle))
             return form.GetType().Name == "MessageBoxForm";
         UI.Field<TextBox>(form, "tbName").Text = name;
         UI.Field<Button>(form, "btSure").PerformClick();
         return false;
+    }
+
+    [Fact]
+    public void NamesWithAmpersandHashOrPlusReachTheServerAsTyped()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        using (UI.Config("创建文件夹", null, "是"))
+        {
+            server.Upload(FileCenterServer.RootId, Image("a.jpg"));
+            string src = Path.Combine(server.Data, "m&n #+");
+            Directory.CreateDirectory(src);
+            File.Copy(Image("up1.jpg"), Path.Combine(src, "up1.jpg"));
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
+
+            using (new UI.Dialogs(f => Name(f, "R&D #1+2")))
+                UI.Field<ToolStripItem>(ctl, "toolBtnNewFolder").PerformClick();
+            UI.RightClick(ctl, UI.Find(ctl.treeFileCenter.Nodes, "a.jpg"));
+            using (new UI.Dialogs(f => Name(f, "a&b #c+d")))
+                UI.Call(ctl, "tmiRename_Click", null, EventArgs.Empty);
+            ctl.treeFileCenter.SelectedNode = UI.Find(ctl.treeFileCenter.Nodes, "R&D #1+2");
+            using (new UI.Dialogs(f => UI.FileDialog(f, src) || f.DialogResult == DialogResult.None))
+            {
+                UI.Call(ctl, "btnSelectFile_Click", null, EventArgs.Empty);
+                UI.Field<Button>(ctl, "btnSave").PerformClick();
+            }
+            Assert.Equal(new[] { "a&b #c+d.jpg", "R&D #1+2" }, server.Names(FileCenterServer.RootId).ToArray());
+            string folder = ((FileNode)UI.Find(ctl.treeFileCenter.Nodes, "R&D #1+2").Tag).id;
+            Assert.Equal(new[] { "m&n #+" }, server.Names(folder).ToArray());
+            ctl.FindForm().Close();
+
+            // the archive rename of SystemType 1
+            CtlFileCenterManager ctl8 = UI.Host(c => c.SetURL8(server.Url, FileCenterServer.RootId, "Archive", "{\"CanRename\":1}"));
+            ctl8.treeFileCenter.SelectedNode = UI.Find(ctl8.treeFileCenter.Nodes, "a&b #c+d.jpg");
+            using (new UI.Dialogs(f => Name(f, "x&y #+z")))
+                UI.Call(ctl8, "toolBtnRename_Click", null, EventArgs.Empty);
+            Assert.Equal("x&y #+z.jpg", server.Names(FileCenterServer.RootId)[0]);
+            ctl8.FindForm().Close();
+        }
     }
 
     [Fact]
@@ -208,6 +249,20 @@ public class FileCenterTests
             ImageControl viewer = (ImageControl)browse.Controls[0];
             Assert.NotNull(UI.Field<PictureBox>(viewer, "pictureBox1").Image);
             Assert.False(UI.Field<ToolStripItem>(viewer, "toolbtnCut").Available);
+
+            // a second file takes the first one's place
+            browse.BrowseFile(server.Url, server.Upload(FileCenterServer.RootId, Image("b.jpg")), "browse2.jpg", 0);
+            Assert.EndsWith("browse2.jpg", ((ImageControl)Assert.Single(browse.Controls)).FilePath);
+
+            // an https address is asked as it is: the TLS handshake (record type 22) comes to it
+            TcpListener tls = new TcpListener(IPAddress.Loopback, 0);
+            tls.Start();
+            int first = -1;
+            tls.AcceptTcpClientAsync().ContinueWith(t => { using (TcpClient c = t.Result) first = c.GetStream().ReadByte(); });
+            using (new UI.Dialogs(f => true))
+                browse.BrowseFile("https://127.0.0.1:" + ((IPEndPoint)tls.LocalEndpoint).Port, "1", "tls.jpg", 0);
+            tls.Stop();
+            Assert.Equal(22, first);
             form.Close();
         }
     }

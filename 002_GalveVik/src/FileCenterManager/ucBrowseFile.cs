@@ -40,6 +40,7 @@ namespace FileCenterManager
             catch (System.Exception e)
             {
                 MessageBox.Show(String.Format("下载文件【{0}】异常：{1}", fileName, e.Message));
+                filePath = null;
             }
             finally
             {
@@ -84,12 +85,17 @@ namespace FileCenterManager
             this.Cursor = Cursors.WaitCursor;
             try
             {
+                //移除上次浏览的文件
+                while (this.Controls.Count > 0)
+                {
+                    this.Controls[0].Dispose();
+                }
                 m_GlobalVals.FileCenterUrl = URL;
                 if (m_GlobalVals.FileCenterUrl.StartsWith("fcm://"))
                 {
                     m_GlobalVals.FileCenterUrl = m_GlobalVals.FileCenterUrl.Replace("fcm://", "http://");
                 }
-                if (!m_GlobalVals.FileCenterUrl.StartsWith("http://"))
+                if (!m_GlobalVals.FileCenterUrl.StartsWith("http://") && !m_GlobalVals.FileCenterUrl.StartsWith("https://"))
                 {
                     m_GlobalVals.FileCenterUrl = "http://" + m_GlobalVals.FileCenterUrl;
                 }
@@ -105,7 +111,10 @@ namespace FileCenterManager
                     filePath = DownloadImageFile(FileCenterUtil.GetDownloadUrlEx(m_GlobalVals.FileCenterUrl, fileID), fileName);
                 }
 
-                OpenFile(filePath);
+                if (filePath != null)
+                {
+                    OpenFile(filePath);
+                }
             }
             finally
             {

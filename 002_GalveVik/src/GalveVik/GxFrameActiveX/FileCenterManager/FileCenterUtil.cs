@@ -49,11 +49,11 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 var req = WebRequest.Create(url) as HttpWebRequest;
                 req.Method = "GET";
                 req.UserAgent = DefaultUserAgent;
-                var res = req.GetResponse();
-                var sr = new StreamReader(res.GetResponseStream(), Encoding.UTF8);
-                var result = sr.ReadToEnd();
-                sr.Dispose();
-                return result;
+                using (var res = req.GetResponse())
+                using (var sr = new StreamReader(res.GetResponseStream(), Encoding.UTF8))
+                {
+                    return sr.ReadToEnd();
+                }
             }
             catch (Exception err)
             {
@@ -79,8 +79,11 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // upload endpoint with OwnerModelName.
                 string url = SystemType.Equals(0) ? GetUploadUrl(FileCenterUrl, nodeId) : GetUploadUrlEx(FileCenterUrl, nodeId, OwnerModelName);
 
-                WebClient wc = new WebClient();
-                byte[] _responseArray = wc.UploadFile(url, "POST", fileName);
+                byte[] _responseArray;
+                using (WebClient wc = new WebClient())
+                {
+                    _responseArray = wc.UploadFile(url, "POST", fileName);
+                }
 
                 //解析返回数据
                 string strUploadResult = Encoding.UTF8.GetString(_responseArray);
@@ -99,8 +102,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             }
             catch (System.Exception ex)
             {
-                // Every failure, network or parsing, ends in null with nothing logged; callers
-                // must treat null as a failed upload.
+                // Every failure, network or parsing, is logged and ends in null; callers must
+                // treat null as a failed upload.
+                LogWriter.WriteLog(LogWriter.LogName, string.Format("上传文件【{0}】，异常：{1}", fileName, ex.Message));
                 return null;
             }
         }
@@ -138,8 +142,11 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 }
 
 
-                WebClient wc = new WebClient();
-                byte[] _responseArray = wc.UploadFile(url, "POST", fileName);
+                byte[] _responseArray;
+                using (WebClient wc = new WebClient())
+                {
+                    _responseArray = wc.UploadFile(url, "POST", fileName);
+                }
 
                 //解析返回数据
                 string strUploadResult = Encoding.UTF8.GetString(_responseArray);
@@ -262,7 +269,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <returns></returns>
         public static bool RenameFile(string FileCenterUrl, string nodeId, string newName)
         {
-            string url = String.Format(FileCenterUrl + "/node/edit.do?token=YOUR_TOKEN&nid={0}&name={1}", nodeId, newName);
+            string url = String.Format(FileCenterUrl + "/node/edit.do?token=YOUR_TOKEN&nid={0}&name={1}", nodeId, Uri.EscapeDataString(newName));
             string renameResult = GetWebRequest(url);
             // Success means a non-empty reply with no FALSE in any letter case, so a reply such as
             // {"success":false} counts as failure. HTTP errors throw from GetWebRequest instead.
@@ -333,7 +340,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // The description is the day as yyyyMMdd followed by four zero-padded random
                 // digits; a draw of 37 gives a 12-character value ending in 0037.
                 string str2 = date + r.Next(10000).ToString().PadLeft(4, '0');
-                string url = String.Format(FileCenterUrl + "/node/edit.do?token=YOUR_TOKEN&pnid={0}&name={1}&description={2}", nodeId, sFolderName, str2);
+                string url = String.Format(FileCenterUrl + "/node/edit.do?token=YOUR_TOKEN&pnid={0}&name={1}&description={2}", nodeId, Uri.EscapeDataString(sFolderName), str2);
                 return url;
             }
             catch (System.Exception ex)
@@ -381,7 +388,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             // the relative path is not empty; otherwise the file goes straight under nodeId.
             if (blIsCreateRoot && !string.IsNullOrEmpty(sPath))
             {
-                url = String.Format(FileCenterUrl + "/file/upload.do?token=YOUR_TOKEN&nid={0}&path={1}&rdnum={2}&cover=true", nodeId, sPath, str2);
+                url = String.Format(FileCenterUrl + "/file/upload.do?token=YOUR_TOKEN&nid={0}&path={1}&rdnum={2}&cover=true", nodeId, Uri.EscapeDataString(sPath), str2);
             }
             else
             {
@@ -560,7 +567,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <param name="fid"></param>
         public static void RenameFile(string FileCenterUrl, string fromName, string toName, string ownerId, string modelName, string fid)
         {
-            string url = string.Format(FileCenterUrl + "/og!renameDirFile.action?dirName=&fromName={0}&toName={1}&ownerId={2}&modelName={3}&fid={4}", fromName, toName, ownerId, modelName, fid);
+            string url = string.Format(FileCenterUrl + "/og!renameDirFile.action?dirName=&fromName={0}&toName={1}&ownerId={2}&modelName={3}&fid={4}", Uri.EscapeDataString(fromName), Uri.EscapeDataString(toName), ownerId, modelName, fid);
             // The reply is not checked; only an exception from GetWebRequest reports failure.
             GetWebRequest(url);
         }
