@@ -20,7 +20,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <param name="filePath">INI 文件名。</param>
         /// <returns>返回0表示失败，非0为成功</returns>
         [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
         /// <summary>
         /// 返回一个在指定 INI 文件的指定节中与指定关键字相关联的字符串。
         /// </summary>
@@ -32,7 +32,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <param name="filePath">INI 文件名。</param>
         /// <returns></returns>
         [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
-        private static extern long GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
         #endregion
 
         #region 读Ini文件
@@ -76,7 +76,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         {
             if (File.Exists(iniFilePath))
             {
-                long OpStation = WritePrivateProfileString(Section, Key, Value, iniFilePath);
+                int OpStation = WritePrivateProfileString(Section, Key, Value, iniFilePath);
                 if (OpStation == 0)
                 {
                     return false;

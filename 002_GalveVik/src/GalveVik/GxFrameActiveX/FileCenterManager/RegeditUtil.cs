@@ -20,6 +20,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 RegistryKey key = LM.OpenSubKey(regPath, true);
                 if (key == null) key = LM.CreateSubKey(regPath);
                 key.SetValue(name, value);
+                key.Close();
             }
             catch (System.Exception e)
             {
@@ -37,10 +38,12 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             try
             {
                 RegistryKey LM = Registry.LocalMachine;
-                RegistryKey key = LM.OpenSubKey(regPath);
                 // A missing key or value raises an exception that is caught below, so both cases
                 // return null.
-                return key.GetValue(name).ToString();
+                using (RegistryKey key = LM.OpenSubKey(regPath))
+                {
+                    return key.GetValue(name).ToString();
+                }
             }
             catch (System.Exception e)
             {

@@ -524,13 +524,20 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             XmlDocument doc = new XmlDocument();
             // With no resolver, external DTDs and entities in the settings file are not fetched.
             doc.XmlResolver = null;
-            doc.Load(configPath);
+            try
+            {
+                doc.Load(configPath);
+            }
+            catch
+            {
+                return null;
+            }
             XmlNodeList pList = doc.DocumentElement.SelectNodes("//AutoUpload/ProItem");
             foreach (XmlNode pNode in pList)
             {
                 FileCountInfo pProFileInfo = new FileCountInfo();
-                string sName = pNode.Attributes.GetNamedItem("Name").Value.ToString();
-                string sCount = pNode.Attributes.GetNamedItem("Count").Value.ToString();
+                string sName = ((XmlElement)pNode).GetAttribute("Name");
+                string sCount = ((XmlElement)pNode).GetAttribute("Count");
                 if (!string.IsNullOrEmpty(sName))
                 {
                     // When a name appears twice, the first entry wins. A Count that is not a

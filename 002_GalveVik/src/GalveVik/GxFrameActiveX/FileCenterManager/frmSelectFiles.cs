@@ -49,9 +49,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             {
                 tbNodeName.Text = sNodeName;
                 // The root has no parent, so it goes straight into treeFiles. It is created before
-                // the folder is checked, so an empty path or a failed load still leaves this root
-                // in the tree.
-                TreeNode rootNode = CreateFolderNode(Path.GetFileName(sFolder), null);
+                // the folder is read, so a failed load still leaves this root in the tree; an empty
+                // path throws here and leaves no root.
+                TreeNode rootNode = CreateFolderNode(new DirectoryInfo(sFolder).Name, null);
                 // False on an empty folder path or when reading the top folder fails; subfolder
                 // failures do not change the result.
                 bResult = LoadLocalFilesEx(sFolder, rootNode);
@@ -143,7 +143,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 {
                     // "folder.gif" must match a key set on imageList in InitializeComponent.
                     treeNode = new TreeNode(sNodeName);
-                    treeNode.StateImageKey = "folder.gif";
+                    treeNode.ImageKey = treeNode.SelectedImageKey = "folder.gif";
                     if (tRootNode != null)
                     {
                         tRootNode.Nodes.Add(treeNode);
@@ -186,7 +186,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     TreeNode treeNode = new TreeNode(fInfo.Name);
                     // The key is the extension without its dot, with its case kept: "Plan.pdf"
                     // gives "pdf.gif".
-                    treeNode.StateImageKey = fInfo.Extension.Substring(1, fInfo.Extension.Length - 1) + ".gif";
+                    treeNode.ImageKey = treeNode.SelectedImageKey = fInfo.Extension.Substring(1, fInfo.Extension.Length - 1) + ".gif";
                     if (tRootNode != null)
                     {
                         tRootNode.Nodes.Add(treeNode);
@@ -327,7 +327,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             this.treeFiles.Location = new System.Drawing.Point(12, 44);
             this.treeFiles.Name = "treeFiles";
             this.treeFiles.Size = new System.Drawing.Size(339, 273);
-            this.treeFiles.StateImageList = this.imageList;
+            this.treeFiles.ImageKey = "unknow.gif";
+            this.treeFiles.ImageList = this.imageList;
+            this.treeFiles.SelectedImageKey = "unknow.gif";
             this.treeFiles.TabIndex = 3;
             // 
             // frmSelectFiles
