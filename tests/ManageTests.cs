@@ -148,6 +148,19 @@ public class ManageTests
     }
 
     [Fact]
+    public void AnEditableViewHidesWhatTheHostDisallows()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL7(server.Url, Root, "", "{\"CanEdit\":1,\"CanRefresh\":1,\"CanRename\":1,\"CanPrint\":1,\"CanLocalFile\":1}"));
+            string[] shown = { "toolBtnRefresh", "toolBtnRename", "toolBtnPrint", "tmiRename" };
+            foreach (string item in new[] { "toolBtnRefresh", "toolBtnNewFolder", "toolBtnDelete", "toolBtnRename", "toolBtnDownload", "toolBtnPrint", "tmiDelete", "tmiRename" })
+                Assert.True(UI.Field<ToolStripItem>(ctl, item).Available == Array.IndexOf(shown, item) >= 0, item);
+            ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
     public void DownloadWritesTheSelectedFolderWithItsSubfoldersToTheChosenFolder()
     {
         using (FileCenterServer server = new FileCenterServer())

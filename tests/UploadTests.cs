@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using FileCenterManager;
 using GalveVik.GxFrameActiveX.FileCenterManager;
@@ -171,6 +174,101 @@ public class UploadTests
         }
     }
 
+    // Passes each request on to the server, but answers an upload as a server that takes no file.
+    static HttpListener Refusing(FileCenterServer server, out string url)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpListener listener = new HttpListener();
+        listener.Prefixes.Add(url + "/");
+        listener.Start();
+        new System.Threading.Thread(() =>
+        {
+            try
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    try
+                    {
+                        ctx.Request.InputStream.CopyTo(Stream.Null);
+                        byte[] body = ctx.Request.RawUrl.Contains("upload") ? Encoding.UTF8.GetBytes("{\"success\":false}") : new WebClient().DownloadData(server.Url + ctx.Request.RawUrl);
+                        ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    }
+                    catch { ctx.Response.StatusCode = 404; }
+                    ctx.Response.Close();
+                }
+            }
+            catch { }
+        }) { IsBackground = true }.Start();
+        return listener;
+    }
+
+    [Fact]
+    public void ARefusedUploadLeavesTheSourceThoughDeletingIsTicked()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        using (UI.Config("上传重命名", null, "是"))
+        using (UI.Config("是否删除本地源文件", null, "否"))
+        {
+            string url;
+            HttpListener listener = Refusing(server, out url);
+            string src = Local(server, 1, "a.jpg");
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL(url, FileCenterServer.RootId));
+            UI.Field<CheckBox>(ctl, "cbDeleteSrcFile").Checked = true;
+            Assert.Contains("成功上传0个", ChooseAndUpload(ctl, f => false, Path.Combine(src, "a.jpg")).Last());
+            Assert.Equal(new[] { Path.Combine(src, "a.jpg") }, Directory.GetFiles(src));
+            ctl.FindForm().Close();
+            listener.Close();
+        }
+    }
+
+    [Fact]
+    public void RenamingKeepsALocalFileThatBearsTheNewName()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        using (UI.Config("上传重命名", null, "是"))
+        using (UI.Config("是否删除本地源文件", null, "否"))
+        {
+            string src = Local(server, 1, "x.jpg", "根目录1.jpg", "根目录4.jpg");
+            CtlFileCenterManager ctl = Host(server);
+            // x.jpg's new name is that of the other file chosen with it
+            ChooseAndUpload(ctl, f => false, Path.Combine(src, "x.jpg"), Path.Combine(src, "根目录1.jpg"));
+            Assert.Equal(new[] { "根目录2.jpg", "根目录3.jpg" }, server.Names(FileCenterServer.RootId));
+            // the new name is the file's own
+            ChooseAndUpload(ctl, f => false, Path.Combine(src, "根目录4.jpg"));
+            Assert.Equal(new[] { "根目录2.jpg", "根目录3.jpg", "根目录4.jpg" }, server.Names(FileCenterServer.RootId));
+            Assert.Equal(new[] { "x.jpg", "根目录1.jpg", "根目录4.jpg" }, Directory.GetFiles(src).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+            ctl.FindForm().Close();
+        }
+    }
+
+    [Fact]
+    public void FilesChosenWhereNoFolderIsSelectedGoToTheTopOfTheTree()
+    {
+        using (FileCenterServer server = new FileCenterServer())
+        {
+            string a = server.NewFolder(FileCenterServer.RootId, "A");
+            string src = Local(server, 1, "x.jpg");
+            CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId + "," + a));
+            ctl.treeFileCenter.SelectedNode = UI.Find(ctl.treeFileCenter.Nodes, "项目列表");
+            using (new UI.Dialogs(f => UI.FileDialog(f, Path.Combine(src, "x.jpg"))))
+                UI.Call(ctl, "btnSelectSingleFile_Click", null, EventArgs.Empty);
+            Assert.Equal(Color.Red, ctl.treeFileCenter.Nodes[1].ForeColor);
+            Assert.Equal("x.jpg", ctl.treeFileCenter.Nodes[1].Text);
+            // the upload button answers with it selected
+            ctl.treeFileCenter.SelectedNode = ctl.treeFileCenter.Nodes[1];
+            using (UI.Dialogs dialogs = new UI.Dialogs(IsMessage))
+            {
+                UI.Field<Button>(ctl, "btnSave").PerformClick();
+                Assert.Single(dialogs.Messages);
+            }
+            ctl.FindForm().Close();
+        }
+    }
+
     [Fact]
     public void AutoAttachSplitsTheFolderByTheQuotasSetAndClearsTheServerFirst()
     {
@@ -296,7 +394,7 @@ public class UploadTests
     }
 
     [Fact]
-    public void SeveralFilesDraggedMoveOnTheServerAtTheNextUpload()
+    public void SeveralFilesDraggedMoveOnTheServerAtOnce()
     {
         using (FileCenterServer server = new FileCenterServer())
         {
@@ -310,7 +408,7 @@ public class UploadTests
             CtrlClick(ctl, x, UI.Find(ctl.treeFileCenter.Nodes, "y.jpg"));
             DragOnto(ctl, UI.Find(ctl.treeFileCenter.Nodes, "B"));
             Assert.Equal("B", x.Parent.Text);
-            Assert.Equal(new[] { "x.jpg", "y.jpg" }, server.Names(a));
+            Assert.Equal(new[] { "x.jpg", "y.jpg" }, server.Names(b));
             using (UI.Dialogs dialogs = new UI.Dialogs(IsMessage))
             {
                 UI.Field<Button>(ctl, "btnSave").PerformClick();

@@ -291,9 +291,14 @@ namespace FileCenterManager
                 nums.Sort();
                 int max = Convert.ToInt32(nums[nums.Count - 1]);
                 string targetPath = Path.GetDirectoryName(sourceFile) + "\\" + parentNode.Text + (max + 1) + Path.GetExtension(sourceFile);
+                while (File.Exists(targetPath) && !Path.GetFileName(sourceFile).Equals(parentNode.Text + (max + 1) + Path.GetExtension(sourceFile), StringComparison.OrdinalIgnoreCase))
+                {//该名称已被其他本地文件占用（如待上传的文件），顺延编号，不删除该文件
+                    max++;
+                    targetPath = Path.GetDirectoryName(sourceFile) + "\\" + parentNode.Text + (max + 1) + Path.GetExtension(sourceFile);
+                }
                 if (File.Exists(targetPath))
-                {
-                    File.Delete(targetPath);
+                {//源文件本身已是该名称，直接上传
+                    return targetFile;
                 }
 
                 File.Copy(sourceFile, targetPath);
@@ -429,7 +434,7 @@ namespace FileCenterManager
                             fileNode = FileCenterUtil.UploadFileEx(m_GlobalVals.FileCenterUrl, node.id, node.modelName, tarFile, m_IsDeleteSrcFile, isOverWrite, m_GlobalVals.SLBH, m_GlobalVals.ProID, m_GlobalVals.SystemType);
                         }
                         treeNode.Tag = fileNode;
-                        if (m_IsDeleteSrcFile && File.Exists(sourceFile))
+                        if (fileNode != null && m_IsDeleteSrcFile && File.Exists(sourceFile))
                         {
                             File.Delete(sourceFile);
                         }
@@ -945,11 +950,6 @@ namespace FileCenterManager
         //根据设置的权限显示界面
         private void SetPower()
         {
-            if (m_GlobalVals.CanEdit.Equals(1))
-            {
-                return;
-            }
-
             //检测设置的权限
             toolBtnRefresh.Visible = m_GlobalVals.CanRefresh;
             toolBtnNewFolder.Visible = m_GlobalVals.CreateNewFolder;
@@ -2506,6 +2506,7 @@ namespace FileCenterManager
                     {
                         filenum++;
                         string newName = string.Empty;
+                        Number++;
                         if (RenameType == enumRenameType.one)
                             newName = FormatFileName(Number, System.IO.Path.GetExtension(tNodeChild.Text));
                         else if (RenameType == enumRenameType.two)
@@ -3085,7 +3086,7 @@ namespace FileCenterManager
                     else if (node.Tag is string)
                     {
                         string path = (string)node.Tag;
-                        if (!lstImgExt.Contains(Path.GetExtension(path)) || !File.Exists(path))
+                        if (!lstImgExt.Contains(Path.GetExtension(path).ToLower()) || !File.Exists(path))
                         {
                             continue;
                         }
@@ -3302,7 +3303,7 @@ namespace FileCenterManager
                 }
                 if (bNode != null)
                 {
-                    LowlightNode(bNode, bNode.ForeColor);
+                    LowlightNode(bNode, selectedNodes[bNode]);
                 }
 
                 selectedNodes.Remove(node);
@@ -3520,6 +3521,7 @@ namespace FileCenterManager
                                 }
                                 dictNode.Nodes.Add(curNode);
                                 curNode.ForeColor = Color.Red;
+                                TransferNode(curNode);
                                 treeFileCenter.SelectedNode = curNode;
                                 dictNode.Expand();
                             }
@@ -3944,7 +3946,10 @@ namespace FileCenterManager
                             treeFileCenter.Nodes.Add(curNode);
                         }
                     }
-                    dictNode.Expand();
+                    if (dictNode != null)
+                    {
+                        dictNode.Expand();
+                    }
                 }
             }
         }
@@ -4106,7 +4111,7 @@ namespace FileCenterManager
             {
                 return;
             }
-            if (treeFileCenter.SelectedNode.ForeColor == Color.Red && treeFileCenter.SelectedNode.Parent.ForeColor == Color.Red)
+            if (treeFileCenter.SelectedNode.ForeColor == Color.Red && treeFileCenter.SelectedNode.Parent != null && treeFileCenter.SelectedNode.Parent.ForeColor == Color.Red)
             {
                 MessageBox.Show(string.Format("该节点的目录不存在，无法上传。", new object[0]), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
