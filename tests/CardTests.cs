@@ -70,6 +70,25 @@ public class CardTests : IDisposable
         }
     }
 
+    // A second card releases the first card's photo; a card whose photo cannot be read keeps no
+    // photo of the card before it.
+    [Fact]
+    public void ANewReadReleasesThePreviousPhotoAndNeverKeepsIt()
+    {
+        using (var card = new Card())
+        {
+            Assert.True(Read(card));
+            Image first = card.Picture;
+            Assert.True(Read(card));
+            Assert.Equal(new Size(102, 126), card.Picture.Size);
+            Assert.Throws<ArgumentException>(() => first.Width);
+
+            File.Delete(Path.Combine(m_Dir, "photo.bmp"));
+            Assert.True(Read(card));
+            Assert.Null(card.Picture);
+        }
+    }
+
     [Fact]
     public void SerialModeOpensAndClosesThePort()
     {

@@ -369,6 +369,13 @@ namespace IDCard
                     //解析头像文件
                     try
                     {
+                        // 先释放上次的头像，解除对其文件的占用；读取失败时不留上一人的照片
+                        if (picture != null)
+                        {
+                            picture.Dispose();
+                            picture = null;
+                        }
+                        photoPath = null;
                         string directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo") + Path.DirectorySeparatorChar;
                         //如果存储目录不存在，则创建
                         if (!Directory.Exists(directory))
@@ -385,7 +392,7 @@ namespace IDCard
                         directory = directory + String.Format("{0:yyyyMMddHHmmssffff}", DateTime.Now) + ".wlt";
                         // The code expects GetBmp to write a .bmp beside the .wlt with the same
                         // base name. Picture is loaded from that path only when GetBmp returns 1,
-                        // and otherwise keeps its earlier value.
+                        // and otherwise stays null.
                         photoPath = directory.Replace(".wlt", ".bmp");
                         // 如果文件已经存在，先删除
                         File.Delete(directory);
@@ -460,10 +467,14 @@ namespace IDCard
                     try
                     {
                         ////释放托管资源!
+                        if (picture != null)
+                        {
+                            picture.Dispose();
+                        }
                         picture = null;
 
-                        // Picture is dropped and collected first so that the file lock held by
-                        // Image.FromFile is released before the folder is deleted.
+                        // Picture is disposed first so that the file lock held by Image.FromFile
+                        // is released before the folder is deleted.
                         GC.Collect();          //垃圾回收，回收没有正常关闭的图片资源
                         //删除临时文件以及文件夹！
                         string directory = AppDomain.CurrentDomain.BaseDirectory + "\\Photo\\";
