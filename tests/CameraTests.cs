@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using NewImageControl;
 using Xunit;
 
@@ -39,6 +41,29 @@ public class CameraTests
             using (var bmp = Snap(scan))
                 Assert.Equal(list[list.Count - 1], bmp.Height + "x" + bmp.Width);
         }
+    }
+
+    // The stand-in camera counts its OpenDevice calls.
+    static int Opens(NewScan scan)
+    {
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+        object cam = typeof(NewScan).GetField("m_VideoIntf", flags).GetValue(scan);
+        return (int)cam.GetType().GetField("m_OpenCount", flags).GetValue(cam);
+    }
+
+    // StartPreview opens the camera once, and disposing the control after a preview closes it.
+    [Fact]
+    public void StartPreviewOpensTheCameraOnceAndDisposeClosesIt()
+    {
+        string path = TempJpg();
+        var scan = new NewScan();
+        scan.StartPreview();
+        Thread.Sleep(300); // time for any second open on another thread
+        Assert.Equal(1, Opens(scan));
+
+        scan.Dispose();
+        Assert.False(scan.Scan(path));
+        Assert.False(File.Exists(path));
     }
 
     [Fact]

@@ -10,6 +10,10 @@ namespace NewImageControl
             {
                 components.Dispose();
             }
+            if (disposing && (m_VideoIntf != null))
+            {
+                m_VideoIntf.CloseDevice();
+            }
             base.Dispose(disposing);
         }
 

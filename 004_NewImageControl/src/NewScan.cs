@@ -9,7 +9,6 @@ namespace NewImageControl
     {
         private VideoInterface m_VideoIntf = null;
         private string m_DeviceName = null;
-        BackgroundWorker m_Worker;
         public NewScan()
         {
             InitializeComponent();
@@ -24,8 +23,8 @@ namespace NewImageControl
         {
             
             string[] sDevices = m_VideoIntf.GetDeviceList();
-            // With no camera attached this returns quietly, leaves m_DeviceName null and starts no
-            // worker.
+            // With no camera attached this returns quietly, leaves m_DeviceName null and opens
+            // nothing.
             if (sDevices.Length == 0)
             {
                 return;
@@ -34,10 +33,6 @@ namespace NewImageControl
             m_DeviceName = sDevices[0];
             
             m_VideoIntf.OpenDevice(m_DeviceName);
-
-            m_Worker = new BackgroundWorker();
-            m_Worker.DoWork += WorkerOpenCam_DoWork;
-            m_Worker.RunWorkerAsync(m_DeviceName);
         }
 
         public void CloseDevice()
@@ -102,16 +97,6 @@ namespace NewImageControl
         {
             string[] asDevNames = m_VideoIntf.GetDeviceList();
             return asDevNames;
-        }
-
-        /// <summary>
-        /// Runs on a thread-pool thread.
-        /// </summary>
-        void WorkerOpenCam_DoWork(object sender, DoWorkEventArgs e)
-        {
-            string sDevName = e.Argument as string;
-
-            e.Result = m_VideoIntf.OpenDevice(sDevName);
         }
     }
 }

@@ -4,8 +4,8 @@
 // slightly askew. OpenDevice starts the preview: the scene is painted into the window given to
 // CreateInput. GrabImage draws the scene at the chosen resolution, turned by Rotate, straightened
 // when deskew is on, covering the field of view (FOV, in mm), and saves it as a JPEG.
-// CloseDevice stops the preview; a closed camera grabs nothing. The members that NewScan does not
-// call throw NotSupportedException.
+// CloseDevice stops the preview; a closed camera grabs nothing. m_OpenCount counts the OpenDevice
+// calls, for the tests. The members that NewScan does not call throw NotSupportedException.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -22,6 +22,7 @@ namespace NewImageControl
 
         private Control m_Window = null;
         private bool m_Opened = false;
+        private int m_OpenCount = 0;
         private int m_Resolution = 0;
         private int m_Rotate = 0;
         private bool m_Deskew = false;
@@ -39,6 +40,7 @@ namespace NewImageControl
 
         public bool OpenDevice(string dName)
         {
+            m_OpenCount++;
             if (dName != DeviceName)
                 return false;
             if (m_Opened)
