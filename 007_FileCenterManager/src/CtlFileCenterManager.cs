@@ -261,6 +261,7 @@ namespace FileCenterManager
                 else if (tpnode.Tag is string || ((!(tpnode.Tag is string)) && tpnode.Tag != null && ((FileNode)tpnode.Tag).type != 0)) // 当前目录节点的叶子节点（文件）
                 {
                     iWordNo++;
+                    iNumber = iNumber + 1;
                     var fullname = string.Empty;
                     if (RenameType == enumRenameType.one)
                         fullname = FormatFileName(iNumber, Path.GetExtension(tpnode.Text));
@@ -809,8 +810,10 @@ namespace FileCenterManager
                 client.Headers[System.Net.HttpRequestHeader.UserAgent] = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)";
                 client.DownloadFile(url, tmpFile);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("下载文件失败：" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
             }
             finally
             {
@@ -831,7 +834,7 @@ namespace FileCenterManager
                 if (ext.ToUpper() == ".RTF" || ext.ToUpper() == ".TXT")
                 {
                     rtbFile.Visible = true;
-                    rtbFile.LoadFile(url, RichTextBoxStreamType.PlainText);
+                    rtbFile.LoadFile(url, ext.ToUpper() == ".RTF" ? RichTextBoxStreamType.RichText : RichTextBoxStreamType.PlainText);
                 }
                 else
                 {
@@ -939,8 +942,9 @@ namespace FileCenterManager
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("删除失败：" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -1005,8 +1009,10 @@ namespace FileCenterManager
                 MessageBox.Show(string.Format("上传完成，共上传文件{0}个!", _uploadFileCount),
                                 "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            catch
+            catch (Exception ex)
             {
+                Cursor.Current = Cursors.Default;
+                MessageBox.Show("上传失败：" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -1081,6 +1087,8 @@ namespace FileCenterManager
                         if (node.type == 1)
                         {
                             var url = DownloadImageFile(FileCenterUtil.GetDownloadUrl(node.id), node.name);
+                            if (url == null)
+                                return;
                             if (IsImage(url))
                                 OpenImage(selectNode, url);
                             else
@@ -1287,7 +1295,7 @@ namespace FileCenterManager
                 }
                 if (tdNode != null)
                 {
-                    LowlightNode(tdNode, tdNode.ForeColor);
+                    LowlightNode(tdNode, selectedNodes[tdNode]);
                 }
                 selectedNodes.Remove(node);
                 if (selectedNodes.Count == 0)
@@ -1422,7 +1430,8 @@ namespace FileCenterManager
                             continue;
                         tn.Tag = sFile[i];
                         tn.ForeColor = Color.Red; // new file
-                        tn.StateImageKey = fi.Extension.Substring(1, fi.Extension.Length - 1) + ".gif";
+                        if (fi.Extension.Length > 0)
+                            tn.StateImageKey = fi.Extension.Substring(1, fi.Extension.Length - 1) + ".gif";
                         if (dictNode != null)
                             dictNode.Nodes.Add(tn);
                         else
@@ -1484,6 +1493,7 @@ namespace FileCenterManager
                             return;
                         iErr = GdiPlusLib.Gdip.GdipSaveImageToFile(pGpImage, fi.FullName, ref encId, IntPtr.Zero);
                         GdiPlusLib.Gdip.GdipDisposeImage(pGpImage);
+                        TwainScan.ScanImage.GlobalFree(hDIB);
                         if (fi.Exists)
                         {
                             lstSacnFiles.Add(fi.FullName);
@@ -1540,9 +1550,10 @@ namespace FileCenterManager
                             FileNode nFileNode = FileCenterUtil.UploadFile(fileNode.id, fi.FullName, false);
                             if (nFileNode != null)
                             {
+                                tn.Tag = nFileNode;
                                 tn.ForeColor = Color.Black; // ok
                                 _uploadFileCount++;
-                                if (cbDeleteSrcFile.Checked)
+                                if (cbScanDelSrcFile.Checked)
                                 {
                                     File.Delete(fi.FullName);
                                 }
@@ -1632,7 +1643,7 @@ namespace FileCenterManager
             {
                 GlobalVals.FileCenterUrl = GlobalVals.FileCenterUrl.Replace("fcm://", "http://");
             }
-            if (!GlobalVals.FileCenterUrl.StartsWith("http://"))
+            if (!GlobalVals.FileCenterUrl.StartsWith("http://") && !GlobalVals.FileCenterUrl.StartsWith("https://"))
             {
                 GlobalVals.FileCenterUrl = "http://" + GlobalVals.FileCenterUrl;
             }
@@ -1653,7 +1664,7 @@ namespace FileCenterManager
             {
                 GlobalVals.FileCenterUrl = GlobalVals.FileCenterUrl.Replace("fcm://", "http://");
             }
-            if (!GlobalVals.FileCenterUrl.StartsWith("http://"))
+            if (!GlobalVals.FileCenterUrl.StartsWith("http://") && !GlobalVals.FileCenterUrl.StartsWith("https://"))
             {
                 GlobalVals.FileCenterUrl = "http://" + GlobalVals.FileCenterUrl;
             }

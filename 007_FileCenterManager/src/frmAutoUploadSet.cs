@@ -104,8 +104,10 @@ namespace FileCenterManager
                 this.GetSumFileCount();
                 this.SetLastParameter(); //设置上一次（界面选择）条件   
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ShowMessage("读取自动挂接配置失败：" + ex.Message);
+            }
         }
 
         /// <summary>
@@ -197,9 +199,9 @@ namespace FileCenterManager
                 {
                     pFolderDlg.SelectedPath = GlobalVals.SelectFolder;
                 }
-                else if (!string.IsNullOrEmpty(this.btnFolder.Text))
+                else if (!string.IsNullOrEmpty(this.tbFolder.Text))
                 {
-                    pFolderDlg.SelectedPath = this.btnFolder.Text;
+                    pFolderDlg.SelectedPath = this.tbFolder.Text;
                 }
 
                 if (pFolderDlg.ShowDialog() == DialogResult.OK)
@@ -213,6 +215,7 @@ namespace FileCenterManager
 
                     this.Cursor = Cursors.Default;
                 }
+                pFolderDlg.Dispose();
             }
             catch
             { }
