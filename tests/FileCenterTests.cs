@@ -42,6 +42,8 @@ public class FileCenterTests
             Assert.Equal("a.jpg", OpenTab(ctl));
             ctl.FindForm().Close();
         }
+        // an https address is asked as it is
+        Assert.Equal(22, FirstByteAt(url => UI.Host(c => c.SetURL(url, FileCenterServer.RootId)).FindForm().Close()));
     }
 
     [Fact]
@@ -232,6 +234,20 @@ public class FileCenterTests
         }
     }
 
+    // The first byte that comes to an https address handed to call: an address asked as it is starts
+    // with the TLS handshake (record type 22).
+    static int FirstByteAt(Action<string> call)
+    {
+        TcpListener tls = new TcpListener(IPAddress.Loopback, 0);
+        tls.Start();
+        int first = -1;
+        tls.AcceptTcpClientAsync().ContinueWith(t => { using (TcpClient c = t.Result) first = c.GetStream().ReadByte(); });
+        using (new UI.Dialogs(f => true))
+            call("https://127.0.0.1:" + ((IPEndPoint)tls.LocalEndpoint).Port);
+        tls.Stop();
+        return first;
+    }
+
     [Fact]
     public void BrowseFileShowsTheFileReadOnly()
     {
@@ -254,15 +270,7 @@ public class FileCenterTests
             browse.BrowseFile(server.Url, server.Upload(FileCenterServer.RootId, Image("b.jpg")), "browse2.jpg", 0);
             Assert.EndsWith("browse2.jpg", ((ImageControl)Assert.Single(browse.Controls)).FilePath);
 
-            // an https address is asked as it is: the TLS handshake (record type 22) comes to it
-            TcpListener tls = new TcpListener(IPAddress.Loopback, 0);
-            tls.Start();
-            int first = -1;
-            tls.AcceptTcpClientAsync().ContinueWith(t => { using (TcpClient c = t.Result) first = c.GetStream().ReadByte(); });
-            using (new UI.Dialogs(f => true))
-                browse.BrowseFile("https://127.0.0.1:" + ((IPEndPoint)tls.LocalEndpoint).Port, "1", "tls.jpg", 0);
-            tls.Stop();
-            Assert.Equal(22, first);
+            Assert.Equal(22, FirstByteAt(url => browse.BrowseFile(url, "1", "tls.jpg", 0)));
             form.Close();
         }
     }

@@ -210,7 +210,6 @@ public class UploadTests
     public void ARefusedUploadLeavesTheSourceThoughDeletingIsTicked()
     {
         using (FileCenterServer server = new FileCenterServer())
-        using (UI.Config("上传重命名", null, "是"))
         using (UI.Config("是否删除本地源文件", null, "否"))
         {
             string url;

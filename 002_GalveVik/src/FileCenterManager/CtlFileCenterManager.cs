@@ -1320,7 +1320,7 @@ namespace FileCenterManager
             {
                 m_GlobalVals.FileCenterUrl = m_GlobalVals.FileCenterUrl.Replace("fcm://", "http://");
             }
-            if (!m_GlobalVals.FileCenterUrl.StartsWith("http://"))
+            if (!m_GlobalVals.FileCenterUrl.StartsWith("http://") && !m_GlobalVals.FileCenterUrl.StartsWith("https://"))
             {
                 m_GlobalVals.FileCenterUrl = "http://" + m_GlobalVals.FileCenterUrl;
             }
@@ -1340,7 +1340,7 @@ namespace FileCenterManager
             {
                 m_GlobalVals.FileCenterUrl = m_GlobalVals.FileCenterUrl.Replace("fcm://", "http://");
             }
-            if (!m_GlobalVals.FileCenterUrl.StartsWith("http://"))
+            if (!m_GlobalVals.FileCenterUrl.StartsWith("http://") && !m_GlobalVals.FileCenterUrl.StartsWith("https://"))
             {
                 m_GlobalVals.FileCenterUrl = "http://" + m_GlobalVals.FileCenterUrl;
             }
@@ -1373,7 +1373,7 @@ namespace FileCenterManager
             {
                 m_GlobalVals.FileCenterUrl = m_GlobalVals.FileCenterUrl.Replace("fcm://", "http://");
             }
-            if (!m_GlobalVals.FileCenterUrl.StartsWith("http://"))
+            if (!m_GlobalVals.FileCenterUrl.StartsWith("http://") && !m_GlobalVals.FileCenterUrl.StartsWith("https://"))
             {
                 m_GlobalVals.FileCenterUrl = "http://" + m_GlobalVals.FileCenterUrl;
             }
@@ -1425,7 +1425,7 @@ namespace FileCenterManager
             {
                 m_GlobalVals.FileCenterUrl = m_GlobalVals.FileCenterUrl.Replace("fcm://", "http://");
             }
-            if (!m_GlobalVals.FileCenterUrl.StartsWith("http://"))
+            if (!m_GlobalVals.FileCenterUrl.StartsWith("http://") && !m_GlobalVals.FileCenterUrl.StartsWith("https://"))
             {
                 m_GlobalVals.FileCenterUrl = "http://" + m_GlobalVals.FileCenterUrl;
             }

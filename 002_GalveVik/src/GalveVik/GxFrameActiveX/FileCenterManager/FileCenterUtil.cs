@@ -89,14 +89,13 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 string strUploadResult = Encoding.UTF8.GetString(_responseArray);
                 UploadResult uploadResult;
 
-                // The local file is deleted once the server has answered, before the reply is
-                // parsed, so it is gone even when parsing fails and null is returned.
-                if (isDel)
+                uploadResult = JsonExplain.JsonConvertToObject<UploadResult>(strUploadResult);
+                // The local file is deleted only when the server's reply holds the stored file.
+                if (isDel && uploadResult.file != null)
                 {
                     FileInfo delFileInfo = new FileInfo(fileName);
                     delFileInfo.Delete();
                 }
-                uploadResult = JsonExplain.JsonConvertToObject<UploadResult>(strUploadResult);
 
                 return uploadResult.file;
             }
@@ -152,14 +151,13 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 string strUploadResult = Encoding.UTF8.GetString(_responseArray);
                 _responseArray = null;
                 UploadResult uploadResult;
-                // As in UploadFile, the local file is removed before parsing, so a parse error is
-                // logged and rethrown after the file is already deleted.
-                if (isDel)
+                uploadResult = JsonExplain.JsonConvertToObject<UploadResult>(strUploadResult);
+                // As in UploadFile, the local file is removed only when the reply holds the stored file.
+                if (isDel && uploadResult.file != null)
                 {
                     FileInfo delFileInfo = new FileInfo(fileName);
                     delFileInfo.Delete();
                 }
-                uploadResult = JsonExplain.JsonConvertToObject<UploadResult>(strUploadResult);
 
                 // SLBH and ProID are used only for this log entry.
                 LogWriter.WriteLog(LogWriter.LogName, string.Format("上传文件【{0}】成功，受理编号：{1}", fileName, SLBH), ProID, true);
