@@ -1,5 +1,5 @@
 // FileCenterServer: a stand-in replacement of the file-center web server that the FileCenterManager
-// control (002_GalveVik, FileCenterUtil) talks to, for local runs and tests. It answers the control's
+// control (GalveVik, FileCenterUtil) talks to, for local runs and tests. It answers the control's
 // requests over HTTP on 127.0.0.1 and keeps real folders and files on disk:
 //   <dataFolder>/index.txt   one node a line, tab-separated: id, parentId, type (0 folder, 1 file),
 //                            updateTime (epoch ms), pageCount, modelName, name
