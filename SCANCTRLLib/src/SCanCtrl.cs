@@ -49,10 +49,10 @@ namespace SCANCTRLLib {
             this.m_DeviceChangeDelegate = null;
         }
         
-        public void DeviceChange(bool state) {
+        public void DeviceChange(bool bArrival) {
             // A sink whose delegate is still null ignores the event.
             if ((this.m_DeviceChangeDelegate != null)) {
-                this.m_DeviceChangeDelegate(state);
+                this.m_DeviceChangeDelegate(bArrival);
             }
         }
     }
