@@ -389,25 +389,25 @@ namespace IDCard
                         }
                         // The timestamp, down to ten-thousandths of a second, keeps successive
                         // reads from sharing a file name.
-                        directory = directory + String.Format("{0:yyyyMMddHHmmssffff}", DateTime.Now) + ".wlt";
+                        string wltFile = directory + String.Format("{0:yyyyMMddHHmmssffff}", DateTime.Now) + ".wlt";
                         // The code expects GetBmp to write a .bmp beside the .wlt with the same
                         // base name. Picture is loaded from that path only when GetBmp returns 1,
                         // and otherwise stays null.
-                        photoPath = directory.Replace(".wlt", ".bmp");
+                        photoPath = wltFile.Replace(".wlt", ".bmp");
                         // 如果文件已经存在，先删除
-                        File.Delete(directory);
+                        File.Delete(wltFile);
                         // After the delete above, Append always creates a new file.
-                        FileStream fs = File.Open(directory, FileMode.Append);
+                        FileStream fs = File.Open(wltFile, FileMode.Append);
                         // The whole 1024-byte buffer is written, not just the puiPHMsgLen bytes
                         // reported by the reader.
                         fs.Write(pucPHMsg, 0, pucPHMsg.Length);//写入wlt文件
                         fs.Close();
                         fs.Dispose();
-                        if (GetBmp(directory, 2) == 1)
+                        if (GetBmp(wltFile, 2) == 1)
                         {
                             picture = Image.FromFile(photoPath);//加载照片
                         }
-                        File.Delete(directory);//删除wlt文件
+                        File.Delete(wltFile);//删除wlt文件
                     }
                     catch (Exception)
                     {
