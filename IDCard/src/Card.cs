@@ -280,11 +280,11 @@ namespace IDCard
         {
             // These reads sit outside the try, so a non-numeric config value makes int.Parse throw
             // to the caller instead of returning false.
-            IniFile f = new IniFile("config.ini");
+            IniFile config = new IniFile("config.ini");
             // mode is also passed as iIfOpen to every SDT call. Only 0 (serial) opens and closes
             // the port here.
-            int mode = int.Parse(f.ReadString("基本配置", "端口模式", "1"));     //1-USB，0-串口
-            int iPort = int.Parse(f.ReadString("基本配置", "USB端口", "1001"));
+            int mode = int.Parse(config.ReadString("基本配置", "端口模式", "1"));     //1-USB，0-串口
+            int iPort = int.Parse(config.ReadString("基本配置", "USB端口", "1001"));
             try
             {
                 Byte[] pucManaInfo = new Byte[4];    //存储追加认证求得随机数据
@@ -298,7 +298,7 @@ namespace IDCard
                 {
                     // In serial mode the port number comes from the 串口 setting and replaces the
                     // USB port.
-                    iPort = int.Parse(f.ReadString("基本配置", "串口", "1"));
+                    iPort = int.Parse(config.ReadString("基本配置", "串口", "1"));
                     st = SDT_OpenPort(iPort);
                     if (st != 0x90)
                     {
