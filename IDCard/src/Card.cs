@@ -331,7 +331,7 @@ namespace IDCard
                     // 127 characters. The fixed-width fields below take 15+1+2+8+35+18+15+8+8 =
                     // 110 characters (220 bytes), so every Substring stays inside the string.
                     String s = System.Text.Encoding.Unicode.GetString(pucCHMsg);
-                    MessageBox.Show(s.ToString());
+                    MessageBox.Show(s);
                     // Each field is a fixed-width slice taken in card order, and values are not
                     // trimmed. Changing one width shifts every field after it.
                     name = s.Substring(0, 15);           //解析姓名
