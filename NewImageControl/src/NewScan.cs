@@ -42,9 +42,7 @@ namespace NewImageControl
 
         public bool Scan(string sOutFileName)
         {
-            bool bScan = m_VideoIntf.GrabImage(sOutFileName);
-
-            return bScan;
+            return m_VideoIntf.GrabImage(sOutFileName);
         }
 
         public List<string> GetResolutionList()
@@ -95,8 +93,7 @@ namespace NewImageControl
         }
         public string[] GetDevNames()
         {
-            string[] asDevNames = m_VideoIntf.GetDeviceList();
-            return asDevNames;
+            return m_VideoIntf.GetDeviceList();
         }
     }
 }
