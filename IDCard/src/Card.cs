@@ -280,11 +280,11 @@ namespace IDCard
         {
             // These reads sit outside the try, so a non-numeric config value makes int.Parse throw
             // to the caller instead of returning false.
-            IniFile f = new IniFile("config.ini");
+            IniFile config = new IniFile("config.ini");
             // mode is also passed as iIfOpen to every SDT call. Only 0 (serial) opens and closes
             // the port here.
-            int mode = int.Parse(f.ReadString("基本配置", "端口模式", "1"));     //1-USB，0-串口
-            int iPort = int.Parse(f.ReadString("基本配置", "USB端口", "1001"));
+            int mode = int.Parse(config.ReadString("基本配置", "端口模式", "1"));     //1-USB，0-串口
+            int iPort = int.Parse(config.ReadString("基本配置", "USB端口", "1001"));
             try
             {
                 Byte[] pucManaInfo = new Byte[4];    //存储追加认证求得随机数据
@@ -298,7 +298,7 @@ namespace IDCard
                 {
                     // In serial mode the port number comes from the 串口 setting and replaces the
                     // USB port.
-                    iPort = int.Parse(f.ReadString("基本配置", "串口", "1"));
+                    iPort = int.Parse(config.ReadString("基本配置", "串口", "1"));
                     st = SDT_OpenPort(iPort);
                     if (st != 0x90)
                     {
@@ -331,7 +331,7 @@ namespace IDCard
                     // 127 characters. The fixed-width fields below take 15+1+2+8+35+18+15+8+8 =
                     // 110 characters (220 bytes), so every Substring stays inside the string.
                     String s = System.Text.Encoding.Unicode.GetString(pucCHMsg);
-                    MessageBox.Show(s.ToString());
+                    MessageBox.Show(s);
                     // Each field is a fixed-width slice taken in card order, and values are not
                     // trimmed. Changing one width shifts every field after it.
                     name = s.Substring(0, 15);           //解析姓名
@@ -389,25 +389,25 @@ namespace IDCard
                         }
                         // The timestamp, down to ten-thousandths of a second, keeps successive
                         // reads from sharing a file name.
-                        directory = directory + String.Format("{0:yyyyMMddHHmmssffff}", DateTime.Now) + ".wlt";
+                        string wltFile = directory + String.Format("{0:yyyyMMddHHmmssffff}", DateTime.Now) + ".wlt";
                         // The code expects GetBmp to write a .bmp beside the .wlt with the same
                         // base name. Picture is loaded from that path only when GetBmp returns 1,
                         // and otherwise stays null.
-                        photoPath = directory.Replace(".wlt", ".bmp");
+                        photoPath = wltFile.Replace(".wlt", ".bmp");
                         // 如果文件已经存在，先删除
-                        File.Delete(directory);
+                        File.Delete(wltFile);
                         // After the delete above, Append always creates a new file.
-                        FileStream fs = File.Open(directory, FileMode.Append);
+                        FileStream fs = File.Open(wltFile, FileMode.Append);
                         // The whole 1024-byte buffer is written, not just the puiPHMsgLen bytes
                         // reported by the reader.
                         fs.Write(pucPHMsg, 0, pucPHMsg.Length);//写入wlt文件
                         fs.Close();
                         fs.Dispose();
-                        if (GetBmp(directory, 2) == 1)
+                        if (GetBmp(wltFile, 2) == 1)
                         {
                             picture = Image.FromFile(photoPath);//加载照片
                         }
-                        File.Delete(directory);//删除wlt文件
+                        File.Delete(wltFile);//删除wlt文件
                     }
                     catch (Exception)
                     {
