@@ -24,9 +24,9 @@ namespace LiteArrayCtrlLib {
             }
         }
         
-        public void TimerCapTrigger(short value) {
+        public void TimerCapTrigger(short iDevIndex) {
             if ((null != m_TimerCapTriggerDelegate)) {
-                m_TimerCapTriggerDelegate(value);
+                m_TimerCapTriggerDelegate(iDevIndex);
                 return;
             }
         }
