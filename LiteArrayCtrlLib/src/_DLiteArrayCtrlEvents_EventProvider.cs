@@ -36,7 +36,7 @@ namespace LiteArrayCtrlLib {
                     153,
                     23});
             m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-            m_ConnectionPoint = ((IConnectionPoint)(connectionPoint));
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
         
