@@ -10,8 +10,8 @@ namespace LiteArrayCtrlLib
 	/// </summary>
 	[ComImport]
 	[Guid("9C13FF3A-B05A-4D70-9FB7-D02E7141B484")] // new IID: the OCX's own is not in the repository
-	[TypeLibType((short)4112)]
-	[InterfaceType((short)2)]
+	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _DLiteArrayCtrl
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -317,8 +317,8 @@ namespace LiteArrayCtrlLib
 	/// </summary>
 	[ComImport]
 	[Guid("75874BAA-6C49-4CB0-B376-0514F3B79917")]
-	[TypeLibType((short)4096)]
-	[InterfaceType((short)2)]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _DLiteArrayCtrlEvents
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -337,7 +337,7 @@ namespace LiteArrayCtrlLib
 	public delegate void _DLiteArrayCtrlEvents_TimerCapTriggerEventHandler(short iDevIndex);
 
 	[ComEventInterface(typeof(_DLiteArrayCtrlEvents), typeof(_DLiteArrayCtrlEvents_EventProvider))]
-	[TypeLibType((short)16)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public interface _DLiteArrayCtrlEvents_Event
 	{

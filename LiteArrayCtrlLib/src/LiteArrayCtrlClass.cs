@@ -15,7 +15,7 @@ namespace LiteArrayCtrlLib
 	[Guid("88638732-1B2B-4BD8-AA32-8159092E9F51")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComSourceInterfaces("LiteArrayCtrlLib._DLiteArrayCtrlEvents\0\0")]
-	[TypeLibType((short)2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ComImport]
 	public class LiteArrayCtrlClass : _DLiteArrayCtrl, LiteArrayCtrl, _DLiteArrayCtrlEvents_Event
 	{
