@@ -8,8 +8,8 @@ namespace ICaptureImageLib {
     /// </summary>
     [ComImport]
     [Guid("AA332CF9-8AAF-4DAC-8FF8-4E3836E9C688")] // new IID: the OCX's own is not in the repository
-    [TypeLibType((short)4112)]
-    [InterfaceType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DICaptureImage {
         // DispIds 1 to 18 are new ones in the order below: the OCX's own are not in the repository.
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -92,8 +92,8 @@ namespace ICaptureImageLib {
     /// </summary>
     [ComImport]
     [Guid("64E79B3D-A618-486A-B51E-972763C6EA56")] // new IID: the OCX's own is not in the repository
-    [TypeLibType((short)4096)]
-    [InterfaceType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DICaptureImageEvents {
     }
 }
