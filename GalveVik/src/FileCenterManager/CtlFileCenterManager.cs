@@ -289,7 +289,7 @@ namespace FileCenterManager
                     }
                 }
                 nums.Sort();
-                int max = Convert.ToInt32(nums[nums.Count - 1]);
+                int max = nums[nums.Count - 1];
                 string targetPath = Path.GetDirectoryName(sourceFile) + "\\" + parentNode.Text + (max + 1) + Path.GetExtension(sourceFile);
                 while (File.Exists(targetPath) && !Path.GetFileName(sourceFile).Equals(parentNode.Text + (max + 1) + Path.GetExtension(sourceFile), StringComparison.OrdinalIgnoreCase))
                 {//该名称已被其他本地文件占用（如待上传的文件），顺延编号，不删除该文件
@@ -1235,8 +1235,8 @@ namespace FileCenterManager
                 string sTemp = string.Empty;
                 foreach (XmlNode node in xmlNode.ChildNodes)
                 {
-                    sProjectName = node.Attributes.GetNamedItem("Name").Value.ToString();
-                    sFileCount = node.Attributes.GetNamedItem("Count").Value.ToString();
+                    sProjectName = node.Attributes.GetNamedItem("Name").Value;
+                    sFileCount = node.Attributes.GetNamedItem("Count").Value;
                     sTemp = "{\"ProName\":\"" + sProjectName + "\",\"Count\":" + sFileCount + "}";
                     sJson = string.IsNullOrEmpty(sJson) ? sTemp : sJson + "," + sTemp;
                 }
@@ -1567,7 +1567,7 @@ namespace FileCenterManager
             catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
-                MessageBox.Show(string.Format("自动挂接失败：{0}", ex.Message), "提示".ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(string.Format("自动挂接失败：{0}", ex.Message), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             finally
             {
@@ -1674,12 +1674,12 @@ namespace FileCenterManager
 
                 if (m_GlobalVals.SystemType.Equals(0))
                 {
-                    MessageBox.Show(sAllInfo, "提示".ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(sAllInfo, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
                 if (!blIsDeleteFile)
                 {
-                    if (MessageBox.Show("是否删除源文件？", "清空文件夹".ToString(), MessageBoxButtons.YesNo) != DialogResult.Yes)
+                    if (MessageBox.Show("是否删除源文件？", "清空文件夹", MessageBoxButtons.YesNo) != DialogResult.Yes)
                     {
                         return;
                     }
@@ -1896,7 +1896,7 @@ namespace FileCenterManager
             {
                 return false;
             }
-            string sRet = xmlNode.Attributes.GetNamedItem("ShowFormByJSON").Value.ToString();
+            string sRet = xmlNode.Attributes.GetNamedItem("ShowFormByJSON").Value;
             return sRet.Equals("1");
         }
         /// <summary>
@@ -2009,8 +2009,7 @@ namespace FileCenterManager
             {//反序列化失败
                 return null;
             }
-            ProFileInfoSet proFileInfoSet2 = proFileInfoSet;
-            List<FileCountInfo> lstRet = proFileInfoSet2.FileCountInfos.ToList<FileCountInfo>();
+            List<FileCountInfo> lstRet = proFileInfoSet.FileCountInfos.ToList<FileCountInfo>();
 
             //配置为显示全部文件时，添加全部文件项
             var path = Assembly.GetExecutingAssembly().Location + "\\..\\";
@@ -2994,7 +2993,7 @@ namespace FileCenterManager
                 frm.AddFolderNodes(null, this.treeFileCenter.Nodes[0]);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+                    if (MessageBox.Show("下载完成，是否打开文件夹？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
                         System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + frm.SavePath + "\"");
                     }
@@ -3015,7 +3014,7 @@ namespace FileCenterManager
                 this.Cursor = Cursors.WaitCursor;
                 if (DownLoadFile(fbd.SelectedPath))
                 {
-                    if (MessageBox.Show(string.Format("下载完成，是否打开文件夹？", new object[0]), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+                    if (MessageBox.Show("下载完成，是否打开文件夹？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
                         System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + fbd.SelectedPath + "\"");
                     }
@@ -3803,8 +3802,7 @@ namespace FileCenterManager
             {
                 if (tn.Nodes != null && tn.Nodes.Count > 0)
                 {
-                    bool ret = CheckNodes(tn, fileFullName);
-                    if (ret)
+                    if (CheckNodes(tn, fileFullName))
                     {
                         return true;
                     }
@@ -3835,8 +3833,7 @@ namespace FileCenterManager
                 }
                 else
                 {
-                    bool ret = CheckNodes(node, fileFullName);
-                    if (ret)
+                    if (CheckNodes(node, fileFullName))
                     {
                         return true;
                     }
@@ -3874,7 +3871,7 @@ namespace FileCenterManager
                 if (dictNode == null)
                 {
                     MessageBox.Show("获取目录节点失败，无法继续上传。"
-                        , "提示".ToString()
+                        , "提示"
                         , MessageBoxButtons.OK
                         , MessageBoxIcon.Information);
                     return;
@@ -4018,8 +4015,6 @@ namespace FileCenterManager
 
                 if (File.Exists(sPath))
                 {
-                    string sValue = string.Empty;
-
                     XmlDocument xmlDoc = new XmlDocument();
                     xmlDoc.Load(sPath);
                     XmlNode node = xmlDoc.DocumentElement.SelectSingleNode(@"//FileCenterManage/是否删除本地源文件");
@@ -4113,7 +4108,7 @@ namespace FileCenterManager
             }
             if (treeFileCenter.SelectedNode.ForeColor == Color.Red && treeFileCenter.SelectedNode.Parent != null && treeFileCenter.SelectedNode.Parent.ForeColor == Color.Red)
             {
-                MessageBox.Show(string.Format("该节点的目录不存在，无法上传。", new object[0]), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("该节点的目录不存在，无法上传。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -4125,7 +4120,7 @@ namespace FileCenterManager
                 GetFirstUploadNode(treeFileCenter.Nodes[0], ref firstNode);
                 if (firstNode == null)
                 {//无待上传文件
-                    MessageBox.Show(string.Format("请选择需要上传的文件，再执行上传。", new object[0]), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("请选择需要上传的文件，再执行上传。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 #endregion
@@ -4185,7 +4180,7 @@ namespace FileCenterManager
             string sDir = GetTempDirPath();
             string sPath = sDir + DateTime.Now.ToString("yyMMddHHmmssfff") + ".jpg";
 
-            return new System.IO.FileInfo(sPath); ;
+            return new System.IO.FileInfo(sPath);
         }
 
         /// <summary>
@@ -4261,7 +4256,7 @@ namespace FileCenterManager
             if (_frmCamera == null || !_frmCamera.Visible)
             {
                 MessageBox.Show("请打开视频。"
-                    , "提示".ToString()
+                    , "提示"
                     , MessageBoxButtons.OK
                     , MessageBoxIcon.Information);
                 return;
