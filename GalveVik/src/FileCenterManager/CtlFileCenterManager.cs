@@ -280,12 +280,12 @@ namespace FileCenterManager
                         continue;
                     }
 
-                    string v = node.Text.Replace(parentNode.Text, "");
-                    v = v.Replace(Path.GetExtension(node.Text), "");
-                    int vInt = 0;
-                    if (int.TryParse(v, out vInt))
+                    string sNumber = node.Text.Replace(parentNode.Text, "");
+                    sNumber = sNumber.Replace(Path.GetExtension(node.Text), "");
+                    int iNumber = 0;
+                    if (int.TryParse(sNumber, out iNumber))
                     {
-                        nums.Add(vInt);
+                        nums.Add(iNumber);
                     }
                 }
                 nums.Sort();
@@ -1221,8 +1221,8 @@ namespace FileCenterManager
                 {
                     return sResult;
                 }
-                string bRet = (xmlNode as XmlElement).GetAttribute("LoadTreeByFilter");
-                if (!bRet.Equals("1"))
+                string sLoadTreeByFilter = (xmlNode as XmlElement).GetAttribute("LoadTreeByFilter");
+                if (!sLoadTreeByFilter.Equals("1"))
                 {
                     return sResult;
                 }
@@ -1622,9 +1622,9 @@ namespace FileCenterManager
                         foreach (string item in lstFiles)
                         {
                             //文件重命名
-                            string item2 = RenameFileName(item, node);
+                            string renamedFile = RenameFileName(item, node);
                             FileNode curNode = (FileNode)node.Tag;
-                            FileNode fileNode = FileCenterUtil.UploadFile(m_GlobalVals.FileCenterUrl, curNode.id, item2, curNode.modelName, m_IsDeleteSrcFile, m_GlobalVals.SystemType);
+                            FileNode fileNode = FileCenterUtil.UploadFile(m_GlobalVals.FileCenterUrl, curNode.id, renamedFile, curNode.modelName, m_IsDeleteSrcFile, m_GlobalVals.SystemType);
                             if (fileNode != null)
                             {
                                 AddNode(node, fileNode);//加入目录树
@@ -1635,15 +1635,15 @@ namespace FileCenterManager
                                 {
                                     File.Delete(item);
                                 }
-                                if (!item2.Equals(item) && File.Exists(item2))
+                                if (!renamedFile.Equals(item) && File.Exists(renamedFile))
                                 {//删除临时命名文件
-                                    File.Delete(item2);
+                                    File.Delete(renamedFile);
                                 }
                                 if (lstSacnFiles != null)
                                 {//已上传的文件从待扫描文件中移除
-                                    if (lstSacnFiles.Contains(item2))
+                                    if (lstSacnFiles.Contains(renamedFile))
                                     {
-                                        lstSacnFiles.Remove(item2);
+                                        lstSacnFiles.Remove(renamedFile);
                                     }
                                 }
 
@@ -1846,11 +1846,11 @@ namespace FileCenterManager
                 string[] filePaths = Directory.GetFiles(folderPath, "*.*", SearchOption.TopDirectoryOnly);
 
                 //文件排序
-                var files1 = from pPath in filePaths
+                var sortedPaths = from pPath in filePaths
                              orderby Path.GetFileNameWithoutExtension(pPath)
                              select pPath;
 
-                List<string> lstPath = files1.ToList<string>();
+                List<string> lstPath = sortedPaths.ToList<string>();
                 //过滤文件类型
                 lstPath = lstPath.FindAll(p => m_LstExt.Contains(Path.GetExtension(p).ToLower()) || m_LstExt.Contains(m_AllFileExt));
                 SortFiles(ref lstPath);
@@ -2257,11 +2257,11 @@ namespace FileCenterManager
         {
             try
             {
-                string sPath2 = Assembly.GetExecutingAssembly().Location + "\\..\\FileCenterManage.xml";
-                if (File.Exists(sPath2))
+                string sConfigPath = Assembly.GetExecutingAssembly().Location + "\\..\\FileCenterManage.xml";
+                if (File.Exists(sConfigPath))
                 {
                     XmlDocument xmlDoc = new XmlDocument();
-                    xmlDoc.Load(sPath2);
+                    xmlDoc.Load(sConfigPath);
 
                     XmlNode node = xmlDoc.SelectSingleNode("//AutoUpload");
                     if (node != null && node is XmlElement)
@@ -2270,7 +2270,7 @@ namespace FileCenterManager
                         {
                             XmlAttribute xmlAtt = (node as XmlElement).GetAttributeNode("SourcePath");
                             xmlAtt.Value = sPath;
-                            xmlDoc.Save(sPath2);
+                            xmlDoc.Save(sConfigPath);
                         }
                     }
                 }
@@ -2326,8 +2326,8 @@ namespace FileCenterManager
                     MessageBox.Show("该文件（夹）没有上传，不支持删除。");
                     return;
                 }
-                string sFileName = string.Format("确定删除{0}【{1}】？", (curNode.Tag as FileNode).type.Equals(0) ? "文件夹" : "文件", curNode.Text);
-                if (MessageBox.Show(sFileName, "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
+                string sMessage = string.Format("确定删除{0}【{1}】？", (curNode.Tag as FileNode).type.Equals(0) ? "文件夹" : "文件", curNode.Text);
+                if (MessageBox.Show(sMessage, "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
                 {
                     return;
                 }
@@ -2657,7 +2657,7 @@ namespace FileCenterManager
                 }
 
                 TreeNode selectParNode;
-                bool temp = false;
+                bool goonDelete = false;
                 string fileType = string.Empty;
                 bool goonRemove = false;
                 foreach (TreeNode item in selectedNodes.Keys)
@@ -2693,9 +2693,9 @@ namespace FileCenterManager
                     }
                     //根据路径删除
                     fileType = (item.Tag as FileNode).type == 0 ? "文件夹" : "文件";
-                    if (temp || MessageBox.Show(string.Format("确认删除该{0}?", fileType), "确认删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+                    if (goonDelete || MessageBox.Show(string.Format("确认删除该{0}?", fileType), "确认删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        temp = true;
+                        goonDelete = true;
                         TreeNode selectedNode = selectParNode;
                         if (selectedNode.Tag is string || selectedNode.Tag is FileNode)
                         {
@@ -2984,8 +2984,8 @@ namespace FileCenterManager
                 return;
             }
             //根据配置文件决定弹出个窗体
-            bool ret = CommFun.GetNodeValue("//批量下载重新弹出窗体选择需要下载的文件", "").Equals("是");
-            if (ret)
+            bool showSelectForm = CommFun.GetNodeValue("//批量下载重新弹出窗体选择需要下载的文件", "").Equals("是");
+            if (showSelectForm)
             {
 
                 frmDownLoad frm = new frmDownLoad(m_GlobalVals);
@@ -3064,15 +3064,15 @@ namespace FileCenterManager
                     if (node.Tag is FileNode)
                     {
                         FileNode fileNode = (FileNode)node.Tag;
-                        bool temp = CheckFileUsed(fileNode.name);
+                        bool isOpened = CheckFileUsed(fileNode.name);
                         string path = string.Empty;
                         if (m_GlobalVals.SystemType == 0)
                         {
-                            path = FileCenterUtil.DownloadFile(FileCenterUtil.GetDownloadUrl(m_GlobalVals.FileCenterUrl, fileNode.id), fileNode.name, !temp);
+                            path = FileCenterUtil.DownloadFile(FileCenterUtil.GetDownloadUrl(m_GlobalVals.FileCenterUrl, fileNode.id), fileNode.name, !isOpened);
                         }
                         else
                         {
-                            path = FileCenterUtil.DownloadFile(FileCenterUtil.GetDownloadUrlEx(m_GlobalVals.FileCenterUrl, fileNode.id), fileNode.name, !temp);
+                            path = FileCenterUtil.DownloadFile(FileCenterUtil.GetDownloadUrlEx(m_GlobalVals.FileCenterUrl, fileNode.id), fileNode.name, !isOpened);
                         }
 
                         if (!lstImgExt.Contains(Path.GetExtension(path).ToLower()) || !File.Exists(path))
@@ -3137,8 +3137,8 @@ namespace FileCenterManager
             {
                 List<TreeNode> nodeList = null;
                 //根据配置文件决定弹出个窗体
-                bool ret = CommFun.GetNodeValue("//批量打印重新弹出窗体选择需要打印的文件", "").Equals("是");
-                if (ret)
+                bool showSelectForm = CommFun.GetNodeValue("//批量打印重新弹出窗体选择需要打印的文件", "").Equals("是");
+                if (showSelectForm)
                 {
                     frmDownLoad frm = new frmDownLoad(m_GlobalVals);
                     frm.InitForm(1);
@@ -3329,18 +3329,18 @@ namespace FileCenterManager
         /// <returns></returns>
         private bool JudgeParentNode()
         {
-            bool IsConsistent = false;//多选节点父节点是否一致标志（false：一致；true：不一致）
+            bool isInconsistent = false;//多选节点父节点是否一致标志（false：一致；true：不一致）
             TreeNode firstNodeParent = firstNode.Parent;
             foreach (KeyValuePair<TreeNode, Color> item in selectedNodes)
             {
-                TreeNode temp = item.Key.Parent;
-                if (firstNodeParent != temp)
+                TreeNode nodeParent = item.Key.Parent;
+                if (firstNodeParent != nodeParent)
                 {
-                    IsConsistent = true;
+                    isInconsistent = true;
                     break;
                 }
             }
-            return IsConsistent;
+            return isInconsistent;
         }
         /// <summary>
         /// 对所选节点进行移动【文件类型】
@@ -3438,8 +3438,8 @@ namespace FileCenterManager
                 }
             }
 
-            bool ret = CommFun.GetNodeValue(m_XmlDoc, "//查看图片", "单击").Equals("是");
-            if (ret)
+            bool openOnClick = CommFun.GetNodeValue(m_XmlDoc, "//查看图片", "单击").Equals("是");
+            if (openOnClick)
             {
                 btnScanStop_Click(null, null);
                 OpenFileByNode(curNode);
@@ -3448,12 +3448,12 @@ namespace FileCenterManager
 
         private void treeFileCenter_DoubleClick(object sender, EventArgs e)
         {
-            bool ret = CommFun.GetNodeValue(m_XmlDoc, "//查看图片", "双击").Equals("是");
-            if (!ret)
+            bool openOnDoubleClick = CommFun.GetNodeValue(m_XmlDoc, "//查看图片", "双击").Equals("是");
+            if (!openOnDoubleClick)
             {
-                ret = !CommFun.GetNodeValue(m_XmlDoc, "//查看图片", "单击").Equals("是");
+                openOnDoubleClick = !CommFun.GetNodeValue(m_XmlDoc, "//查看图片", "单击").Equals("是");
             }
-            if (ret)
+            if (openOnDoubleClick)
             {
                 btnScanStop_Click(null, null);
                 this.OpenFileByNode(treeFileCenter.SelectedNode);
@@ -3643,8 +3643,8 @@ namespace FileCenterManager
             }
 
             //键盘查看上一张或下一张图片
-            bool ret = CommFun.GetNodeValue(m_XmlDoc, "//查看图片", "键盘上下键查看文件").Equals("是");
-            if (!ret)
+            bool browseByKeys = CommFun.GetNodeValue(m_XmlDoc, "//查看图片", "键盘上下键查看文件").Equals("是");
+            if (!browseByKeys)
             {
                 return;
             }
@@ -4116,9 +4116,9 @@ namespace FileCenterManager
             try
             {
                 #region "利用节点状态判断是否上传或修改"
-                TreeNode firstNode = null;
-                GetFirstUploadNode(treeFileCenter.Nodes[0], ref firstNode);
-                if (firstNode == null)
+                TreeNode firstUploadNode = null;
+                GetFirstUploadNode(treeFileCenter.Nodes[0], ref firstUploadNode);
+                if (firstUploadNode == null)
                 {//无待上传文件
                     MessageBox.Show("请选择需要上传的文件，再执行上传。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -4287,17 +4287,17 @@ namespace FileCenterManager
                 }
 
                 //压缩图片
-                string sPath2 = Path.GetDirectoryName(sPath) + "\\" + Path.GetFileNameWithoutExtension(sPath) + "_Compress" + Path.GetExtension(sPath);
-                if (!CommFun.CompressImage(sPath, sPath2, true))
+                string sCompressPath = Path.GetDirectoryName(sPath) + "\\" + Path.GetFileNameWithoutExtension(sPath) + "_Compress" + Path.GetExtension(sPath);
+                if (!CommFun.CompressImage(sPath, sCompressPath, true))
                 {
-                    sPath2 = sPath;
+                    sCompressPath = sPath;
                 }
 
                 //处理完成后作为待上传的文件显示于Tree
                 //切换树状目录控件的选择节点
                 TreeNode dictNode = GetDictNode(treeFileCenter.SelectedNode);
-                TreeNode curNode = new TreeNode(Path.GetFileName(sPath2));    //文件名
-                curNode.Tag = sPath2;     //保存文件完整路径
+                TreeNode curNode = new TreeNode(Path.GetFileName(sCompressPath));    //文件名
+                curNode.Tag = sCompressPath;     //保存文件完整路径
                 curNode.ForeColor = Color.Red;
                 curNode.StateImageKey = fileInfo.Extension.Substring(1, fileInfo.Extension.Length - 1) + ".gif";
                 if (dictNode != null)
