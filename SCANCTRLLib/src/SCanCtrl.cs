@@ -9,8 +9,8 @@ namespace SCANCTRLLib {
     ///</summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("27F742CB-5180-4C78-B04D-D617E057347D")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(4096)))]
-    [System.Runtime.InteropServices.InterfaceType(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DScanCtrlEvents
     {
         
@@ -30,7 +30,7 @@ namespace SCANCTRLLib {
     public delegate void _DScanCtrlEvents_DeviceChangeEventHandler(bool bArrival);
 
     [System.Runtime.InteropServices.ComEventInterface(typeof(_DScanCtrlEvents), typeof(_DScanCtrlEvents_EventProvider))]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public interface _DScanCtrlEvents_Event
     {
