@@ -1847,8 +1847,8 @@ namespace FileCenterManager
 
                 //文件排序
                 var sortedPaths = from pPath in filePaths
-                             orderby Path.GetFileNameWithoutExtension(pPath)
-                             select pPath;
+                                  orderby Path.GetFileNameWithoutExtension(pPath)
+                                  select pPath;
 
                 List<string> lstPath = sortedPaths.ToList<string>();
                 //过滤文件类型
