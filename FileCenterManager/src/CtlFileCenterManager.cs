@@ -791,7 +791,7 @@ namespace FileCenterManager
                 }
             }
 
-            button3_Click(null, null);
+            btnScanStop_Click(null, null);
             OpenFileByNode(treeFileCenter.SelectedNode);
         }
 
@@ -1148,7 +1148,7 @@ namespace FileCenterManager
         }
 
         //关闭高拍仪视频
-        private void button3_Click(object sender, EventArgs e)
+        private void btnScanStop_Click(object sender, EventArgs e)
         {
             if (_frmCamera != null)
             {
@@ -2390,7 +2390,7 @@ namespace FileCenterManager
             this.btnScanStop.TabIndex = 1;
             this.btnScanStop.Text = "关闭视频";
             this.btnScanStop.UseVisualStyleBackColor = true;
-            this.btnScanStop.Click += new System.EventHandler(this.button3_Click);
+            this.btnScanStop.Click += new System.EventHandler(this.btnScanStop_Click);
             // 
             // btnScanStart
             // 
