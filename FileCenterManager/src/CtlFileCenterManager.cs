@@ -248,15 +248,15 @@ namespace FileCenterManager
                 return;
             }
 
-            int iWordNo = 0, GlobeAlphabetIndex = 0, iNumber = 0;
-            int tmpIndex = -1;
+            int iWordNo = 0, rootnum = 0, iNumber = 0;
+            int GlobeAlphabetIndex = -1;
             Dictionary<string, string> dicNewNode = new Dictionary<string, string>();
-            tmpIndex = CheckNodeHasFile(treeFileCenter.Nodes) ? tmpIndex + 1 : tmpIndex;
+            GlobeAlphabetIndex = CheckNodeHasFile(treeFileCenter.Nodes) ? GlobeAlphabetIndex + 1 : GlobeAlphabetIndex;
             foreach (TreeNode tpnode in treeFileCenter.Nodes) //遍历第一级节点
             {
                 if (tpnode.Nodes.Count > 0) // 非当前目录节点的叶子节点（目录树含有子目录的所有节点）
                 {
-                    RenameNode(tpnode, RenameType, ref tmpIndex, ref iNumber, ref dicNewNode);
+                    RenameNode(tpnode, RenameType, ref GlobeAlphabetIndex, ref iNumber, ref dicNewNode);
                 }
                 else if (tpnode.Tag is string || ((!(tpnode.Tag is string)) && tpnode.Tag != null && ((FileNode)tpnode.Tag).type != 0)) // 当前目录节点的叶子节点（文件）
                 {
@@ -266,7 +266,7 @@ namespace FileCenterManager
                     if (RenameType == enumRenameType.one)
                         fullname = FormatFileName(iNumber, Path.GetExtension(tpnode.Text));
                     else
-                        fullname = _alphabet[GlobeAlphabetIndex] + FormatFileName(iWordNo, Path.GetExtension(tpnode.Text));
+                        fullname = _alphabet[rootnum] + FormatFileName(iWordNo, Path.GetExtension(tpnode.Text));
 
                     if ((!(tpnode.Tag is string))) //已上传的文件
                     {
