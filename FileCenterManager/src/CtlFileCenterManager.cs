@@ -648,25 +648,25 @@ namespace FileCenterManager
         private void treeFileCenter_DragDrop(object sender, DragEventArgs e)
         {
             Point point = ((TreeView)sender).PointToClient(new Point(e.X, e.Y));//得到点中的节点
-            TreeNode ss = treeFileCenter.GetNodeAt(point);
-            var dictNode = GetDictNode(ss);
+            TreeNode dragNode = treeFileCenter.GetNodeAt(point);
+            var dictNode = GetDictNode(dragNode);
             if (dictNode == null)
             {
                 MessageBox.Show("请选择目录!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            TreeNode nd;
+            TreeNode curNode;
             if (!isMulSelect)
             {
-                nd = GetSelectFileNode();
-                if (nd != null)
+                curNode = GetSelectFileNode();
+                if (curNode != null)
                 {
-                    if (nd.Parent != null)
-                        nd.Parent.Nodes.Remove(nd);
+                    if (curNode.Parent != null)
+                        curNode.Parent.Nodes.Remove(curNode);
                     else
-                        treeFileCenter.Nodes.Remove(nd);
-                    dictNode.Nodes.Add(nd); //确定将nd拖动到的节点下
-                    treeFileCenter.SelectedNode = nd;
+                        treeFileCenter.Nodes.Remove(curNode);
+                    dictNode.Nodes.Add(curNode); //确定将curNode拖动到的节点下
+                    treeFileCenter.SelectedNode = curNode;
                     dictNode.Expand();
                 }
             }
@@ -679,15 +679,15 @@ namespace FileCenterManager
                 }
                 foreach (KeyValuePair<TreeNode, Color> node in selectedNodes)
                 {
-                    nd = node.Key;
-                    if (nd != null)
+                    curNode = node.Key;
+                    if (curNode != null)
                     {
-                        if (nd.Parent != null)
-                            nd.Parent.Nodes.Remove(nd);
+                        if (curNode.Parent != null)
+                            curNode.Parent.Nodes.Remove(curNode);
                         else
-                            treeFileCenter.Nodes.Remove(nd);
-                        dictNode.Nodes.Add(nd);
-                        treeFileCenter.SelectedNode = nd;
+                            treeFileCenter.Nodes.Remove(curNode);
+                        dictNode.Nodes.Add(curNode);
+                        treeFileCenter.SelectedNode = curNode;
                         dictNode.Expand();
 
                     }
@@ -879,7 +879,7 @@ namespace FileCenterManager
                 TreeNode tn;
                 bool bOK = false;
                 string sType = string.Empty;
-                bool ischange = false;
+                bool goonRemove = false;
 
                 foreach (TreeNode node in selectedNodes.Keys)
                 {
@@ -890,10 +890,10 @@ namespace FileCenterManager
                         {
                             sType = m_UnUpFolderNameList.Contains(tn.Text) ? "文件夹" : "文件";
                             var parentNode = tn.Parent;
-                            if (ischange || MessageBox.Show(string.Format("尚未上传，确认移除该{0}?", sType), "确认移除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+                            if (goonRemove || MessageBox.Show(string.Format("尚未上传，确认移除该{0}?", sType), "确认移除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                             {
                                 {
-                                    ischange = true;
+                                    goonRemove = true;
                                     if (m_UnUpFolderNameList.Contains(tn.Text))
                                     {
                                         m_UnUpFolderNameList.Remove(tn.Text);
@@ -919,16 +919,15 @@ namespace FileCenterManager
                     if (bOK || MessageBox.Show(string.Format("确认删除该{0}?", sType), "确认删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
                         bOK = true;
-                        var curNode = tn;
-                        if (curNode.Tag is string || curNode.Tag is FileNode)
+                        if (tn.Tag is string || tn.Tag is FileNode)
                         {
 
-                            if (!(curNode.Tag is string) && curNode.Tag is FileNode)
+                            if (!(tn.Tag is string) && tn.Tag is FileNode)
                             {
-                                var node1 = curNode.Tag as FileNode;
-                                FileCenterUtil.DelFile(node1.id);
+                                var fileNode = tn.Tag as FileNode;
+                                FileCenterUtil.DelFile(fileNode.id);
                             }
-                            curNode.Remove();
+                            tn.Remove();
                         }
                     }
                 }
@@ -2065,8 +2064,8 @@ namespace FileCenterManager
                         {
                             if (!(node.Tag is string) && node.Tag is FileNode)
                             {
-                                var node1 = node.Tag as FileNode;
-                                FileCenterUtil.DelFile(node1.id);
+                                var fileNode = node.Tag as FileNode;
+                                FileCenterUtil.DelFile(fileNode.id);
                             }
                             node.Remove();
                         }
