@@ -56,8 +56,8 @@ namespace FileCenterManager
 
         private string GetDevType()
         {
-            var script = new NewImageControl.NewScan();
-            var devNames = script.GetDevNames();
+            var newScan = new NewImageControl.NewScan();
+            var devNames = newScan.GetDevNames();
             if (devNames.Length == 0)
             {
                 return "良田高拍仪";
@@ -101,8 +101,8 @@ namespace FileCenterManager
                 {
                     System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                     doc.Load(filePath);
-                    System.Xml.XmlNode fcmNode = doc.DocumentElement.SelectSingleNode(String.Format("//{0}", "扫描仪作为高拍仪"));
-                    if (fcmNode != null && fcmNode.InnerText.Equals("是"))
+                    System.Xml.XmlNode xmlNode = doc.DocumentElement.SelectSingleNode(String.Format("//{0}", "扫描仪作为高拍仪"));
+                    if (xmlNode != null && xmlNode.InnerText.Equals("是"))
                     {
                         // 有高拍仪就只初始化文件资料挂接平台的tabpage1了
                         this.tabPage2.Visible = false;
@@ -204,12 +204,12 @@ namespace FileCenterManager
         private void AddFileToNode(TreeNode treeNode, string nodeId)
         {
             string strJson = FileCenterUtil.GetNodesInfo(nodeId);
-            var fileRoot2 = parse<FileRoot>(strJson);
-            if (fileRoot2.total > 0)
+            var fileRoot = parse<FileRoot>(strJson);
+            if (fileRoot.total > 0)
             {
-                for (int i = 0; i < fileRoot2.total; i++)
+                for (int i = 0; i < fileRoot.total; i++)
                 {
-                    var node = fileRoot2.items[i];
+                    var node = fileRoot.items[i];
                     TreeNode tnSub = new TreeNode(node.name);
                     tnSub.StateImageKey = node.icon;
                     tnSub.Tag = node;
@@ -823,27 +823,27 @@ namespace FileCenterManager
             return tmpFile;
         }
 
-        private void OpenOthers(string url)
+        private void OpenOthers(string sFile)
         {
             _formImage.Visible = false;
             rtbFile.Visible = false;
-            var ext = Path.GetExtension(url);
+            var ext = Path.GetExtension(sFile);
              
             try
             {
                 if (ext.ToUpper() == ".RTF" || ext.ToUpper() == ".TXT")
                 {
                     rtbFile.Visible = true;
-                    rtbFile.LoadFile(url, ext.ToUpper() == ".RTF" ? RichTextBoxStreamType.RichText : RichTextBoxStreamType.PlainText);
+                    rtbFile.LoadFile(sFile, ext.ToUpper() == ".RTF" ? RichTextBoxStreamType.RichText : RichTextBoxStreamType.PlainText);
                 }
                 else
                 {
-                    System.Diagnostics.Process.Start(url);
+                    System.Diagnostics.Process.Start(sFile);
                 }
             }
             catch
             {
-                System.Diagnostics.Process.Start(url);
+                System.Diagnostics.Process.Start(sFile);
             }
         }
 
@@ -1085,25 +1085,25 @@ namespace FileCenterManager
                         var node = (FileNode)selectNode.Tag;
                         if (node.type == 1)
                         {
-                            var url = DownloadImageFile(FileCenterUtil.GetDownloadUrl(node.id), node.name);
-                            if (url == null)
+                            var sTar = DownloadImageFile(FileCenterUtil.GetDownloadUrl(node.id), node.name);
+                            if (sTar == null)
                                 return;
-                            if (IsImage(url))
-                                OpenImage(selectNode, url);
+                            if (IsImage(sTar))
+                                OpenImage(selectNode, sTar);
                             else
-                                OpenOthers(url);
+                                OpenOthers(sTar);
                         }
                     }
                     else if (selectNode.Tag is string)
                     {
-                        string url = (string)selectNode.Tag;
-                        if (IsImage(url))
+                        string sFile = (string)selectNode.Tag;
+                        if (IsImage(sFile))
                         {
-                            OpenImage(selectNode, url);
+                            OpenImage(selectNode, sFile);
                         }
                         else
                         {
-                            OpenOthers(url);
+                            OpenOthers(sFile);
                         }
                     }
                 }
@@ -1376,13 +1376,13 @@ namespace FileCenterManager
             if (!menuItem.Text.Equals(menuItemChooseFile.Text)) //dir
             {
                 var ret = false;
-                var dict = new FolderBrowserDialog();
-                dict.Description = "请选择目录：";
+                var dlg = new FolderBrowserDialog();
+                dlg.Description = "请选择目录：";
                 if (GlobalVals.SelectFolder != null)
                 {
-                    dict.SelectedPath = GlobalVals.SelectFolder;
+                    dlg.SelectedPath = GlobalVals.SelectFolder;
                 }
-                ret = dict.ShowDialog() == DialogResult.OK;
+                ret = dlg.ShowDialog() == DialogResult.OK;
                 var dictNode = GetDictNode(GetSelectNode());
                 if (dictNode == null)
                 {
@@ -1395,10 +1395,10 @@ namespace FileCenterManager
                 if (ret)
                 {
                     var frmFile = new frmSelectFiles();
-                    frmFile.Initialise(dict.SelectedPath, m_SelDictNodeName);
+                    frmFile.Initialise(dlg.SelectedPath, m_SelDictNodeName);
                     ret = frmFile.ShowDialog() == DialogResult.OK;
                 }
-                GlobalVals.SelectFolder = dict.SelectedPath;
+                GlobalVals.SelectFolder = dlg.SelectedPath;
                 RegeditUtil.WriterFolderRegedit(GlobalVals.SelectFolder);
                 lblInfo.Text = GlobalVals.SelectFolder;
                 if (ret)
@@ -1418,16 +1418,16 @@ namespace FileCenterManager
                 openFileDialog1.InitialDirectory = GlobalVals.SelectFolder;
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    var sFile = openFileDialog1.FileNames;
+                    var fileNames = openFileDialog1.FileNames;
 
-                    GlobalVals.SelectFolder = Path.GetDirectoryName(sFile[0]);
-                    for (int i = 0; i < sFile.Length; i++)
+                    GlobalVals.SelectFolder = Path.GetDirectoryName(fileNames[0]);
+                    for (int i = 0; i < fileNames.Length; i++)
                     {
-                        var fi = new FileInfo(Path.GetFileName(sFile[i]));
-                        var tn = new TreeNode(Path.GetFileName(sFile[i]));
-                        if (CheckFile(sFile[i]))
+                        var fi = new FileInfo(Path.GetFileName(fileNames[i]));
+                        var tn = new TreeNode(Path.GetFileName(fileNames[i]));
+                        if (CheckFile(fileNames[i]))
                             continue;
-                        tn.Tag = sFile[i];
+                        tn.Tag = fileNames[i];
                         tn.ForeColor = Color.Red; // new file
                         if (fi.Extension.Length > 0)
                             tn.StateImageKey = fi.Extension.Substring(1, fi.Extension.Length - 1) + ".gif";
@@ -1541,8 +1541,8 @@ namespace FileCenterManager
                         var tn = new TreeNode(fi.Name);
                         tn.Tag = fi.FullName;
                         tn.ForeColor = Color.Red; // new file
-                        string txt = Path.GetExtension(spath);
-                        tn.StateImageKey = txt.Substring(1, txt.Length - 1) + ".gif";
+                        string ext = Path.GetExtension(spath);
+                        tn.StateImageKey = ext.Substring(1, ext.Length - 1) + ".gif";
                         if (dictNode != null)
                         {
                             var fileNode = dictNode.Tag as FileNode;
@@ -2113,20 +2113,20 @@ namespace FileCenterManager
         {
             try
             {
-                var dict = new FolderBrowserDialog();
-                dict.Description = "请选择目录：";
+                var fbd = new FolderBrowserDialog();
+                fbd.Description = "请选择目录：";
                 if (!string.IsNullOrEmpty(GlobalVals.SelectFolder))
                 {
-                    dict.SelectedPath = GlobalVals.SelectFolder;
+                    fbd.SelectedPath = GlobalVals.SelectFolder;
                 }
                 else if (!string.IsNullOrEmpty(this.lblInfo.Text))
                 {
-                    dict.SelectedPath = this.lblInfo.Text;
+                    fbd.SelectedPath = this.lblInfo.Text;
                 }
-                if (dict.ShowDialog() == DialogResult.OK)
+                if (fbd.ShowDialog() == DialogResult.OK)
                 {
                     Cursor = Cursors.WaitCursor;
-                    string strSelectFolder = dict.SelectedPath;
+                    string strSelectFolder = fbd.SelectedPath;
                     lblInfo.Text = strSelectFolder;
                     GlobalVals.SelectFolder = strSelectFolder;
                     Cursor = Cursors.Default;
