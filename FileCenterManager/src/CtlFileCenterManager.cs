@@ -1182,7 +1182,7 @@ namespace FileCenterManager
             }
             else
             {
-                MessageBox.Show("请打开视频。", "提示".ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("请打开视频。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -1266,10 +1266,9 @@ namespace FileCenterManager
                 //check whether the node has been select before.
                 foreach (KeyValuePair<TreeNode, Color> pair in selectedNodes)
                 {
-                    KeyValuePair<TreeNode, Color> nodePair = pair;
-                    if (nodePair.Key == tSelNode)
+                    if (pair.Key == tSelNode)
                     {
-                        LowlightNode(tSelNode, nodePair.Value);
+                        LowlightNode(tSelNode, pair.Value);
                         selectedNodes.Remove(tSelNode);
                     }
                 }
@@ -1386,7 +1385,7 @@ namespace FileCenterManager
                 var dictNode = GetDictNode(GetSelectNode());
                 if (dictNode == null)
                 {
-                    MessageBox.Show("获取目录节点失败，无法继续上传。", "提示".ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("获取目录节点失败，无法继续上传。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
@@ -1478,8 +1477,7 @@ namespace FileCenterManager
 
                     for (int i = 0; i < arPics.Count; i++)
                     {
-                        IntPtr hBmp = (IntPtr)arPics[i];
-                        IntPtr hDIB = hBmp;
+                        IntPtr hDIB = (IntPtr)arPics[i];
                         IntPtr pDIB = TwainScan.ScanImage.GlobalLock(hDIB);
                         IntPtr pBits = TwainScan.ScanImage.GetDefaultPixelInfo(pDIB);
                         FileInfo fi = getTempScanFileName();
@@ -1885,12 +1883,11 @@ namespace FileCenterManager
             var dicFilesJSON = new Dictionary<string, List<string>>();
             try
             {
-                var objProInfoSet = parse<ProFileInfoSet>(GlobalVals.NodeFileCountSet);
-                if (objProInfoSet == null)
+                var proInfoSet = parse<ProFileInfoSet>(GlobalVals.NodeFileCountSet);
+                if (proInfoSet == null)
                 {
                     return null;
                 }
-                var proInfoSet = objProInfoSet;
                 var lstFileCountInfo = proInfoSet.FileCountInfos.ToList();
                 var iMaxCount = 0; //计算最大数
                 var lstFileCountInfo1 = new List<FileCountInfo>();
