@@ -337,10 +337,10 @@ namespace FileCenterManager
             Dictionary<string, List<string>> dicResult = new Dictionary<string, List<string>>();
             try
             {
-                string[] strPath = Directory.GetFiles(sFoler, "*.*", SearchOption.TopDirectoryOnly);//获取该路径下所有文件
+                string[] sFiles = Directory.GetFiles(sFoler, "*.*", SearchOption.TopDirectoryOnly);//获取该路径下所有文件
                 // Files are ordered by name without extension, so a file's position in this list
                 // decides which project receives it.
-                List<string> all_files_path = strPath.OrderBy(pPath => Path.GetFileNameWithoutExtension(pPath)).ToList();//按照文件名从小到大排列并转变为List<string>类型
+                List<string> all_files_path = sFiles.OrderBy(pPath => Path.GetFileNameWithoutExtension(pPath)).ToList();//按照文件名从小到大排列并转变为List<string>类型
                 int all_files_count = all_files_path.Count;//文件总数
 
                 string sCurProName = this.treeView.Nodes[0].Text;
@@ -400,8 +400,8 @@ namespace FileCenterManager
         /// <param name="sPath"></param>
         private void AddNode(TreeNode tNodeRoot, string sPath)
         {
-            string tmpStr = Path.GetFileName(sPath);
-            TreeNode pNodeTmp = new TreeNode(tmpStr);
+            string sFileName = Path.GetFileName(sPath);
+            TreeNode pNodeTmp = new TreeNode(sFileName);
             // The image key is the lowercased extension without its dot plus ".gif", e.g.
             // "Scan.PDF" gives "pdf.gif", matching the keys in imageList1.
             string sExName = Path.GetExtension(sPath).ToLower();
@@ -669,7 +669,7 @@ namespace FileCenterManager
         /// <param name="sMessage">提示信息</param>
         private void ShowMessage(string sMessage)
         {
-            MessageBox.Show(sMessage, "提示".ToString(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(sMessage, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
     }
 }
