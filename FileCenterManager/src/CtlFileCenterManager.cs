@@ -1121,12 +1121,11 @@ namespace FileCenterManager
             {
                 Cursor = Cursors.WaitCursor;
                 rtbFile.Visible = false;
-                var frmCamera = _frmCamera;
-                if (frmCamera != null)
+                if (_frmCamera != null)
                 {
-                    frmCamera.CloseCamera();
-                    frmCamera.Close();
-                    frmCamera.Dispose();
+                    _frmCamera.CloseCamera();
+                    _frmCamera.Close();
+                    _frmCamera.Dispose();
                     _frmCamera = null;
                 }
                 _formImage.Visible = false;
