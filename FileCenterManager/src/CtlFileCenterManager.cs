@@ -56,8 +56,8 @@ namespace FileCenterManager
 
         private string GetDevType()
         {
-            var script = new NewImageControl.NewScan();
-            var devNames = script.GetDevNames();
+            var newScan = new NewImageControl.NewScan();
+            var devNames = newScan.GetDevNames();
             if (devNames.Length == 0)
             {
                 return "良田高拍仪";
@@ -101,8 +101,8 @@ namespace FileCenterManager
                 {
                     System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                     doc.Load(filePath);
-                    System.Xml.XmlNode fcmNode = doc.DocumentElement.SelectSingleNode(String.Format("//{0}", "扫描仪作为高拍仪"));
-                    if (fcmNode != null && fcmNode.InnerText.Equals("是"))
+                    System.Xml.XmlNode xmlNode = doc.DocumentElement.SelectSingleNode(String.Format("//{0}", "扫描仪作为高拍仪"));
+                    if (xmlNode != null && xmlNode.InnerText.Equals("是"))
                     {
                         // 有高拍仪就只初始化文件资料挂接平台的tabpage1了
                         this.tabPage2.Visible = false;
@@ -204,12 +204,12 @@ namespace FileCenterManager
         private void AddFileToNode(TreeNode treeNode, string nodeId)
         {
             string strJson = FileCenterUtil.GetNodesInfo(nodeId);
-            var fileRoot2 = parse<FileRoot>(strJson);
-            if (fileRoot2.total > 0)
+            var fileRoot = parse<FileRoot>(strJson);
+            if (fileRoot.total > 0)
             {
-                for (int i = 0; i < fileRoot2.total; i++)
+                for (int i = 0; i < fileRoot.total; i++)
                 {
-                    var node = fileRoot2.items[i];
+                    var node = fileRoot.items[i];
                     TreeNode tnSub = new TreeNode(node.name);
                     tnSub.StateImageKey = node.icon;
                     tnSub.Tag = node;
@@ -248,15 +248,15 @@ namespace FileCenterManager
                 return;
             }
 
-            int iWordNo = 0, GlobeAlphabetIndex = 0, iNumber = 0;
-            int tmpIndex = -1;
+            int iWordNo = 0, rootnum = 0, iNumber = 0;
+            int GlobeAlphabetIndex = -1;
             Dictionary<string, string> dicNewNode = new Dictionary<string, string>();
-            tmpIndex = CheckNodeHasFile(treeFileCenter.Nodes) ? tmpIndex + 1 : tmpIndex;
+            GlobeAlphabetIndex = CheckNodeHasFile(treeFileCenter.Nodes) ? GlobeAlphabetIndex + 1 : GlobeAlphabetIndex;
             foreach (TreeNode tpnode in treeFileCenter.Nodes) //遍历第一级节点
             {
                 if (tpnode.Nodes.Count > 0) // 非当前目录节点的叶子节点（目录树含有子目录的所有节点）
                 {
-                    RenameNode(tpnode, RenameType, ref tmpIndex, ref iNumber, ref dicNewNode);
+                    RenameNode(tpnode, RenameType, ref GlobeAlphabetIndex, ref iNumber, ref dicNewNode);
                 }
                 else if (tpnode.Tag is string || ((!(tpnode.Tag is string)) && tpnode.Tag != null && ((FileNode)tpnode.Tag).type != 0)) // 当前目录节点的叶子节点（文件）
                 {
@@ -266,7 +266,7 @@ namespace FileCenterManager
                     if (RenameType == enumRenameType.one)
                         fullname = FormatFileName(iNumber, Path.GetExtension(tpnode.Text));
                     else
-                        fullname = _alphabet[GlobeAlphabetIndex] + FormatFileName(iWordNo, Path.GetExtension(tpnode.Text));
+                        fullname = _alphabet[rootnum] + FormatFileName(iWordNo, Path.GetExtension(tpnode.Text));
 
                     if ((!(tpnode.Tag is string))) //已上传的文件
                     {
@@ -648,25 +648,25 @@ namespace FileCenterManager
         private void treeFileCenter_DragDrop(object sender, DragEventArgs e)
         {
             Point point = ((TreeView)sender).PointToClient(new Point(e.X, e.Y));//得到点中的节点
-            TreeNode ss = treeFileCenter.GetNodeAt(point);
-            var dictNode = GetDictNode(ss);
+            TreeNode dragNode = treeFileCenter.GetNodeAt(point);
+            var dictNode = GetDictNode(dragNode);
             if (dictNode == null)
             {
                 MessageBox.Show("请选择目录!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            TreeNode nd;
+            TreeNode curNode;
             if (!isMulSelect)
             {
-                nd = GetSelectFileNode();
-                if (nd != null)
+                curNode = GetSelectFileNode();
+                if (curNode != null)
                 {
-                    if (nd.Parent != null)
-                        nd.Parent.Nodes.Remove(nd);
+                    if (curNode.Parent != null)
+                        curNode.Parent.Nodes.Remove(curNode);
                     else
-                        treeFileCenter.Nodes.Remove(nd);
-                    dictNode.Nodes.Add(nd); //确定将nd拖动到的节点下
-                    treeFileCenter.SelectedNode = nd;
+                        treeFileCenter.Nodes.Remove(curNode);
+                    dictNode.Nodes.Add(curNode); //确定将curNode拖动到的节点下
+                    treeFileCenter.SelectedNode = curNode;
                     dictNode.Expand();
                 }
             }
@@ -679,15 +679,15 @@ namespace FileCenterManager
                 }
                 foreach (KeyValuePair<TreeNode, Color> node in selectedNodes)
                 {
-                    nd = node.Key;
-                    if (nd != null)
+                    curNode = node.Key;
+                    if (curNode != null)
                     {
-                        if (nd.Parent != null)
-                            nd.Parent.Nodes.Remove(nd);
+                        if (curNode.Parent != null)
+                            curNode.Parent.Nodes.Remove(curNode);
                         else
-                            treeFileCenter.Nodes.Remove(nd);
-                        dictNode.Nodes.Add(nd);
-                        treeFileCenter.SelectedNode = nd;
+                            treeFileCenter.Nodes.Remove(curNode);
+                        dictNode.Nodes.Add(curNode);
+                        treeFileCenter.SelectedNode = curNode;
                         dictNode.Expand();
 
                     }
@@ -791,7 +791,7 @@ namespace FileCenterManager
                 }
             }
 
-            button3_Click(null, null);
+            btnScanStop_Click(null, null);
             OpenFileByNode(treeFileCenter.SelectedNode);
         }
 
@@ -823,27 +823,27 @@ namespace FileCenterManager
             return tmpFile;
         }
 
-        private void OpenOthers(string url)
+        private void OpenOthers(string sFile)
         {
             _formImage.Visible = false;
             rtbFile.Visible = false;
-            var ext = Path.GetExtension(url);
+            var ext = Path.GetExtension(sFile);
              
             try
             {
                 if (ext.ToUpper() == ".RTF" || ext.ToUpper() == ".TXT")
                 {
                     rtbFile.Visible = true;
-                    rtbFile.LoadFile(url, ext.ToUpper() == ".RTF" ? RichTextBoxStreamType.RichText : RichTextBoxStreamType.PlainText);
+                    rtbFile.LoadFile(sFile, ext.ToUpper() == ".RTF" ? RichTextBoxStreamType.RichText : RichTextBoxStreamType.PlainText);
                 }
                 else
                 {
-                    System.Diagnostics.Process.Start(url);
+                    System.Diagnostics.Process.Start(sFile);
                 }
             }
             catch
             {
-                System.Diagnostics.Process.Start(url);
+                System.Diagnostics.Process.Start(sFile);
             }
         }
 
@@ -879,7 +879,7 @@ namespace FileCenterManager
                 TreeNode tn;
                 bool bOK = false;
                 string sType = string.Empty;
-                bool ischange = false;
+                bool goonRemove = false;
 
                 foreach (TreeNode node in selectedNodes.Keys)
                 {
@@ -890,10 +890,10 @@ namespace FileCenterManager
                         {
                             sType = m_UnUpFolderNameList.Contains(tn.Text) ? "文件夹" : "文件";
                             var parentNode = tn.Parent;
-                            if (ischange || MessageBox.Show(string.Format("尚未上传，确认移除该{0}?", sType), "确认移除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+                            if (goonRemove || MessageBox.Show(string.Format("尚未上传，确认移除该{0}?", sType), "确认移除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                             {
                                 {
-                                    ischange = true;
+                                    goonRemove = true;
                                     if (m_UnUpFolderNameList.Contains(tn.Text))
                                     {
                                         m_UnUpFolderNameList.Remove(tn.Text);
@@ -919,16 +919,15 @@ namespace FileCenterManager
                     if (bOK || MessageBox.Show(string.Format("确认删除该{0}?", sType), "确认删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
                         bOK = true;
-                        var curNode = tn;
-                        if (curNode.Tag is string || curNode.Tag is FileNode)
+                        if (tn.Tag is string || tn.Tag is FileNode)
                         {
 
-                            if (!(curNode.Tag is string) && curNode.Tag is FileNode)
+                            if (!(tn.Tag is string) && tn.Tag is FileNode)
                             {
-                                var node1 = curNode.Tag as FileNode;
-                                FileCenterUtil.DelFile(node1.id);
+                                var fileNode = tn.Tag as FileNode;
+                                FileCenterUtil.DelFile(fileNode.id);
                             }
-                            curNode.Remove();
+                            tn.Remove();
                         }
                     }
                 }
@@ -1086,25 +1085,25 @@ namespace FileCenterManager
                         var node = (FileNode)selectNode.Tag;
                         if (node.type == 1)
                         {
-                            var url = DownloadImageFile(FileCenterUtil.GetDownloadUrl(node.id), node.name);
-                            if (url == null)
+                            var sTar = DownloadImageFile(FileCenterUtil.GetDownloadUrl(node.id), node.name);
+                            if (sTar == null)
                                 return;
-                            if (IsImage(url))
-                                OpenImage(selectNode, url);
+                            if (IsImage(sTar))
+                                OpenImage(selectNode, sTar);
                             else
-                                OpenOthers(url);
+                                OpenOthers(sTar);
                         }
                     }
                     else if (selectNode.Tag is string)
                     {
-                        string url = (string)selectNode.Tag;
-                        if (IsImage(url))
+                        string sFile = (string)selectNode.Tag;
+                        if (IsImage(sFile))
                         {
-                            OpenImage(selectNode, url);
+                            OpenImage(selectNode, sFile);
                         }
                         else
                         {
-                            OpenOthers(url);
+                            OpenOthers(sFile);
                         }
                     }
                 }
@@ -1122,12 +1121,11 @@ namespace FileCenterManager
             {
                 Cursor = Cursors.WaitCursor;
                 rtbFile.Visible = false;
-                var frmCamera = _frmCamera;
-                if (frmCamera != null)
+                if (_frmCamera != null)
                 {
-                    frmCamera.CloseCamera();
-                    frmCamera.Close();
-                    frmCamera.Dispose();
+                    _frmCamera.CloseCamera();
+                    _frmCamera.Close();
+                    _frmCamera.Dispose();
                     _frmCamera = null;
                 }
                 _formImage.Visible = false;
@@ -1148,7 +1146,7 @@ namespace FileCenterManager
         }
 
         //关闭高拍仪视频
-        private void button3_Click(object sender, EventArgs e)
+        private void btnScanStop_Click(object sender, EventArgs e)
         {
             if (_frmCamera != null)
             {
@@ -1183,7 +1181,7 @@ namespace FileCenterManager
             }
             else
             {
-                MessageBox.Show("请打开视频。", "提示".ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("请打开视频。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -1267,10 +1265,9 @@ namespace FileCenterManager
                 //check whether the node has been select before.
                 foreach (KeyValuePair<TreeNode, Color> pair in selectedNodes)
                 {
-                    KeyValuePair<TreeNode, Color> nodePair = pair;
-                    if (nodePair.Key == tSelNode)
+                    if (pair.Key == tSelNode)
                     {
-                        LowlightNode(tSelNode, nodePair.Value);
+                        LowlightNode(tSelNode, pair.Value);
                         selectedNodes.Remove(tSelNode);
                     }
                 }
@@ -1377,17 +1374,17 @@ namespace FileCenterManager
             if (!menuItem.Text.Equals(menuItemChooseFile.Text)) //dir
             {
                 var ret = false;
-                var dict = new FolderBrowserDialog();
-                dict.Description = "请选择目录：";
+                var dlg = new FolderBrowserDialog();
+                dlg.Description = "请选择目录：";
                 if (GlobalVals.SelectFolder != null)
                 {
-                    dict.SelectedPath = GlobalVals.SelectFolder;
+                    dlg.SelectedPath = GlobalVals.SelectFolder;
                 }
-                ret = dict.ShowDialog() == DialogResult.OK;
+                ret = dlg.ShowDialog() == DialogResult.OK;
                 var dictNode = GetDictNode(GetSelectNode());
                 if (dictNode == null)
                 {
-                    MessageBox.Show("获取目录节点失败，无法继续上传。", "提示".ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("获取目录节点失败，无法继续上传。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
@@ -1396,10 +1393,10 @@ namespace FileCenterManager
                 if (ret)
                 {
                     var frmFile = new frmSelectFiles();
-                    frmFile.Initialise(dict.SelectedPath, m_SelDictNodeName);
+                    frmFile.Initialise(dlg.SelectedPath, m_SelDictNodeName);
                     ret = frmFile.ShowDialog() == DialogResult.OK;
                 }
-                GlobalVals.SelectFolder = dict.SelectedPath;
+                GlobalVals.SelectFolder = dlg.SelectedPath;
                 RegeditUtil.WriterFolderRegedit(GlobalVals.SelectFolder);
                 lblInfo.Text = GlobalVals.SelectFolder;
                 if (ret)
@@ -1419,16 +1416,16 @@ namespace FileCenterManager
                 openFileDialog1.InitialDirectory = GlobalVals.SelectFolder;
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    var sFile = openFileDialog1.FileNames;
+                    var fileNames = openFileDialog1.FileNames;
 
-                    GlobalVals.SelectFolder = Path.GetDirectoryName(sFile[0]);
-                    for (int i = 0; i < sFile.Length; i++)
+                    GlobalVals.SelectFolder = Path.GetDirectoryName(fileNames[0]);
+                    for (int i = 0; i < fileNames.Length; i++)
                     {
-                        var fi = new FileInfo(Path.GetFileName(sFile[i]));
-                        var tn = new TreeNode(Path.GetFileName(sFile[i]));
-                        if (CheckFile(sFile[i]))
+                        var fi = new FileInfo(Path.GetFileName(fileNames[i]));
+                        var tn = new TreeNode(Path.GetFileName(fileNames[i]));
+                        if (CheckFile(fileNames[i]))
                             continue;
-                        tn.Tag = sFile[i];
+                        tn.Tag = fileNames[i];
                         tn.ForeColor = Color.Red; // new file
                         if (fi.Extension.Length > 0)
                             tn.StateImageKey = fi.Extension.Substring(1, fi.Extension.Length - 1) + ".gif";
@@ -1479,8 +1476,7 @@ namespace FileCenterManager
 
                     for (int i = 0; i < arPics.Count; i++)
                     {
-                        IntPtr hBmp = (IntPtr)arPics[i];
-                        IntPtr hDIB = hBmp;
+                        IntPtr hDIB = (IntPtr)arPics[i];
                         IntPtr pDIB = TwainScan.ScanImage.GlobalLock(hDIB);
                         IntPtr pBits = TwainScan.ScanImage.GetDefaultPixelInfo(pDIB);
                         FileInfo fi = getTempScanFileName();
@@ -1542,8 +1538,8 @@ namespace FileCenterManager
                         var tn = new TreeNode(fi.Name);
                         tn.Tag = fi.FullName;
                         tn.ForeColor = Color.Red; // new file
-                        string txt = Path.GetExtension(spath);
-                        tn.StateImageKey = txt.Substring(1, txt.Length - 1) + ".gif";
+                        string ext = Path.GetExtension(spath);
+                        tn.StateImageKey = ext.Substring(1, ext.Length - 1) + ".gif";
                         if (dictNode != null)
                         {
                             var fileNode = dictNode.Tag as FileNode;
@@ -1886,12 +1882,11 @@ namespace FileCenterManager
             var dicFilesJSON = new Dictionary<string, List<string>>();
             try
             {
-                var objProInfoSet = parse<ProFileInfoSet>(GlobalVals.NodeFileCountSet);
-                if (objProInfoSet == null)
+                var proInfoSet = parse<ProFileInfoSet>(GlobalVals.NodeFileCountSet);
+                if (proInfoSet == null)
                 {
                     return null;
                 }
-                var proInfoSet = objProInfoSet;
                 var lstFileCountInfo = proInfoSet.FileCountInfos.ToList();
                 var iMaxCount = 0; //计算最大数
                 var lstFileCountInfo1 = new List<FileCountInfo>();
@@ -2065,8 +2060,8 @@ namespace FileCenterManager
                         {
                             if (!(node.Tag is string) && node.Tag is FileNode)
                             {
-                                var node1 = node.Tag as FileNode;
-                                FileCenterUtil.DelFile(node1.id);
+                                var fileNode = node.Tag as FileNode;
+                                FileCenterUtil.DelFile(fileNode.id);
                             }
                             node.Remove();
                         }
@@ -2114,20 +2109,20 @@ namespace FileCenterManager
         {
             try
             {
-                var dict = new FolderBrowserDialog();
-                dict.Description = "请选择目录：";
+                var fbd = new FolderBrowserDialog();
+                fbd.Description = "请选择目录：";
                 if (!string.IsNullOrEmpty(GlobalVals.SelectFolder))
                 {
-                    dict.SelectedPath = GlobalVals.SelectFolder;
+                    fbd.SelectedPath = GlobalVals.SelectFolder;
                 }
                 else if (!string.IsNullOrEmpty(this.lblInfo.Text))
                 {
-                    dict.SelectedPath = this.lblInfo.Text;
+                    fbd.SelectedPath = this.lblInfo.Text;
                 }
-                if (dict.ShowDialog() == DialogResult.OK)
+                if (fbd.ShowDialog() == DialogResult.OK)
                 {
                     Cursor = Cursors.WaitCursor;
-                    string strSelectFolder = dict.SelectedPath;
+                    string strSelectFolder = fbd.SelectedPath;
                     lblInfo.Text = strSelectFolder;
                     GlobalVals.SelectFolder = strSelectFolder;
                     Cursor = Cursors.Default;
@@ -2390,7 +2385,7 @@ namespace FileCenterManager
             this.btnScanStop.TabIndex = 1;
             this.btnScanStop.Text = "关闭视频";
             this.btnScanStop.UseVisualStyleBackColor = true;
-            this.btnScanStop.Click += new System.EventHandler(this.button3_Click);
+            this.btnScanStop.Click += new System.EventHandler(this.btnScanStop_Click);
             // 
             // btnScanStart
             // 
