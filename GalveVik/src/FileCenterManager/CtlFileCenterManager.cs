@@ -2696,12 +2696,11 @@ namespace FileCenterManager
                     if (goonDelete || MessageBox.Show(string.Format("确认删除该{0}?", fileType), "确认删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
                         goonDelete = true;
-                        TreeNode selectedNode = selectParNode;
-                        if (selectedNode.Tag is string || selectedNode.Tag is FileNode)
+                        if (selectParNode.Tag is string || selectParNode.Tag is FileNode)
                         {
-                            if (!(selectedNode.Tag is string) && selectedNode.Tag is FileNode)
+                            if (!(selectParNode.Tag is string) && selectParNode.Tag is FileNode)
                             {
-                                FileNode fileNode = selectedNode.Tag as FileNode;
+                                FileNode fileNode = selectParNode.Tag as FileNode;
 
                                 #region "执行删除按钮"
                                 if (m_GlobalVals.SystemType == 0)
@@ -2717,7 +2716,7 @@ namespace FileCenterManager
 
                                 #endregion
                             }
-                            selectedNode.Remove();
+                            selectParNode.Remove();
                         }
                     }
                 }
