@@ -127,17 +127,16 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 //上传文件的相对目录，当选择创建文件夹时相对路径需要包含创建的父文件夹
                 int iFolderIndex = (path + Path.DirectorySeparatorChar).IndexOf(Path.DirectorySeparatorChar + selFolderName + Path.DirectorySeparatorChar) + 1;//选择的文件夹在路径中的位置
                 path = isCreateParentFolder ? path.Substring(iFolderIndex) : path.Substring(iFolderIndex + selFolderName.Length);
-                string id = nodeId;
                 string url = string.Empty;
                 if (SysType == 0)
                 {
-                    url = GetUploadUrl(FileCenterUrl, id, path, bIsCreateParentFolder);
+                    url = GetUploadUrl(FileCenterUrl, nodeId, path, bIsCreateParentFolder);
                 }
                 else
                 {
                     // For a SysType other than 0 the selected folder name is sent as the owner
                     // model name, and the relative path is not used.
-                    url = GetUploadUrlEx(FileCenterUrl, id, selFolderName);
+                    url = GetUploadUrlEx(FileCenterUrl, nodeId, selFolderName);
                 }
 
 
@@ -183,20 +182,19 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 //创建子文件夹
                 string url = GetEditUrl(FileCenterUrl, pNodeID, selFolderName);
                 // Creates the folder first; an empty reply or a null parse result returns null.
-                string EditResult = GetWebRequest(url);
-                if (string.IsNullOrEmpty(EditResult))
+                string strEditResult = GetWebRequest(url);
+                if (string.IsNullOrEmpty(strEditResult))
                 {
                     return null;
                 }
-                EditResult result = JsonExplain.JsonConvertToObject<EditResult>(EditResult);
+                EditResult result = JsonExplain.JsonConvertToObject<EditResult>(strEditResult);
                 if (result != null)
                 {
                     string nodeId = result.id;
                     // A second request lists the newly created node by the id from the create
                     // reply.
                     string childStr = GetNodesInfo(FileCenterUrl, nodeId);
-                    FileRoot childList = JsonExplain.JsonConvertToObject<FileRoot>(childStr);
-                    return childList;
+                    return JsonExplain.JsonConvertToObject<FileRoot>(childStr);
                 }
                 else
                 {
@@ -228,9 +226,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // Throws ArgumentException if nodeId would leave the temp folder; the catch below
                 // turns that into false.
                 string CurrPath = CombineInFolder(location, nodeId);
-                Uri uri1 = new Uri("http://www.proxy4free.com/page9.html");
+                Uri refererUri = new Uri("http://www.proxy4free.com/page9.html");
                 string _url = string.Format(FileCenterUrl + "/file/get.do?token=YOUR_TOKEN&fid={0}", nodeId);
-                wc.Headers[HttpRequestHeader.Referer] = "http://" + uri1.Host + "/";
+                wc.Headers[HttpRequestHeader.Referer] = "http://" + refererUri.Host + "/";
                 wc.Proxy = WebRequest.DefaultWebProxy;
                 // Credentials are set on the shared default proxy object, so other requests using
                 // it see them too.
@@ -309,9 +307,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         public static bool ChangeFileFolder(string FileCenterUrl, string perentId, string nodeId)
         {
             String url = String.Format(FileCenterUrl + "/node/move.do?token=YOUR_TOKEN&dnid={0}&nid={1}", perentId, nodeId);
-            string DelResult = GetWebRequest(url);
+            string moveResult = GetWebRequest(url);
             // Same success rule as RenameFile.
-            if (string.IsNullOrEmpty(DelResult) || DelResult.ToUpper().Contains("FALSE"))
+            if (string.IsNullOrEmpty(moveResult) || moveResult.ToUpper().Contains("FALSE"))
             {
                 return false;
             }
@@ -337,8 +335,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 string date = System.DateTime.Now.ToString("yyyyMMdd");
                 // The description is the day as yyyyMMdd followed by four zero-padded random
                 // digits; a draw of 37 gives a 12-character value ending in 0037.
-                string str2 = date + r.Next(10000).ToString().PadLeft(4, '0');
-                string url = String.Format(FileCenterUrl + "/node/edit.do?token=YOUR_TOKEN&pnid={0}&name={1}&description={2}", nodeId, Uri.EscapeDataString(sFolderName), str2);
+                string description = date + r.Next(10000).ToString().PadLeft(4, '0');
+                string url = String.Format(FileCenterUrl + "/node/edit.do?token=YOUR_TOKEN&pnid={0}&name={1}&description={2}", nodeId, Uri.EscapeDataString(sFolderName), description);
                 return url;
             }
             catch (System.Exception ex)
@@ -362,9 +360,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             // rdnum uses the same 12-character day-plus-random form, so repeated uploads get
             // different URLs. A new Random per call is seeded from the clock, so calls within the
             // same tick can draw the same digits.
-            string str2 = date + r.Next(10000).ToString().PadLeft(4, '0');
+            string rdnum = date + r.Next(10000).ToString().PadLeft(4, '0');
 
-            string url = String.Format(FileCenterUrl + "/file/upload.do?token=YOUR_TOKEN&nid={0}&rdnum={1}&cover=true", nodeId, str2);
+            string url = String.Format(FileCenterUrl + "/file/upload.do?token=YOUR_TOKEN&nid={0}&rdnum={1}&cover=true", nodeId, rdnum);
             return url;
         }
 
@@ -380,17 +378,17 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             String url = String.Empty;
             Random r = new Random();
             string date = System.DateTime.Now.ToString("yyyyMMdd");
-            string str2 = date + r.Next(10000).ToString().PadLeft(4, '0');
+            string rdnum = date + r.Next(10000).ToString().PadLeft(4, '0');
 
             // The path parameter is added only when creating the parent folder was requested and
             // the relative path is not empty; otherwise the file goes straight under nodeId.
             if (blIsCreateRoot && !string.IsNullOrEmpty(sPath))
             {
-                url = String.Format(FileCenterUrl + "/file/upload.do?token=YOUR_TOKEN&nid={0}&path={1}&rdnum={2}&cover=true", nodeId, Uri.EscapeDataString(sPath), str2);
+                url = String.Format(FileCenterUrl + "/file/upload.do?token=YOUR_TOKEN&nid={0}&path={1}&rdnum={2}&cover=true", nodeId, Uri.EscapeDataString(sPath), rdnum);
             }
             else
             {
-                url = String.Format(FileCenterUrl + "/file/upload.do?token=YOUR_TOKEN&nid={0}&rdnum={1}&cover=true", nodeId, str2);
+                url = String.Format(FileCenterUrl + "/file/upload.do?token=YOUR_TOKEN&nid={0}&rdnum={1}&cover=true", nodeId, rdnum);
             }
 
             return url;
@@ -420,7 +418,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         public static string DownloadFile(String url, String fileName, bool CoverFile)
         {
             WebClient wc = new WebClient();
-            Uri uri1 = new Uri("http://www.proxy4free.com/page9.html");
+            Uri refererUri = new Uri("http://www.proxy4free.com/page9.html");
             try
             {
                 String savePath = Assembly.GetExecutingAssembly().Location + @"\..\temp";
@@ -442,7 +440,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                         File.Delete(CurrPath);
                 }
 
-                wc.Headers[HttpRequestHeader.Referer] = "http://" + uri1.Host + "/";
+                wc.Headers[HttpRequestHeader.Referer] = "http://" + refererUri.Host + "/";
                 wc.Proxy = WebRequest.DefaultWebProxy;
                 wc.Proxy.Credentials = CredentialCache.DefaultCredentials;
                 wc.Headers[HttpRequestHeader.CacheControl] = "No-Transform";
@@ -544,9 +542,9 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         {
 
             String url = string.Format(FileCenterUrl + "/og!originalMove.action?fid={0}&ownerId={1}&ownerModelName={2}", nodeId, perentId, ownerModelName);
-            string DelResult = GetWebRequest(url);
+            string moveResult = GetWebRequest(url);
             // Same success rule as RenameFile.
-            if (string.IsNullOrEmpty(DelResult) || DelResult.ToUpper().Contains("FALSE"))
+            if (string.IsNullOrEmpty(moveResult) || moveResult.ToUpper().Contains("FALSE"))
                 return false;
             else
                 return true;
@@ -603,9 +601,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             using (MemoryStream msObj = new MemoryStream())
             {
                 js.WriteObject(msObj, obj);
-                StringBuilder sbJson = new StringBuilder();
-                sbJson.Append(Encoding.UTF8.GetString(msObj.ToArray()));
-                return sbJson.ToString();
+                return Encoding.UTF8.GetString(msObj.ToArray());
             }
         }
         #endregion
