@@ -270,7 +270,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 }
 
                 List<FileNode> listFile = null;
-                bool bMarkFlag = false;
+                bool bFoundCurrent = false;
                 int i = 0;
                 // listFile starts as the first folder's list, so from the last folder, or an
                 // unknown sCurParentID, this wraps to the first folder. With keys A, B, C and
@@ -284,11 +284,11 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
 
                     if (key.Equals(sCurParentID))
                     {
-                        bMarkFlag = true;
+                        bFoundCurrent = true;
                         continue;
                     }
 
-                    if (bMarkFlag)
+                    if (bFoundCurrent)
                     {
                         m_dicFileInfo.TryGetValue(key, out listFile);
                         break;
@@ -324,18 +324,18 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 {
                     return lstCurFile[iCurIndex - 1];
                 }
-                bool isNextFolder = MessageBox.Show("该文件是当前文件夹第一张，是否跳转上一个文件夹？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes;
-                if (!isNextFolder)
+                bool isPrevFolder = MessageBox.Show("该文件是当前文件夹第一张，是否跳转上一个文件夹？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes;
+                if (!isPrevFolder)
                 {
                     return null;
                 }
                 int iCurCateIndex = 0;
-                bool bMarkFlag = false;
+                bool bFoundCurrent = false;
 
                 foreach (string key in m_dicFileInfo.Keys)
                 {
-                    bMarkFlag = key.Equals(sCurParentID);
-                    if (bMarkFlag)
+                    bFoundCurrent = key.Equals(sCurParentID);
+                    if (bFoundCurrent)
                     {
                         break;
                     }
@@ -433,14 +433,13 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     //以文件名称为标签名称，检查是否有标签有相同文件
                     m_TabControl.TabPages[m_TabControl.TabPages.Count - 1].Controls.Add(fileItem);
                     m_TabControl.SelectedIndex = m_TabControl.TabPages.Count - 1;//设置选中状态
-                    FileControl sInfo = fileItem;
                     // Each opened control gets its own operator that shares the same file map, tab
                     // control and tree view.
                     ShowFileOperator sfo = new ShowFileOperator(m_GlobalVals);
                     sfo.dicFileInfo = m_dicFileInfo;
                     sfo.tabControl = m_TabControl;
                     sfo.treeView = m_TreeView;
-                    sInfo.ShowFileOperator = sfo;
+                    fileItem.ShowFileOperator = sfo;
                     fileItem.Dock = DockStyle.Fill;
                     fileItem.FilePath = tempFile;
                     // ReadTreeNode is a detached node that only carries the FileNode.
@@ -474,8 +473,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <param name="currentFileName"></param>
         public void ShowPreviousFile(string ParentID, string currentFileName)
         {
-            // Same flow as ShowNextFile but steps back through GetPreviousFileNode; nextFileNode
-            // here holds the previous file.
+            // Same flow as ShowNextFile but steps back through GetPreviousFileNode.
             try
             {
                 List<FileNode> listCurFolderFile = null;
@@ -485,12 +483,12 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 }
                 FileNode fileNode = listCurFolderFile.Find(delegate(FileNode p) { return p.name.Equals(currentFileName); });
                 int iCurIndex = listCurFolderFile.IndexOf(fileNode);
-                FileNode nextFileNode = GetPreviousFileNode(iCurIndex, fileNode.parentId, listCurFolderFile);
-                if (nextFileNode == null)
+                FileNode prevFileNode = GetPreviousFileNode(iCurIndex, fileNode.parentId, listCurFolderFile);
+                if (prevFileNode == null)
                 {
                     return;
                 }
-                TabPage tpFile = GetCurrentTabPage(nextFileNode.name);
+                TabPage tpFile = GetCurrentTabPage(prevFileNode.name);
                 if (tpFile != null)
                 {
                     m_TabControl.SelectedTab = tpFile;
@@ -499,16 +497,16 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 }
                 //开启新Tab页
                 TreeNode newTreeNode = new TreeNode();
-                newTreeNode.Tag = nextFileNode;
+                newTreeNode.Tag = prevFileNode;
                 string tempFile = string.Empty;
                 //从文件节点上面获取文件地址
                 if (m_GlobalVals.SystemType == 0)
                 {
-                    tempFile = DownloadImageFile(FileCenterUtil.GetDownloadUrl(m_GlobalVals.FileCenterUrl, nextFileNode.id), nextFileNode.name);
+                    tempFile = DownloadImageFile(FileCenterUtil.GetDownloadUrl(m_GlobalVals.FileCenterUrl, prevFileNode.id), prevFileNode.name);
                 }
                 else
                 {
-                    tempFile = DownloadImageFile(FileCenterUtil.GetDownloadUrlEx(m_GlobalVals.FileCenterUrl, nextFileNode.id), nextFileNode.name);
+                    tempFile = DownloadImageFile(FileCenterUtil.GetDownloadUrlEx(m_GlobalVals.FileCenterUrl, prevFileNode.id), prevFileNode.name);
                 }
                 if (string.IsNullOrEmpty(tempFile))
                 {
@@ -527,18 +525,17 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     //以文件名称为标签名称，检查是否有标签有相同文件
                     m_TabControl.TabPages[m_TabControl.TabPages.Count - 1].Controls.Add(fileItem);
                     m_TabControl.SelectedIndex = m_TabControl.TabPages.Count - 1;//设置选中状态
-                    FileControl sInfo = fileItem;
                     ShowFileOperator sfo = new ShowFileOperator(m_GlobalVals);
                     sfo.dicFileInfo = m_dicFileInfo;
                     sfo.tabControl = m_TabControl;
                     sfo.treeView = m_TreeView;
-                    sInfo.ShowFileOperator = sfo;
+                    fileItem.ShowFileOperator = sfo;
                     fileItem.Dock = DockStyle.Fill;
                     fileItem.FilePath = tempFile;
                     fileItem.ReadTreeNode = newTreeNode;
-                    TreeNode parentTreeNode = GetParentNode(nextFileNode.parentId);
+                    TreeNode parentTreeNode = GetParentNode(prevFileNode.parentId);
                     fileItem.ParentTreeNode = parentTreeNode;
-                    TreeNode writeTreeNode = GetTreeNode(nextFileNode.parentId, nextFileNode.id);
+                    TreeNode writeTreeNode = GetTreeNode(prevFileNode.parentId, prevFileNode.id);
                     fileItem.WriteTreeNode = writeTreeNode;
                     fileItem.OpenFile();
                     LocateCurrentNode(writeTreeNode);
