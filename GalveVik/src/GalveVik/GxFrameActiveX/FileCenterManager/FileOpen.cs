@@ -99,8 +99,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         public static FileControl FileControl(String sFile, int CanEdit, bool ReadOnly)
         {
             FileControl fileControl = null;
-            Type baseType = FindControl(sFile);
-            if (baseType == typeof(WordControl))
+            Type controlType = FindControl(sFile);
+            if (controlType == typeof(WordControl))
             {
                 // Word is the only type with an edit control; CanEdit 0 or ReadOnly gives the
                 // view-only WordControl.
@@ -117,37 +117,37 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     fileControl = wordEditControl;
                 }
             }
-            else if (baseType == typeof(TxtControl))
+            else if (controlType == typeof(TxtControl))
             {
                 TxtControl txtControl = new TxtControl();
                 txtControl.FilePath = sFile;
                 fileControl = txtControl;
             }
-            else if (baseType == typeof(PdfControl))
+            else if (controlType == typeof(PdfControl))
             {
                 PdfControl pdfControl = new PdfControl();
                 pdfControl.FilePath = sFile;
                 fileControl = pdfControl;
             }
-            else if (baseType == typeof(DwgControl))
+            else if (controlType == typeof(DwgControl))
             {
                 DwgControl dwgControl = new DwgControl();
                 dwgControl.FilePath = sFile;
                 fileControl = dwgControl;
             }
-            else if (baseType == typeof(ImageControl))
+            else if (controlType == typeof(ImageControl))
             {
                 ImageControl imageControl = new ImageControl();
                 imageControl.FilePath = sFile;
                 fileControl = imageControl;
             }
-            else if (baseType == typeof(TiffControl))
+            else if (controlType == typeof(TiffControl))
             {
                 TiffControl tiffControl = new TiffControl();
                 tiffControl.FilePath = sFile;
                 fileControl = tiffControl;
             }
-            else if (baseType == typeof(UnKnownControl))
+            else if (controlType == typeof(UnKnownControl))
             {
                 UnKnownControl unKnownControl = new UnKnownControl();
                 unKnownControl.FilePath = sFile;
@@ -166,35 +166,35 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <returns></returns>
         public static Type FindControl(String sFile)
         {
-            Type fileURLControl = null;
+            Type controlType = null;
 
             switch (CheckTrueFileName(sFile))
             {
                 case FileExtension.Doc:
-                    fileURLControl = typeof(WordControl);
+                    controlType = typeof(WordControl);
                     break;
                 case FileExtension.Txt:
-                    fileURLControl = typeof(TxtControl);
+                    controlType = typeof(TxtControl);
                     break;
                 case FileExtension.Dwg:
-                    fileURLControl = typeof(DwgControl);
+                    controlType = typeof(DwgControl);
                     break;
                 case FileExtension.Pdf:
-                    fileURLControl = typeof(PdfControl);
+                    controlType = typeof(PdfControl);
                     break;
                 case FileExtension.Img:
-                    fileURLControl = typeof(ImageControl);
+                    controlType = typeof(ImageControl);
                     break;
                 case FileExtension.Tif:
-                    fileURLControl = typeof(TiffControl);
+                    controlType = typeof(TiffControl);
                     break;
                 case FileExtension.UnKnown:
-                    fileURLControl = typeof(UnKnownControl);
+                    controlType = typeof(UnKnownControl);
                     break;
 
             }
 
-            return fileURLControl;
+            return controlType;
         }
         #endregion
 
