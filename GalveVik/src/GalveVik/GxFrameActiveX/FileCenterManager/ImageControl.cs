@@ -264,8 +264,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 {
                     iLocationLeft = 2;
                 }
-                Point pointTemp = new Point(iLocationLeft, iLocationTop);
-                pictureBox1.Location = pointTemp;
+                pictureBox1.Location = new Point(iLocationLeft, iLocationTop);
                 //将滚动条定位到左上角
                 pnlMain.AutoScrollPosition = new Point(0, 0);
             }
@@ -520,10 +519,10 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // This ratio uses the physical screen width in millimetres, unlike MillimeterToPixel,
                 // which uses logical DPI, so the two can give different pixel sizes for the same
                 // length.
-                int Width = GetDeviceCaps(graphNew, HORZSIZE);  //屏幕宽度（毫米）
-                int PWidth = GetDeviceCaps(graphNew, HORZRES);  //水平像素数
+                int mmWidth = GetDeviceCaps(graphNew, HORZSIZE);  //屏幕宽度（毫米）
+                int pixelWidth = GetDeviceCaps(graphNew, HORZRES);  //水平像素数
                 graph1.ReleaseHdc(graphNew);
-                return ((double)PWidth / (double)Width) * (double)length;       //像素=像素数/毫米宽度*毫米
+                return ((double)pixelWidth / (double)mmWidth) * length;       //像素=像素数/毫米宽度*毫米
             }
         }
 
@@ -536,11 +535,11 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         {
             using (Panel pan1 = new Panel())
             using (Graphics graph1 = Graphics.FromHwnd(pan1.Handle))
-                return (graph1.DpiX / millimererTopixel) * (double)length;
+                return (graph1.DpiX / millimetersPerInch) * length;
         }
 
         //换算单位
-        private const double millimererTopixel = 25.4;
+        private const double millimetersPerInch = 25.4;
         #endregion
 
         private void toolStripButton1_Click(object sender, EventArgs e)
@@ -580,12 +579,12 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             // Building the watermark first makes the preview render the same image that printing
             // uses.
             GetWaterMarkImage();
-            PrintPreviewDialog print = new PrintPreviewDialog();
-            print.Document = printDocument1;
+            PrintPreviewDialog previewDlg = new PrintPreviewDialog();
+            previewDlg.Document = printDocument1;
             PrintController controller = printDocument1.PrintController; //Mono的预览不还原打印控制器，预览后无法打印
-            print.ShowDialog();
+            previewDlg.ShowDialog();
             printDocument1.PrintController = controller;
-            print.Dispose();
+            previewDlg.Dispose();
         }
 
         //剪裁图片
