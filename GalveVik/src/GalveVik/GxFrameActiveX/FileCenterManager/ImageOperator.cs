@@ -35,10 +35,10 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // The percents are fractions of the source size, not 0–100. For a 2000×1500 image
                 // with X 0.1, Y 0.2, Width 0.5 and Height 0.4, the region is (200, 300, 1000,
                 // 600). Floor drops fractional pixels.
-                recSrc.X = (int)Math.Floor((double)(initImage.Width * XPercent));
-                recSrc.Y = (int)Math.Floor((double)(initImage.Height * YPercent));
-                recSrc.Width = (int)Math.Floor((double)(initImage.Width * WidthPercent));
-                recSrc.Height = (int)Math.Floor((double)(initImage.Height * HeightPercent));
+                recSrc.X = (int)Math.Floor(initImage.Width * XPercent);
+                recSrc.Y = (int)Math.Floor(initImage.Height * YPercent);
+                recSrc.Width = (int)Math.Floor(initImage.Width * WidthPercent);
+                recSrc.Height = (int)Math.Floor(initImage.Height * HeightPercent);
                 //左上角从(0,0)开始
                 recDsc.X = 0;
                 recDsc.Y = 0;
@@ -53,14 +53,14 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 // The second pass scales it back to the region size, 1000×600 in the example. A
                 // size that floors to 0 makes the Bitmap constructor throw, so the call returns
                 // false.
-                System.Drawing.Image disImage = new System.Drawing.Bitmap((int)Math.Floor((double)(initImage.Width * WidthPercent)), (int)Math.Floor((double)(initImage.Height * HeightPercent)));
+                System.Drawing.Image disImage = new System.Drawing.Bitmap((int)Math.Floor(initImage.Width * WidthPercent), (int)Math.Floor(initImage.Height * HeightPercent));
                 System.Drawing.Graphics graphic = System.Drawing.Graphics.FromImage(disImage);
             
                 graphic.InterpolationMode = InterpolationMode.High;
                 graphic.SmoothingMode = SmoothingMode.HighQuality;
                 // White fill, so transparent pixels come out white in the JPEG.
                 graphic.Clear(System.Drawing.Color.White);
-                graphic.DrawImage(srcImage, new System.Drawing.Rectangle(0, 0, (int)Math.Floor((double)(initImage.Width * WidthPercent)), (int)Math.Floor((double)(initImage.Height * HeightPercent))), new System.Drawing.Rectangle(0, 0, srcImage.Width, srcImage.Height), System.Drawing.GraphicsUnit.Pixel);
+                graphic.DrawImage(srcImage, new System.Drawing.Rectangle(0, 0, (int)Math.Floor(initImage.Width * WidthPercent), (int)Math.Floor(initImage.Height * HeightPercent)), new System.Drawing.Rectangle(0, 0, srcImage.Width, srcImage.Height), System.Drawing.GraphicsUnit.Pixel);
                 // Always saved as JPEG, whatever the TargetFile extension; an existing file is
                 // overwritten.
                 try
