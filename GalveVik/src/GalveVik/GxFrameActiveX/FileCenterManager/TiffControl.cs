@@ -166,8 +166,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 int iY = (pnlMain.Height - pictureBox1.Height) / 2;
                 iX = (iX < 0) ? 0 : iX;
                 iY = (iY < 0) ? 0 : iY;
-                Point pot = new Point(iX, iY);
-                pictureBox1.Location = pot;  //用Point类的构造器将两个int值转换成一个Point对象
+                pictureBox1.Location = new Point(iX, iY);  //用Point类的构造器将两个int值转换成一个Point对象
             }
         }
 
@@ -218,8 +217,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             // The page bar is centred in pnlRoot with no clamping.
             int iX = (this.pnlRoot.Width - this.pnlTool.Width) / 2;
             int iY = (this.pnlRoot.Height - this.pnlTool.Height) / 2;
-            Point pot = new Point(iX, iY);
-            pnlTool.Location = pot;
+            pnlTool.Location = new Point(iX, iY);
         }
 
         private void btnPrePage_Click(object sender, EventArgs e)
@@ -301,7 +299,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            string filePath = "";
+            string splitFolder = "";
             FolderBrowserDialog folderDlg = new FolderBrowserDialog();
             folderDlg.Description = "请选择Tif分割目录：";
             if (m_GlobalVals.SelectFolder != null)
@@ -310,22 +308,22 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             }
             if (folderDlg.ShowDialog() == DialogResult.OK)
             {
-                filePath = folderDlg.SelectedPath;
+                splitFolder = folderDlg.SelectedPath;
                 // Pages go into a subfolder named after the file without its extension, so out
                 // plus scan.tif gives out\scan.
-                filePath = Path.Combine(filePath, Path.GetFileNameWithoutExtension(m_File));
-                if (!Directory.Exists(filePath))
+                splitFolder = Path.Combine(splitFolder, Path.GetFileNameWithoutExtension(m_File));
+                if (!Directory.Exists(splitFolder))
                 {
-                    Directory.CreateDirectory(filePath);
+                    Directory.CreateDirectory(splitFolder);
                 }
-                ArrayList list = m_Tif.SplitTiffImage(filePath, EncoderValue.FrameDimensionPage);
+                ArrayList splitFiles = m_Tif.SplitTiffImage(splitFolder, EncoderValue.FrameDimensionPage);
                 // Opening the folder is offered only when one file was written per page.
-                if (list.Count == m_Tif.PageNumber)
+                if (splitFiles.Count == m_Tif.PageNumber)
                 {
                     DialogResult dlgResult = MessageBox.Show("是否打开Tif文件分割目录？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (dlgResult == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + filePath + "\"");
+                        System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + splitFolder + "\"");
                     }
                 }
             }
@@ -502,8 +500,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 this.Cursor = Cursors.WaitCursor;
                 // The tree node's Tag must hold a FileNode. A failed cast or a null ends in the
                 // message box, and the cursor is restored in finally.
-                FileNode m_CurrentFileNode = (FileNode)m_ReadTreeNode.Tag;
-                this.m_ShowFileOperator.ShowPreviousFile(m_CurrentFileNode.parentId, Path.GetFileName(m_File));
+                FileNode currentFileNode = (FileNode)m_ReadTreeNode.Tag;
+                this.m_ShowFileOperator.ShowPreviousFile(currentFileNode.parentId, Path.GetFileName(m_File));
             }
             catch (Exception err)
             {
@@ -524,8 +522,8 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                FileNode m_CurrentFileNode = (FileNode)m_ReadTreeNode.Tag;
-                this.m_ShowFileOperator.ShowNextFile(m_CurrentFileNode.parentId, Path.GetFileName(m_File));
+                FileNode currentFileNode = (FileNode)m_ReadTreeNode.Tag;
+                this.m_ShowFileOperator.ShowNextFile(currentFileNode.parentId, Path.GetFileName(m_File));
             }
             catch (Exception err)
             {
