@@ -145,19 +145,19 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             int count = 0;
             float leftMargin = e.MarginBounds.Left;
             float topMargin = e.MarginBounds.Top;
-            string str = null;
+            string line = null;
             // Lines that fit between the margins, e.g. a margin height of 900 and a line height of
             // 18 give 50 lines.
             linesPerPage = e.MarginBounds.Height / this.printFont.GetHeight(e.Graphics);
-            while ((count < linesPerPage) && ((str = this.streamToPrint.ReadLine()) != null))
+            while ((count < linesPerPage) && ((line = this.streamToPrint.ReadLine()) != null))
             {
                 yPos = topMargin + (count * this.printFont.GetHeight(e.Graphics));
-                e.Graphics.DrawString(str, this.printFont, Brushes.Black, leftMargin - 20f, yPos, new StringFormat());
+                e.Graphics.DrawString(line, this.printFont, Brushes.Black, leftMargin - 20f, yPos, new StringFormat());
                 count++;
             }
-            // str is non-null only when the loop stopped at the page's line limit rather than at
+            // line is non-null only when the loop stopped at the page's line limit rather than at
             // the end of the text.
-            if (str != null)
+            if (line != null)
             {
                 e.HasMorePages = true;
             }
@@ -193,16 +193,15 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         public override void PrintFile(string FilePath, bool ShowDlg)
         {
             this.printDocument1.DocumentName = "文件中心-" + Path.GetFileName(FilePath);
-            PrintDialog dialog2 = new PrintDialog {
+            PrintDialog printDialog = new PrintDialog {
                 Document = this.printDocument1
             };
             PrintController controller = this.printDocument1.PrintController; //Mono的打印对话框确定后留下自己的打印控制器，打印后还原
             // Orientation is set before the dialog opens, so the dialog shows it. When ShowDlg is
             // false, printing starts without asking.
-            bool picLandscape;
-            picLandscape = global::FileCenterManager.CommFun.GetPicLandscape(FilePath);
+            bool picLandscape = global::FileCenterManager.CommFun.GetPicLandscape(FilePath);
             this.printDocument1.DefaultPageSettings.Landscape = picLandscape;
-            if (ShowDlg && (dialog2.ShowDialog() != DialogResult.OK))
+            if (ShowDlg && (printDialog.ShowDialog() != DialogResult.OK))
             {
                 return;
             }
