@@ -124,24 +124,24 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         {
             // The PDF sits beside the source with ".pdf" appended, e.g. "a.docx" gives
             // "a.docx.pdf". It is overwritten on each open or refresh.
-            string str = Path.Combine(Path.GetDirectoryName(base.m_File) ?? string.Empty, Path.GetFileName(base.m_File) + ".pdf");
+            string pdfPath = Path.Combine(Path.GetDirectoryName(base.m_File) ?? string.Empty, Path.GetFileName(base.m_File) + ".pdf");
             try
             {
                 this.Cursor = Cursors.WaitCursor;
                 Aspose.Words.Document document = new Aspose.Words.Document(base.m_File);
-                document.Save(str, SaveFormat.Pdf);
+                document.Save(pdfPath, SaveFormat.Pdf);
             }
             catch (Exception exception)
             {
                 MessageBox.Show("程序出错！错误信息：\r\n" + exception.Message, "提示信息");
-                str = string.Empty;
+                pdfPath = string.Empty;
             }
             finally
             {
                 // Restores the cursor whether the conversion succeeds or fails.
                 this.Cursor = Cursors.Default;
             }
-            return str;
+            return pdfPath;
         }
 
         private void tsBtnRefresh_Click(object sender, EventArgs e)
