@@ -215,21 +215,21 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             }
             try
             {
-                FolderBrowserDialog openFile = new FolderBrowserDialog();
-                openFile.Description = "请选择目录：";
+                FolderBrowserDialog folderDlg = new FolderBrowserDialog();
+                folderDlg.Description = "请选择目录：";
                 // The shared last folder takes precedence over the text box.
                 if (!string.IsNullOrEmpty(m_GlobalVals.SelectFolder))
                 {
-                    openFile.SelectedPath = m_GlobalVals.SelectFolder;
+                    folderDlg.SelectedPath = m_GlobalVals.SelectFolder;
                 }
                 else if (!string.IsNullOrEmpty(tbFolder.Text))
                 {
-                    openFile.SelectedPath = tbFolder.Text;
+                    folderDlg.SelectedPath = tbFolder.Text;
                 }
-                if (openFile.ShowDialog() == DialogResult.OK)
+                if (folderDlg.ShowDialog() == DialogResult.OK)
                 {
                     this.Cursor = Cursors.WaitCursor;
-                    string sFoler = openFile.SelectedPath;
+                    string sFoler = folderDlg.SelectedPath;
                     tbFolder.Text = sFoler;
                     m_GlobalVals.SelectFolder = sFoler;
                     LoadSelectFolderFiles(sFoler);
@@ -632,27 +632,27 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                     {
                         return;
                     }
-                    XmlNode fileCenterManageEditFileListNode = doc.DocumentElement.SelectSingleNode("//AutoUpload");
-                    if (fileCenterManageEditFileListNode == null)
+                    XmlNode autoUploadNode = doc.DocumentElement.SelectSingleNode("//AutoUpload");
+                    if (autoUploadNode == null)
                     {
                         XmlElement elmNew = doc.CreateElement("AutoUpload");
                         // 增加结点
-                        fileCenterManageEditFileListNode = manageNode.AppendChild(elmNew);
+                        autoUploadNode = manageNode.AppendChild(elmNew);
                     }
-                    if (fileCenterManageEditFileListNode != null)
+                    if (autoUploadNode != null)
                     {
                         //记录旧的数据，不属于此处写入的数据保留，避免被覆盖掉               
                         string loadTreeByFilter = string.Empty;
-                        if ((fileCenterManageEditFileListNode as XmlElement).HasAttribute("LoadTreeByFilter"))
+                        if ((autoUploadNode as XmlElement).HasAttribute("LoadTreeByFilter"))
                         {
-                            loadTreeByFilter = (fileCenterManageEditFileListNode as XmlElement).GetAttribute("LoadTreeByFilter");
+                            loadTreeByFilter = (autoUploadNode as XmlElement).GetAttribute("LoadTreeByFilter");
                         }
                         string showFormByJSON = string.Empty;
-                        if ((fileCenterManageEditFileListNode as XmlElement).HasAttribute("ShowFormByJSON"))
+                        if ((autoUploadNode as XmlElement).HasAttribute("ShowFormByJSON"))
                         {
-                            showFormByJSON = (fileCenterManageEditFileListNode as XmlElement).GetAttribute("ShowFormByJSON");
+                            showFormByJSON = (autoUploadNode as XmlElement).GetAttribute("ShowFormByJSON");
                         }
-                        XmlElement xmlEle = fileCenterManageEditFileListNode as XmlElement;
+                        XmlElement xmlEle = autoUploadNode as XmlElement;
                         // RemoveAll clears both attributes and ProItem children. Only the two
                         // attributes captured above are restored, and the ProItem list is rebuilt
                         // from the current quotas.
