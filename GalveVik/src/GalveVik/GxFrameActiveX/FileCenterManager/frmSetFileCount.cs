@@ -66,13 +66,13 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 if (m_LstProFileInfo != null && m_LstProFileInfo.Count > 0)
                 {
                     // Only the first negative count is reported and selected.
-                    FileCountInfo FileInfo = m_LstProFileInfo.Find(pFileInfo=>pFileInfo.Count<0);
-                    if (FileInfo != null)
+                    FileCountInfo negativeInfo = m_LstProFileInfo.Find(pFileInfo=>pFileInfo.Count<0);
+                    if (negativeInfo != null)
                     {
                         MessageBox.Show("文件份数不能为负数。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         // The list index equals the row index because the grid is bound to this
                         // list and no column is sortable. Cells[1] is the FileCount column.
-                        int iIndex = m_LstProFileInfo.IndexOf(FileInfo);
+                        int iIndex = m_LstProFileInfo.IndexOf(negativeInfo);
                         dataGridView.Rows[iIndex].Selected = true;
                         dataGridView.Rows[iIndex].Cells[1].Selected = true;
                         dataGridView.CurrentCell = dataGridView.Rows[iIndex].Cells[1];
