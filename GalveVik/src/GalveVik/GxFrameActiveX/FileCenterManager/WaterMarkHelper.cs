@@ -12,15 +12,15 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
         /// <summary>
         /// 在图片副本上添加半透明文字水印
         /// </summary>
-        /// <param name="srcImage">源图片</param>
-        /// <param name="dstImage">加水印后的图片</param>
+        /// <param name="srcFile">源图片</param>
+        /// <param name="dstFile">加水印后的图片</param>
         /// <param name="param">水印参数</param>
         /// <returns>是否成功</returns>
-        public static bool AddWaterMark(string srcImage, string dstImage, WaterMarkParams param)
+        public static bool AddWaterMark(string srcFile, string dstFile, WaterMarkParams param)
         {
             try
             {
-                using (Image src = Image.FromStream(new MemoryStream(File.ReadAllBytes(srcImage))))
+                using (Image src = Image.FromStream(new MemoryStream(File.ReadAllBytes(srcFile))))
                 using (Bitmap bmp = new Bitmap(src.Width, src.Height))
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
@@ -56,7 +56,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                         g.RotateTransform(param.RotateAngle);
                         g.DrawString(param.Content, font, brush, -size.Width / 2, -size.Height / 2);
                     }
-                    bmp.Save(dstImage, src.RawFormat);
+                    bmp.Save(dstFile, src.RawFormat);
                 }
                 return true;
             }
