@@ -460,8 +460,8 @@ namespace FileCenterManager
                 foreach (XmlNode pXmlChild in pLstXmlNode)
                 {
                     FileCountInfo pPerFileCountIfo = new FileCountInfo();
-                    string sName = pXmlChild.Attributes.GetNamedItem("Name").Value.ToString();
-                    string strCount = pXmlChild.Attributes.GetNamedItem("Count").Value.ToString();
+                    string sName = pXmlChild.Attributes.GetNamedItem("Name").Value;
+                    string strCount = pXmlChild.Attributes.GetNamedItem("Count").Value;
 
                     // Empty names are skipped, the first entry wins for a repeated name, and a
                     // Count that fails to parse becomes 0.
@@ -501,9 +501,9 @@ namespace FileCenterManager
                     if (pXmlPerNode != null)
                     {
                         // "1" means checked, matching the value WriteConfig writes.
-                        this.cbIsClearExist.Checked = pXmlPerNode.Attributes.GetNamedItem("IsClearExist").Value.ToString().Equals("1");
-                        this.tbFolder.Text = pXmlPerNode.Attributes.GetNamedItem("SourcePath").Value.ToString();
-                        GlobalVals.SelectFolder = pXmlPerNode.Attributes.GetNamedItem("SourcePath").Value.ToString();
+                        this.cbIsClearExist.Checked = pXmlPerNode.Attributes.GetNamedItem("IsClearExist").Value.Equals("1");
+                        this.tbFolder.Text = pXmlPerNode.Attributes.GetNamedItem("SourcePath").Value;
+                        GlobalVals.SelectFolder = pXmlPerNode.Attributes.GetNamedItem("SourcePath").Value;
                         // The preview is rebuilt only when the saved folder still exists.
                         if (System.IO.Directory.Exists(this.tbFolder.Text))
                         {

@@ -597,11 +597,11 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 if (autoUploadNode != null)
                 {
                     // Only "1" means checked, which matches what WriteConfig writes.
-                    cbIsClearExist.Checked = autoUploadNode.Attributes.GetNamedItem("IsClearExist").Value.ToString().Equals("1");
-                    tbFolder.Text = autoUploadNode.Attributes.GetNamedItem("SourcePath").Value.ToString();
+                    cbIsClearExist.Checked = autoUploadNode.Attributes.GetNamedItem("IsClearExist").Value.Equals("1");
+                    tbFolder.Text = autoUploadNode.Attributes.GetNamedItem("SourcePath").Value;
                     // The saved path also goes to m_GlobalVals.SelectFolder, so the folder dialog
                     // opens there next time.
-                    m_GlobalVals.SelectFolder = autoUploadNode.Attributes.GetNamedItem("SourcePath").Value.ToString();
+                    m_GlobalVals.SelectFolder = autoUploadNode.Attributes.GetNamedItem("SourcePath").Value;
                     if (Directory.Exists(tbFolder.Text))
                     {
                         this.Cursor = Cursors.WaitCursor;
