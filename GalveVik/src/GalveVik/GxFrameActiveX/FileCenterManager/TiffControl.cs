@@ -191,7 +191,7 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
                 else
                 {
                     btnNextPage.Enabled = true;
-                    btnNextPage.Focus();  //防止 btnPrePage按钮本身不可用而induce eyoutu的panel滚上去的问题
+                    btnNextPage.Focus();  //防止 btnPrePage按钮本身不可用而导致panel滚上去的问题
                 }
                 // The page is shown one-based.
                 edtCurrentPage.Text = (m_Tif.CurrentPage + 1).ToString();
