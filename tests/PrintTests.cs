@@ -284,7 +284,9 @@ public class PrintTests
     {
         using (FileCenterServer server = new FileCenterServer())
         {
-            server.Upload(FileCenterServer.RootId, Text("lines.txt", "first line\nsecond line\n"));
+            // more lines than one page holds
+            string[] lines = Enumerable.Range(1, 120).Select(i => "line " + i).ToArray();
+            server.Upload(FileCenterServer.RootId, Text("lines.txt", string.Join("\n", lines) + "\n"));
             CtlFileCenterManager ctl = UI.Host(c => c.SetURL(server.Url, FileCenterServer.RootId));
             FileControl viewer = Open(ctl, "lines.txt");
             string[] before = Pdfs();
@@ -294,9 +296,8 @@ public class PrintTests
 
             List<string> pdfs = Printed(before);
             Assert.Single(pdfs);
-            string text = Run("pdftotext", "\"" + pdfs[0] + "\" -");
-            Assert.Contains("first line", text);
-            Assert.Contains("second line", text);
+            string[] printed = Run("pdftotext", "\"" + pdfs[0] + "\" -").Split('\n').Select(l => l.Trim()).ToArray();
+            Assert.Empty(lines.Except(printed));
             ctl.FindForm().Close();
         }
     }

@@ -146,6 +146,14 @@ namespace GalveVik.GxFrameActiveX.FileCenterManager
             float leftMargin = e.MarginBounds.Left;
             float topMargin = e.MarginBounds.Top;
             string line = null;
+            // Mono draws text on a printer page in points (1/72 inch) while the margins and line
+            // heights here are in hundredths of an inch; without this scale the lines below about
+            // 841 points fall off the page. Mono hands the same Graphics to every page, hence the reset.
+            if (Environment.OSVersion.Platform == PlatformID.Unix && !this.printDocument1.PrintController.IsPreview)
+            {
+                e.Graphics.ResetTransform();
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             // Lines that fit between the margins, e.g. a margin height of 900 and a line height of
             // 18 give 50 lines.
             linesPerPage = e.MarginBounds.Height / this.printFont.GetHeight(e.Graphics);
